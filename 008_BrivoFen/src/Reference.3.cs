@@ -1,0 +1,5 @@
+using System.CodeDom.Compiler;
+using System.Xml.Serialization;
+
+[GeneratedCode("wsdl", "2.0.50727.3038")]
+public delegate void GetFileTemplateCompletedEventHandler(object sender, GetFileTemplateCompletedEventArgs e);
