@@ -138,6 +138,21 @@ namespace Alvorio.Data
             m_EditedFields = new Dictionary<string, DataField>(StringComparer.CurrentCultureIgnoreCase);
         }
 
+        public CommonDataRow(string strTableName, string KeyFieldName, bool blnIntKeyField, string filePath, string passWord, ProviderType providerType, Database db = null, DbConnection conn = null)
+            : this(strTableName, new DataField(KeyFieldName, blnIntKeyField ? typeof(int) : typeof(string), blnIntKeyField), filePath, passWord, providerType, db, conn)
+        {
+        }
+
+        public CommonDataRow(string strTableName, string KeyFieldName, int KeyFieldValue, string filePath, string passWord, ProviderType providerType, Database db = null, DbConnection conn = null)
+            : this(strTableName, new DataField(KeyFieldName, typeof(int), (object)KeyFieldValue), filePath, passWord, providerType, db, conn)
+        {
+        }
+
+        public CommonDataRow(string strTableName, string KeyFieldName, string KeyFieldValue, string filePath, string passWord, ProviderType providerType, Database db = null, DbConnection conn = null)
+            : this(strTableName, new DataField(KeyFieldName, typeof(string), (object)KeyFieldValue), filePath, passWord, providerType, db, conn)
+        {
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetClobField(string FieldName, bool blnClob)
         {
