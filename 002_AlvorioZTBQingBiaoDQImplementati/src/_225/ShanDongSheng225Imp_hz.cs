@@ -60,7 +60,7 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._225
                 string version = xd.SelectSingleNode("Data").Attributes["ConfigVersion"].Value;
                 // This is an exact, case-sensitive ordinal match, so "1.0" and "1.00" count as
                 // different versions.
-                if (!version.Equals(QDCommon.context.SystemVersion)) return "请确保清单与清单助手的发布版本一致";
+                if (!version.Equals(context.SystemVersion)) return "请确保清单与清单助手的发布版本一致";
             }
             catch (Exception)
             {
@@ -122,7 +122,7 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._225
                 Encoding.UTF8.GetString(buffer2);
                 // The version is compared only after both encoded fields have been read without
                 // error.
-                if (!version.Equals(QDCommon.context.SystemVersion)) return "请确保清单与清单助手的发布版本一致";
+                if (!version.Equals(context.SystemVersion)) return "请确保清单与清单助手的发布版本一致";
             }
             catch (Exception e2)
             {
@@ -170,7 +170,7 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._225
             try
             {
                 string version = xd.SelectSingleNode("Data").Attributes["ConfigVersion"].Value;
-                if (!version.Equals(QDCommon.context.SystemVersion)) return "请确保清单与清单助手的发布版本一致";
+                if (!version.Equals(context.SystemVersion)) return "请确保清单与清单助手的发布版本一致";
             }
             catch (Exception)
             {
@@ -218,7 +218,7 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._225
             try
             {
                 string version = xd.SelectSingleNode("Data").Attributes["ConfigVersion"].Value;
-                if (!version.Equals(QDCommon.context.SystemVersion)) return "请确保清单与清单助手的发布版本一致";
+                if (!version.Equals(context.SystemVersion)) return "请确保清单与清单助手的发布版本一致";
             }
             catch (Exception)
             {
@@ -266,7 +266,7 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._225
             try
             {
                 string version = xd.SelectSingleNode("Data").Attributes["ConfigVersion"].Value;
-                if (!version.Equals(QDCommon.context.SystemVersion)) return "请确保清单与清单助手的发布版本一致";
+                if (!version.Equals(context.SystemVersion)) return "请确保清单与清单助手的发布版本一致";
             }
             catch (Exception)
             {
@@ -420,7 +420,7 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._225
             try
             {
                 string version = xd.SelectSingleNode("Data").Attributes["ConfigVersion"].Value;
-                if (!version.Equals(QDCommon.context.SystemVersion)) return "请确保清单与清单助手的发布版本一致";
+                if (!version.Equals(context.SystemVersion)) return "请确保清单与清单助手的发布版本一致";
             }
             catch (Exception)
             {

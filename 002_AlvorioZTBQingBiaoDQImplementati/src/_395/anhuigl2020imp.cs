@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using Alvorio.ZTB.QingBiao.Common;
+using AlvorioXSDCheck;
 using System.Reflection;
 using System.IO;
 using System.Windows.Forms;

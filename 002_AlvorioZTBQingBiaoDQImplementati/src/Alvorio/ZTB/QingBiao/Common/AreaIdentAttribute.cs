@@ -12,7 +12,7 @@ namespace Alvorio.ZTB.QingBiao.Common
         /// </summary>
         /// <param name="XSDCode">XSD检查编码值</param>
         /// <param name="SoftDQInfo">地区标识</param>
-        public AreaIdentAttribute(string XSDCode, string SoftDQInfo = "", string AreaName = "",
+        public AreaIdentAttribute(string XSDCode = "", string SoftDQInfo = "", string AreaName = "",
             string ProjectType = "", string BiaoDuanType = "", string UseZBTempCode = "")
         {
             this.XSDCode = XSDCode;
@@ -52,5 +52,14 @@ namespace Alvorio.ZTB.QingBiao.Common
         /// 地区模板父级代码值
         /// </summary>
         public string UseZBTempCode { get; set; }
+
+        // Named forms that some regional classes use: province, area, city and county codes, kind of
+        // section (KJLX) and template (XE) stand for the values above.
+        public string ProviceCode { get => XSDCode; set => XSDCode = value; }
+        public string AreaCode { get => SoftDQInfo; set => SoftDQInfo = value; }
+        public string CityCode { get => AreaName; set => AreaName = value; }
+        public string CountyCode { get => ProjectType; set => ProjectType = value; }
+        public string KJLX { get => BiaoDuanType; set => BiaoDuanType = value; }
+        public string XE { get => UseZBTempCode; set => UseZBTempCode = value; }
     }
 }

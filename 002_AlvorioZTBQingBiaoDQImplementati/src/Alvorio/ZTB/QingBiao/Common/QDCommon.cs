@@ -136,9 +136,9 @@ namespace Alvorio.ZTB.QingBiao.Common
                 }
             }
 
-            // Returns null when the assembly lacks the XSDCheckDlg type, so callers then pass raw
-            // XSD messages through unchanged.
-            Assembly asm = Assembly.LoadFile(path);
+            // Returns null when no description DLL is found or it lacks the XSDCheckDlg type, so
+            // callers then pass raw XSD messages through unchanged.
+            Assembly asm = System.IO.File.Exists(path) ? Assembly.LoadFile(path) : null;
             if (asm == null)
                 return null;
             Type tp = asm.GetType("Alvorio.ZTB.QingBiao.XSDCheck.XSDCheckDlg");
