@@ -59,10 +59,10 @@ namespace iWebNet
                 }
                 else
                 {
-                    uristr = "http://localhost:9512/";//设置包含URI前缀的标准URI
+                    uristr = "http://localhost:";//设置包含URI前缀的标准URI
                 }
                 listeren.Prefixes.Add(String.Format(uristr + "{0}/", port));
-                TLSUtil.X509CertificateInstall(uristr.Replace("/", ":").Split('/')[1].ToString(), port.ToString());
+                TLSUtil.X509CertificateInstall(uristr.Replace("/", "").Split(':')[1].ToString(), port.ToString());
                
                 listeren.Start();
                 EpCALogger.Info("监听http请求中...");

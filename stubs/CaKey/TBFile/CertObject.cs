@@ -1,5 +1,5 @@
 // Stand-in for the CA key middleware's certificate data carried in a browser request (CertObject).
-namespace AlvorioCaDotNet
+namespace AlvorioCaDotNet.TBFile
 {
     public partial class CertObject
     {
