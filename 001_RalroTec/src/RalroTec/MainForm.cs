@@ -74,12 +74,12 @@ namespace RalroTec
             foreach (string str in args)
             {
                 // The arguments are joined again with spaces. This recovers a path that the shell
-                // split at its spaces. A trailing space is left, so the existence check runs on
-                // "path " and is trimmed only on success.
+                // split at its spaces. The trailing space is trimmed for the existence check,
+                // which only Windows would pass without trimming.
                 PathOrId += str + " ";
             }
 
-            if (System.IO.File.Exists(PathOrId))
+            if (System.IO.File.Exists(PathOrId.TrimEnd()))
             {
                 this.OpenPath = PathOrId.TrimEnd();
             }
