@@ -12,7 +12,7 @@ using System.Collections;
 using AlvorioWinLib.Common;
 using log4net.Config;
 using Microsoft.Win32;
-using BrivoFen.Bizlogic.ProcessEventArgs;
+using static BrivoFen.Bizlogic.ProcessEventArgs;
 namespace BrivoFen
 {
     static class Program
@@ -775,10 +775,10 @@ namespace BrivoFen
         {
             string DllReg = AppSetting.ConfigGetValue("AppIniRoute") + "dll";
             string ExePath = System.Windows.Forms.Application.StartupPath;
-            RegistryKey root = Registry.ClassesRoot.OpenSubKey(@"\Applications", true);
+            RegistryKey root = Registry.ClassesRoot.OpenSubKey(@"Applications", true);
             if (root == null)
             {
-                root = Registry.ClassesRoot.CreateSubKey(@"\Applications", RegistryKeyPermissionCheck.ReadWriteSubTree);
+                root = Registry.ClassesRoot.CreateSubKey(@"Applications", RegistryKeyPermissionCheck.ReadWriteSubTree);
             }
             if (root.OpenSubKey(DllReg, true) != null)
             {
@@ -794,7 +794,7 @@ namespace BrivoFen
         private static void RmRegLocPath()
         {
             string DllReg = AppSetting.ConfigGetValue("AppIniRoute") + "dll";
-            RegistryKey root = Registry.ClassesRoot.OpenSubKey(@"\Applications", true);
+            RegistryKey root = Registry.ClassesRoot.OpenSubKey(@"Applications", true);
             if (root == null)
             {
                 return;

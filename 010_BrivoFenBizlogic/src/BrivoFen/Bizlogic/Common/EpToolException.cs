@@ -1,0 +1,51 @@
+using System;
+
+namespace BrivoFen.Bizlogic.Common
+{
+    /// <summary>
+    /// The program's own error, with the kind that decides how it is handled (see
+    /// Program.DealException): shown and ignored, the dongle or driver install prompt, a plain
+    /// error box.
+    /// </summary>
+    public class EpToolException : Exception
+    {
+        public enum ExceptionType
+        {
+            System,
+            User,
+            IgnoreError,
+            NoRegister,
+            NeedInstallBJW,
+            Com,
+            Auto,
+            CANoInstallException,
+            CAVersionLowException
+        }
+
+        public EpToolException(string message, ExceptionType exType)
+            : base(message)
+        {
+            ExType = exType;
+        }
+
+        public EpToolException(ExceptionType exType)
+            : this(DefaultMessage(exType), exType)
+        {
+        }
+
+        public ExceptionType ExType { get; private set; }
+
+        private static string DefaultMessage(ExceptionType exType)
+        {
+            switch (exType)
+            {
+                case ExceptionType.CANoInstallException:
+                    return "没有安装CA证书驱动，请安装后再使用本软件。";
+                case ExceptionType.CAVersionLowException:
+                    return "CA证书驱动版本过低，请安装新版本的驱动。";
+                default:
+                    return "";
+            }
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using AlvorioWinLib.Common;
+
+namespace BrivoFen.Bizlogic
+{
+    /// <summary>The tender program's message boxes, shown through the window library's.</summary>
+    public static class EpMsgBox
+    {
+        public static void ShowWarning(string msg)
+        {
+            MsgBox.ShowWarning(msg);
+        }
+
+        public static void ShowError(string msg)
+        {
+            MsgBox.ShowError(msg);
+        }
+
+        public static bool ShowQuestionYesNo(string msg)
+        {
+            return MsgBox.ShowQuestionYesNo(msg);
+        }
+    }
+}
