@@ -28,6 +28,11 @@ namespace AlvorioWinLib.Common
             return MessageBox.Show(msg, "询问", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK;
         }
 
+        public static bool ShowQuestionOKCancel(string msg)
+        {
+            return MessageBox.Show(msg, "询问", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK;
+        }
+
         public static bool ShowQuestionYesNo(string msg)
         {
             return MessageBox.Show(msg, "询问", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;

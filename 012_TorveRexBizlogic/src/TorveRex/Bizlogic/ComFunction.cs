@@ -1,4 +1,9 @@
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using UglyToad.PdfPig;
+using UglyToad.PdfPig.Content;
+using UglyToad.PdfPig.Exceptions;
 
 namespace TorveRex.Bizlogic
 {
@@ -72,6 +77,46 @@ namespace TorveRex.Bizlogic
                 default:
                     return "";
             }
+        }
+
+        /// <summary>Starts a program (found on PATH) with the arguments, e.g. Explorer with a folder.</summary>
+        public static void CallAppExRun(string app, string args)
+        {
+            Process.Start(new ProcessStartInfo(app, args) { UseShellExecute = false });
+        }
+
+        /// <summary>Opens the address in the system's browser.</summary>
+        public static void CallWebBrowserRun(string url)
+        {
+            Process.Start(new ProcessStartInfo(url) { UseShellExecute = true });
+        }
+
+        /// <summary>True when the PDF opens only with a password.</summary>
+        public static bool CheckPDFHasPassword(string path)
+        {
+            try
+            {
+                using (PdfDocument.Open(File.ReadAllBytes(path)))
+                    return false;
+            }
+            catch (PdfDocumentEncryptedException)
+            {
+                return true;
+            }
+        }
+
+        /// <summary>The addresses of the PDF's hyperlinks, page by page.</summary>
+        public static List<string> GetPdfLinks(string path)
+        {
+            List<string> links = new List<string>();
+            using (PdfDocument doc = PdfDocument.Open(File.ReadAllBytes(path)))
+            {
+                foreach (Page page in doc.GetPages())
+                    foreach (Hyperlink link in page.GetHyperlinks())
+                        if (!string.IsNullOrEmpty(link.Uri))
+                            links.Add(link.Uri);
+            }
+            return links;
         }
     }
 }

@@ -48,8 +48,20 @@ namespace TorveRex.Bizlogic
         /// <summary>The lots of a file with several, from its PBZB_&lt;lot&gt;.xml entries; null with none.</summary>
         public string[] MultBiaoDuanNo { get; private set; }
 
+        /// <summary>The lot names, in the order of MultBiaoDuanNo; null with none.</summary>
+        public string[] MultBiaoDuanName { get; private set; }
+
+        /// <summary>The lot chosen of MultBiaoDuanNo; -1 for none (the file's own PBZB.xml).</summary>
+        public int MultIndex { get; set; } = -1;
+
+        /// <summary>The file's format version (XiangMuInfo Version, e.g. "V2.0"); "" when it names none.</summary>
+        public string Version { get; private set; } = "";
+
+        /// <summary>An empty tmpPath means a new folder of its own under the temp folder.</summary>
         public static ZBFileInfo CreateInstance(string area, string tmpPath)
         {
+            if (string.IsNullOrEmpty(tmpPath))
+                tmpPath = Path.Combine(Path.Combine(Path.GetTempPath(), "TorveRex"), System.Guid.NewGuid().ToString("N"));
             return new ZBFileInfo { Area = area, TmpPath = tmpPath };
         }
 
@@ -68,6 +80,7 @@ namespace TorveRex.Bizlogic
                 }
             }
             MultBiaoDuanNo = lots.Count > 0 ? lots.ToArray() : null;
+            MultBiaoDuanName = lots.Count > 0 ? lots.ConvertAll(lot => FilePackage.Attr(FilePackage.LoadXml(FilePackage.ReadEntry(content, "PBZB_" + lot + ".xml")).DocumentElement, "BiaoDuanMC")).ToArray() : null;
 
             byte[] pbzb = FilePackage.ReadEntry(content, "PBZB.xml");
             if (pbzb == null)
@@ -91,12 +104,19 @@ namespace TorveRex.Bizlogic
             UseZBTempName = FilePackage.Attr(info, "UseZBTempName");
             BiaoDuanType = FilePackage.Attr(info, "BiaoDuanType");
             ProjectType = FilePackage.Attr(info, "ProjectType");
+            Version = FilePackage.Attr(info, "Version");
         }
 
-        /// <summary>Unpacks a tender or clarification file into TmpPath\ZB.</summary>
+        /// <summary>
+        /// Unpacks a tender or clarification file into TmpPath\ZB; with a lot chosen (MultIndex),
+        /// that lot's PBZB_&lt;lot&gt;.xml becomes its PBZB.xml.
+        /// </summary>
         public void SeparateZBFile()
         {
-            UnpackTo(Path.Combine(TmpPath, "ZB"));
+            string zb = Path.Combine(TmpPath, "ZB");
+            UnpackTo(zb);
+            if (MultBiaoDuanNo != null && MultIndex >= 0 && MultIndex < MultBiaoDuanNo.Length)
+                File.Copy(Path.Combine(zb, "PBZB_" + MultBiaoDuanNo[MultIndex] + ".xml"), Path.Combine(zb, "PBZB.xml"), true);
         }
 
         /// <summary>

@@ -13,13 +13,34 @@ namespace TorveRex.Bizlogic.Common
         private static readonly Dictionary<string, string[]> Messages = new Dictionary<string, string[]>
         {
             { "NZB001", new[] { "文件无法解析，可能已损坏或不是本程序支持的文件。", "请确认文件完整，或重新获取文件后再打开。" } },
+            { "W002", new[] { "文件大小超过{FileSize}M，无法导入。", "请压缩文件或分开导入。" } },
+            { "ZL001", new[] { "该PDF中含有超链接，无法导入！请去除超链接后重新导入。", "{LinkList}" } },
         };
 
         public MsgTips(string code)
+            : this(code, null)
+        {
+        }
+
+        /// <summary>
+        /// A tip whose texts take the values of args for their {name} marks; "_solutionTitle" is
+        /// put before the solution text.
+        /// </summary>
+        public MsgTips(string code, Dictionary<string, string> args)
         {
             string[] msg;
             if (!Messages.TryGetValue(code, out msg))
                 msg = new[] { code, "" };
+            msg = (string[])msg.Clone();
+            if (args != null)
+            {
+                foreach (KeyValuePair<string, string> arg in args)
+                    for (int i = 0; i < msg.Length; i++)
+                        msg[i] = msg[i].Replace("{" + arg.Key + "}", arg.Value);
+                string title;
+                if (args.TryGetValue("_solutionTitle", out title))
+                    msg[1] = title + "\r\n" + msg[1];
+            }
 
             Text = "提示";
             FormBorderStyle = FormBorderStyle.FixedDialog;

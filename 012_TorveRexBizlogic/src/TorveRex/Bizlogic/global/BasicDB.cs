@@ -29,6 +29,22 @@ namespace TorveRex.Bizlogic.@global
             SoftWareArea = Read("SoftWareArea", "");
             OrgPdfOpenType = Read("PdfOpenType", "0");
             PdfOpenType = OrgPdfOpenType;
+            ExtendFileName = Read("ExtendFileName", ".ABTP");
+            T_SHOW_QUrl = Read("T_SHOW_QUrl", "0");
+            IsCopyFromTBFile = Read("IsCopyFromTBFile", "0");
+            QDZBFileExt = Read("QDZBFileExt", "");
+            CAModeType = Read("CAModeType", "") == "DSR" ? EpCAModeType.DSR : EpCAModeType.None;
+            FileSize = int.Parse(Read("FileSize", "10"));
+            ShowZhiLiaoIP = Read("ShowZhiLiaoIP", "");
+            HuiYuanUrl = Read("HuiYuanUrl", "http://127.0.0.1:21350/QyXinYong");
+            CanExpQD = Read("CanExpQD", "0") == "1";
+        }
+
+        /// <summary>How the bid tool uses the CA key: DSR checks the bidder's certificate before a new project.</summary>
+        public enum EpCAModeType
+        {
+            None,
+            DSR
         }
 
         private static string Read(string key, string defaultValue)
@@ -56,5 +72,31 @@ namespace TorveRex.Bizlogic.@global
 
         /// <summary>The configured PDF view mode.</summary>
         public string OrgPdfOpenType { get; set; }
+
+        /// <summary>Extension of the bid tool's project files, e.g. ".ABTP".</summary>
+        public string ExtendFileName { get; set; }
+
+        /// <summary>"1" hides the help links of the new-project dialog.</summary>
+        public string T_SHOW_QUrl { get; set; }
+
+        /// <summary>"1" offers a new project copied from an existing one.</summary>
+        public string IsCopyFromTBFile { get; set; }
+
+        /// <summary>Extension of the separate bill tender files; empty where the area has none.</summary>
+        public string QDZBFileExt { get; set; }
+
+        public EpCAModeType CAModeType { get; set; }
+
+        /// <summary>Largest file, in megabytes, that a material node takes.</summary>
+        public int FileSize { get; set; }
+
+        /// <summary>Address of the material (credit library) service; one holding "mirror" uses the mirror's selector.</summary>
+        public string ShowZhiLiaoIP { get; set; }
+
+        /// <summary>Address that the credit library is synced from (loopback here).</summary>
+        public string HuiYuanUrl { get; set; }
+
+        /// <summary>Offer to export the bill right after a new project is made.</summary>
+        public bool CanExpQD { get; set; }
     }
 }
