@@ -461,9 +461,9 @@ namespace BrivoFen . UI
             string tempPath = Convert.ToString(dgvHistory.SelectedRows[0].Cells["FilePath"].EditedFormattedValue);
             if (File.Exists(tempPath))
             {
-                // The chosen path is handed to the caller through 'param' under "OpenProFilePath"
-                // and is then followed by DialogResult.OK.
-                param.Add("OpenProFilePath", tempPath);
+                // The chosen path is handed to the caller through 'param' under "ProjectFilePath"
+                // (the key the main window opens) and is then followed by DialogResult.OK.
+                param.Add("ProjectFilePath", tempPath);
 
             }
             else

@@ -315,7 +315,7 @@ namespace BrivoFen
                     sysname += Frame_Config.GetConfigValue("SoftName");
                     sysname += Frame_Config.GetConfigValue("CurSoftVersion") + " " + AppSetting.ConfigGetValue("sysname");
                     frmbug.SysNameAndVersion = sysname;
-                    frmbug.LogFile = Application.StartupPath + "/log/log" + DateTime.Now.ToString("yyyyMMdd") + ".txt";
+                    frmbug.LogFile = Application.StartupPath + "/log/log." + DateTime.Now.ToString("yyyyMMdd") + ".txt";
                     frmbug.BackColor = this.BackColor;
                     frmbug.ShowDialog();
                     break;
@@ -403,7 +403,7 @@ namespace BrivoFen
                 else
                     CloseCurProject();
             }
-            BaseForm frmZBInfo = ControlMethod.GetFormFromHash("frmNewFile") as BaseForm;
+            BaseForm frmZBInfo = ControlMethod.GetFormFromHash("frmNewZB") as BaseForm;
             if (frmZBInfo.ShowDialog() == DialogResult.OK)
             {
                 // If the new-file dialog returns a ready project path, the file is opened
@@ -509,8 +509,12 @@ namespace BrivoFen
         {
             if (!GlobalCache.Instance.CurBiaoDuan.IsOpenFile())
                 return;
-            var frmDyInfo = ControlMethod.GetFormFromHash("frmDyInfo");
+            // The rounds are managed by 008's frmManaDyFile, a page without a frame: as a dialog it
+            // gets one, so that it can be closed.
+            var frmDyInfo = ControlMethod.GetFormFromHash("frmManaDyFile");
+            frmDyInfo.FormBorderStyle = FormBorderStyle.FixedDialog;
             frmDyInfo.ShowDialog();
+            frmDyInfo.Close();
         }
 
         /// <summary>
@@ -590,7 +594,7 @@ namespace BrivoFen
         private void Save(bool IsClose)
         {
             if (panelMain.Controls.Count == 0) return;
-            var frmBase = panelMain.Controls[0] as BaseForm;
+            var frmBase = panelMain.Controls[0].Tag as BaseForm;
             if (frmBase != null)
             {
                 // When closing, the form's own close logic does the saving, and the progress
@@ -699,7 +703,7 @@ namespace BrivoFen
                 try
                 {
                     string strReturn = "";
-                    string currentCompany = "http://supplier-platform.example/Service.asmx";
+                    string currentCompany = ConfigurationManager.AppSettings["HYServiceUrl"];
                     var dvBiaoduan = new DB_BiaoDuanInfo().Select("");
                     strReturn = ComFunction.InvokeWebService(currentCompany, GlobalParams.WebMethodPara.DllName, GlobalParams.WebMethodPara.MethodName,
                                    new object[] { Convert.ToString(dvBiaoduan[0]["ZBNoticeGuid"]) }) as string;
@@ -1100,7 +1104,7 @@ namespace BrivoFen
             // Rows of FileType 4 appear in every list. The branches below add FileType 2 (with
             // TempletType not 0) for the main tender, 3 for a clarification round and 5 for the
             // addendum.
-            sqlContent += "AND PIndexID in(Select PIndexID FROM dg0_ZBGL_TemplatePIndex WHERE (FileType = '4')";
+            sqlContent += "AND ((FileType = '4')";
             if (type == FileType.ZBDocument)
             {
                 menus.SetDefaultStyle(xPanelZb);
@@ -1109,7 +1113,7 @@ namespace BrivoFen
             }
             else if (type == FileType.DYDocument)
             {
-                sqlContent += " or (FileType='3') ";
+                sqlContent += " or (FileType='3'))";
             }
             else
             {
@@ -1170,7 +1174,7 @@ namespace BrivoFen
                     // '&'. Each entry's ID starts three characters after its "-": the dash plus
                     // two more are skipped.
                     string[] strMenuS = strPIndexIDS.Substring(strPIndexIDS.IndexOf("=") + 1).Split('&');
-                    DataView dvPIndex = GlobalCache.Instance.CurTemplate.dsTemplate.Tables["TemplatePIndex"].DefaultView;
+                    DataView dvPIndex = new DataView(GlobalCache.Instance.CurTemplate.dsTemplate.Tables["TemplatePIndex"]);
                     DataView dvCIndex = GlobalCache.Instance.CurTemplate.dsTemplate.Tables["TemplateCIndex"].DefaultView;
                     for (int ci = 0; ci < strMenuS.Length; ci++)
                     {
@@ -1184,7 +1188,7 @@ namespace BrivoFen
                         menu.Image = lstImg.Images[ci];
 
                         dvPIndex.RowFilter = "PIndexID='" + strCIndexID.Trim() + "'";
-                        if (dvPIndex[0]["FileType"].ToString() == FileType.ZBDocument.ToString())
+                        if (dvPIndex[0]["FileType"].ToString() == ((int)FileType.ZBDocument).ToString())
                         {
                             menu.Tag = strCIndexID + "|" + GlobalParams.TemplateField + "|FileType=" + dvPIndex[0]["TempletType"].ToString();
                         }

@@ -13,6 +13,20 @@ namespace Suite.Tests.BrivoFen
     static class BrivoFenFixture
     {
         /// <summary>
+        /// Under Mono, in the test runner's AppDomain, the first use of the web services
+        /// configuration (a SOAP proxy such as UpdateZBTemplate) puts the web configuration system
+        /// in place of this domain's, and appSettings read empty from then on (no menu bar). The
+        /// program's own domain keeps its settings. Here it happens once, and is undone.
+        /// </summary>
+        static BrivoFenFixture()
+        {
+            FieldInfo system = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            object own = system.GetValue(null);
+            System.Web.Services.Configuration.WebServicesSection.Current.ToString();
+            system.SetValue(null, own);
+        }
+
+        /// <summary>
         /// Runs action while answering the modal windows it opens other than the start screen:
         /// message boxes get OK, other windows Cancel. Returns "text" of each message box and
         /// "[Type]" of each other window.

@@ -39,28 +39,21 @@ namespace Suite.Tests.BrivoFen
         [Fact]
         public void MainWindowBehindTheCheckCarriesTheMenus()
         {
-            Action remove = WriteUiDll(("Pages", "frmNewFile", typeof(BaseForm), true));
-            frmFrame frame = null;
-            List<string> dialogs;
-            try
-            {
-                // What frmScreen_Shown does when the check passes.
-                GlobalCache.Instance.Params = Frame_Config.InitParam();
-                frame = new frmFrame("");
-                GlobalCache.Instance.MainFrom = frame;
-                GlobalCache.Instance.UIList = InitFormList();
-                dialogs = AnswerDialogs(() => { frame.Show(); Application.DoEvents(); });
-            }
-            finally { remove(); }
+            // What frmScreen_Shown does when the check passes.
+            GlobalCache.Instance.Params = Frame_Config.InitParam();
+            frmFrame frame = new frmFrame("");
+            GlobalCache.Instance.MainFrom = frame;
+            GlobalCache.Instance.UIList = InitFormList();
+            List<string> dialogs = AnswerDialogs(() => { frame.Show(); Application.DoEvents(); });
 
-            // Shown opens the new-file dialog of the form list.
-            Assert.Equal(new[] { "[frmNewFile]" }, dialogs);
+            // Shown opens the new-project form of the form list.
+            Assert.Equal(new[] { "[frmNewZB]" }, dialogs);
             Assert.Equal("BrivoFen招标文件编制工具V1.0 ", frame.Text);
             var menu = frame.MainMenuStrip;
             Assert.Equal(new[] { "文件", "编辑", "工具", "帮助" }, menu.Items.Cast<ToolStripItem>().Select(i => i.Text));
             var items = menu.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.Cast<ToolStripItem>()).ToList();
             Assert.Contains(items, i => i.Text == "历史投标文件");
-            string[] codes = { "mkbgwj", "dkwj", "Open_History", "save", "saveall", "sasa", "menu_zipzipfile", "closedy", "exit", "bjbg", "xjdy", "dyxxgl", "xjbd", "hyxx", "menu_checksoft", "menu_zmtset", "help", "submiterr", "menu_about" };
+            string[] codes = { "mkbgwj", "dkwj", "Open_History", "backfilelist", "save", "saveall", "sasa", "menu_zipzipfile", "closedy", "exit", "bjbg", "xjdy", "dyxxgl", "xjbd", "hyxx", "menu_checksoft", "menu_zmtset", "help", "submiterr", "menu_about" };
             Assert.Equal(codes.OrderBy(c => c), items.Where(i => i.Tag != null).Select(i => i.Name).OrderBy(c => c));
             // Without an open project its commands are off.
             Assert.True(items.Single(i => i.Name == "mkbgwj").Enabled);

@@ -46,7 +46,7 @@ namespace Suite.Tests.iWebNet
             var timer = new Timer { Interval = 300 };
             timer.Tick += (s, e) =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is frmPrintProgress));
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !(f is frmPrintProgress));
                 if (dialog == null) return;
                 timer.Stop();
                 All(dialog).OfType<CheckBox>().First(c => c.Text.Replace("&", "") == "Print to file").Checked = true;

@@ -94,7 +94,7 @@ namespace BrivoFen.UI
             {
                 prjName = GlobalCache.Instance.CurBiaoDuan.WorkProName;
             }
-            string ext = "_\\d{8}_\\d{6}" + GlobalParams.SaveProFileExtends;
+            string ext = "." + GlobalParams.SaveProFileExtends;
             foreach (string item in filePath)
             {
                 DataGridViewRow dr = new DataGridViewRow();

@@ -5,6 +5,7 @@ using BrivoFen.Bizlogic.Logic;
 using BrivoFen.Bizlogic.Model;
 using BrivoFen.Bizlogic.Common;
 using AlvorioWinLib.Common;
+using Alvorio.CtlSkin;
 using System;
 using System.Collections;
 using System.Data;
@@ -1313,7 +1314,7 @@ namespace BrivoFen.UI
         /// </summary>
         protected virtual bool CheckPFD()
         {
-            string strSQL = "parent_id=" + PFDType.ToString() + " and ClientGuid='" + QuoteSqlText(ClientGuid) + "' and PFDName='" + this.txtPFDName.Text.TrimEnd(new char[0]).Replace("'", "''") + "'";
+            string strSQL = "PFDType=" + PFDType.ToString() + " and ClientGuid='" + QuoteSqlText(ClientGuid) + "' and PFDName='" + this.txtPFDName.Text.TrimEnd(new char[0]).Replace("'", "''") + "'";
             DataTable dt = new DB_PingBiao_PFD().GetList(strSQL).Tables[0];
             if (dt.Rows.Count == 0)
             {
@@ -1340,12 +1341,12 @@ namespace BrivoFen.UI
             string strSQL;
             if (isEdit)
             {
-                strSQL = "parent_id=" + PFDType.ToString() + " and ClientGuid='" + QuoteSqlText(ClientGuid) +
+                strSQL = "PFDType=" + PFDType.ToString() + " and ClientGuid='" + QuoteSqlText(ClientGuid) +
                         "' and XH='" + QuoteSqlText(txtXH.Text) + "' and Row_id<>" +PfdRow_Id.ToString()+ "";
             }
             else
             {
-                strSQL = "parent_id=" + PFDType.ToString() + " and ClientGuid='" + QuoteSqlText(ClientGuid) + "' and XH='" + QuoteSqlText(txtXH.Text) + "'";
+                strSQL = "PFDType=" + PFDType.ToString() + " and ClientGuid='" + QuoteSqlText(ClientGuid) + "' and XH='" + QuoteSqlText(txtXH.Text) + "'";
             }
             
             DataTable dt = new DB_PingBiao_PFD().GetList(strSQL).Tables[0];
@@ -1378,7 +1379,7 @@ namespace BrivoFen.UI
             try
             {
                 //判断是否插入  修改
-                if (!CheckPFD(btnPFDOK.Text == "澄清"))
+                if (!CheckPFD(PfdRow_Id != -1))
                 {
                     MsgBox.ShowInformation("该序号已被使用，请更换一个序号!");
                     return;

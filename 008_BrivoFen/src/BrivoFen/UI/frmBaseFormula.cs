@@ -9,8 +9,6 @@ using BrivoFen.Bizlogic.AccessDAL;
 using BrivoFen.Bizlogic.Common;
 using BrivoFen.Bizlogic.Component;
 using BrivoFen.UI.Dataset;
-using BrivoFen.UI.DataSet;
-using BrivoFen.UI.DataSet.DataSetTableAdapters;
 using AlvorioWinLib.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Alvorio.ZTB.Core;
@@ -60,7 +58,7 @@ namespace BrivoFen.UI
             dt.ReadXml(path);
 
             DataView dv = dt.DefaultView;
-            dv.RowFilter = "(BFClassify&1)=" + Type + " ";
+            dv.RowFilter = "(BFClassify%2)=" + Type + " ";
 
             DataView dv2 = GlobalCache.Instance.CurTemplate.dsTemplate.Tables["PBBF"].DefaultView;
             dv2.RowFilter = "Guid='" + new DB_PingBiao_Parameter().GetPBBF(ClientGuid) + "'";

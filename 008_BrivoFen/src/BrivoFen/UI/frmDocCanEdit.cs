@@ -12,7 +12,6 @@ using BrivoFen.Bizlogic.AccessDAL;
 using BrivoFen.Bizlogic.Common;
 using BrivoFen.Bizlogic.Component;
 using BrivoFen.Bizlogic.Logic;
-using BrivoFen.Bizlogic.ZBContext;
 using BrivoFen.Resource;
 
 namespace BrivoFen.UI
@@ -74,7 +73,7 @@ namespace BrivoFen.UI
 				// "123".
 				string text3 = text.Substring(text.IndexOf("_") + 2);
 				// Single quotes are doubled so the value cannot end the filter literal.
-				DataView dataView = new DB_ZHGL_AttachInfo_YeWu().Select("ClientGuid='" + EscapeFilterValue(text) + "' and ClientDetailType='" + EscapeFilterValue(base.ClientGuid) + "'");
+				DataView dataView = new DB_ZHGL_AttachInfo_YeWu().Select("ClientType='" + EscapeFilterValue(text) + "' and ClientGuid='" + EscapeFilterValue(base.ClientGuid) + "'");
 				if (dataView.Count == 0)
 				{
 					DataView defaultView = GlobalCache.Instance.CurTemplate.dsTemplate.Tables["zhgl_RepateItemData"].DefaultView;
@@ -85,14 +84,14 @@ namespace BrivoFen.UI
 						// and then read back.
 						byte[] array = defaultView[0]["FileContent"] as byte[];
 						ProjectFileInfo.InsertFiles(Guid.NewGuid().ToString(), text, base.ClientGuid, text2 + ".doc", array, "");
-						dataView = new DB_ZHGL_AttachInfo_YeWu().Select("ClientGuid='" + EscapeFilterValue(text) + "' and ClientDetailType='" + EscapeFilterValue(base.ClientGuid) + "'");
+						dataView = new DB_ZHGL_AttachInfo_YeWu().Select("ClientType='" + EscapeFilterValue(text) + "' and ClientGuid='" + EscapeFilterValue(base.ClientGuid) + "'");
 						BSTool.DeleteZhengWenAndFinalFile(cFileType, base.ClientGuid);
 					}
 				}
 				string s = text + "pdf";
 				// Convert only when no PDF is stored yet and a source record exists, whether found
 				// or just seeded.
-				if (new DB_ZHGL_AttachInfo_YeWu().Select("ClientGuid='" + EscapeFilterValue(s) + "' and ClientDetailType='" + EscapeFilterValue(base.ClientGuid) + "'").Count == 0 && dataView.Count != 0)
+				if (new DB_ZHGL_AttachInfo_YeWu().Select("ClientType='" + EscapeFilterValue(s) + "' and ClientGuid='" + EscapeFilterValue(base.ClientGuid) + "'").Count == 0 && dataView.Count != 0)
 				{
 					byte[] contentByClientGuidClientType = new DB_ZHGL_AttachInfo_YeWu().GetContentByClientGuidClientType(base.ClientGuid, text);
 					string text4 = GlobalCache.Instance.CurBiaoDuan.WorkDir + "\\" + Guid.NewGuid().ToString() + ".doc";
@@ -277,7 +276,7 @@ namespace BrivoFen.UI
 		{
 			string text = ((Dictionary<string, object>)base.param)["EType"].ToString();
 			string text2 = ((Dictionary<string, object>)base.param)["Title"].ToString().TrimEnd();
-			DataView dataView = new DB_ZHGL_AttachInfo_YeWu().Select("ClientGuid='" + EscapeFilterValue(text) + "' and ClientDetailType='" + EscapeFilterValue(base.ClientGuid) + "'");
+			DataView dataView = new DB_ZHGL_AttachInfo_YeWu().Select("ClientType='" + EscapeFilterValue(text) + "' and ClientGuid='" + EscapeFilterValue(base.ClientGuid) + "'");
 			if (dataView.Count == 0)
 			{
 				MsgBox.ShowInformation("先打开文档再进行文档编辑");
@@ -309,7 +308,7 @@ namespace BrivoFen.UI
 			string empClientGuid = text + "pdf";
 			GlobalCache.Instance.OnProcess("正在加载打开文件，请稍候..", 80);
 			// The edited source keeps its stored file name. The PDF is named after the title.
-			ProjectFileInfo.InsertFiles(Guid.NewGuid().ToString(), text, base.ClientGuid, dataView[0]["Files_Name"].ToString(), content2, "");
+			ProjectFileInfo.InsertFiles(Guid.NewGuid().ToString(), text, base.ClientGuid, dataView[0]["AttachFileName"].ToString(), content2, "");
 			ProjectFileInfo.InsertFiles(Guid.NewGuid().ToString(), text + "pdf", base.ClientGuid, text2 + ".pdf", content, "");
 			GlobalCache.Instance.OnInitProcessBar("", "", 0, 0);
 			// Both records were just stored, so this rerun skips seeding and conversion and only

@@ -761,7 +761,7 @@ namespace BrivoFen.UI
             // 
             this.Row_ID.DataPropertyName = "ROWGUID";
             this.Row_ID.HeaderText = "ROWGUID";
-            this.Row_ID.Name = "ROWGUID";
+            this.Row_ID.Name = "RowId";
             this.Row_ID.ReadOnly = true;
             this.Row_ID.Visible = false;
             this.Row_ID.Width = 70;
@@ -802,7 +802,7 @@ namespace BrivoFen.UI
             // 
             this.PingFenMethod.DataPropertyName = "PSFSName";
             this.PingFenMethod.HeaderText = "评分方式";
-            this.PingFenMethod.Name = "PSFSName";
+            this.PingFenMethod.Name = "PingFenMethod";
             this.PingFenMethod.ReadOnly = true;
             // 
             // PSBZ

@@ -25,10 +25,10 @@ namespace BrivoFen.UI
             }
             int num = Convert.ToInt32(this.dgvFBCases.Rows[e.RowIndex].Cells["序号"].Value);
             string text = this.dgvFBCases.Rows[e.RowIndex].Cells["废标原因"].Value.ToString();
-            // The duplicate check excludes rows whose 序号 differs from ClientGuid, not rows of the
-            // edited clause. The reason text has single quotes doubled so it can sit inside the
-            // quoted filter literal.
-            if (new DB_PingBiao_ZB_FBTK().Select("序号 <> " + this.ClientGuid + " and 废标原因='" + text.Replace("'", "''") + "'").Count != 0)
+            // The duplicate check looks at the clauses other than the edited one (序号 is its
+            // Row_ID). The reason text has single quotes doubled so it can sit inside the quoted
+            // filter literal.
+            if (new DB_PingBiao_ZB_FBTK().Select("Row_ID <> " + num + " and FeiBiaoReason='" + text.Replace("'", "''") + "'").Count != 0)
             {
                 // Clearing the cell raises CellValueChanged again with an empty reason. That
                 // second pass runs the same duplicate check on "" before anything is saved.
@@ -78,7 +78,7 @@ namespace BrivoFen.UI
             string text = e.ClickedItem.Text;
             // 新增 and 复制 do the same thing. Each inserts a blank clause with a fresh RowGuid, and
             // nothing is copied from the selected row.
-            if (text == "新  增" || text == "复  制")
+            if (text == "新增废标条款" || text == "复  制")
             {
                 pingBiao_ZB_FBTK = new PingBiao_ZB_FBTK();
                 pingBiao_ZB_FBTK.RowGuid = Guid.NewGuid().ToString();
@@ -93,7 +93,7 @@ namespace BrivoFen.UI
                 }
                 BSTool.DeleteZhengWenAndFinalFile(this.cFileType, this.ClientGuid);
             }
-            else if (text == "删  除")
+            else if (text == "删除选中条款")
             {
                 if (this.dgvFBCases.SelectedRows.Count == 0)
                 {
@@ -111,7 +111,7 @@ namespace BrivoFen.UI
                 // This call runs even when nothing was selected or the user cancelled.
                 BSTool.DeleteZhengWenAndFinalFile(this.cFileType, this.ClientGuid);
             }
-            else if (text == "编  辑")
+            else if (text == "编辑废标条款")
             {
                 if (this.dgvFBCases.SelectedRows.Count == 0)
                 {
@@ -124,7 +124,7 @@ namespace BrivoFen.UI
                 this.dgvFBCases.Columns["废标原因"].ReadOnly = true;
                 this.dgvFBCases.CurrentCell = this.dgvFBCases.CurrentRow.Cells["废标原因"];
                 this.dgvFBCases.CurrentRow.Cells["废标原因"].ReadOnly = false;
-                this.dgvFBCases.BeginEdit(selectedCellMode: false);
+                this.dgvFBCases.BeginEdit(false);
             }
         }
 
@@ -134,10 +134,6 @@ namespace BrivoFen.UI
             // contains "形式评审未通过". So those clauses never show here and can't be edited or deleted
             // from this grid.
             DataTable table = new DB_PingBiao_ZB_FBTK().GetList("clientguid='" + ClientGuid + "' and 废标原因 not like '%形式评审未通过%'").Tables[0];
-            for (int i = 0; i < table.Rows.Count; i++)
-            {
-                table.Rows[i]["序号"] = i + 1;
-            }
             this.dgvFBCases.DataSource = table;
             this.dgvFBCases.Columns["序号"].HeaderText = "序号";
             this.dgvFBCases.Columns["序号"].AutoSizeMode = DataGridViewAutoSizeColumnMode.ColumnHeader;
@@ -181,7 +177,7 @@ namespace BrivoFen.UI
             {
                 this.dgvFBCases.Columns["废标原因"].ReadOnly = true;
                 this.dgvFBCases.Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly = false;
-                this.dgvFBCases.BeginEdit(selectedCellMode: true);
+                this.dgvFBCases.BeginEdit(true);
             }
         }
 

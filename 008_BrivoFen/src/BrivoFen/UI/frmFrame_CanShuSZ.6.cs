@@ -311,10 +311,10 @@ namespace BrivoFen.UI
 
         protected virtual void BindPFDDetail_DeL(int pfdType, int row_id)
         {
-            string strCondition = "RowId=" + row_id.ToString();
-            // The PFD row's RowNumber is the value compared with PingFenDan in the document table.
-            // Select(...)[0] throws if no PFD row has this RowId.
-            string PingFenGuid = new DB_PingBiao_PFD().Select(strCondition)[0]["RowNumber"].ToString();
+            string strCondition = "Row_ID=" + row_id.ToString();
+            // The PFD row's XH is the value compared with PingFenDan in the document table.
+            // Select(...)[0] throws if no PFD row has this Row_ID.
+            string PingFenGuid = new DB_PingBiao_PFD().Select(strCondition)[0]["XH"].ToString();
 
             object ReferenceFlag = new DBHelper().GetSingle("Select count(*) from BrivoFen_PingBiao_Document where LXGuid=" + pfdType.ToString() + " and ClientGuid='" + ClientGuid + "' and PFD=1 and PingFenDan='" + PingFenGuid + "'");
             // A nonzero count means a document template of the same type and client still uses
@@ -385,9 +385,9 @@ namespace BrivoFen.UI
 
         {
 
-            // Items are read in RowNumber order from the database. The displayed order comes from
+            // Items are read in XH order from the database. The displayed order comes from
             // the view built below.
-            DataTable dataSource = new DB_PingBiao_PFD().GetList("LxGuid=" + pfdType.ToString() + " and ClientGuid='" + ClientGuid + "' order by RowNumber ").Tables[0];
+            DataTable dataSource = new DB_PingBiao_PFD().GetList("PFDType=" + pfdType.ToString() + " and ClientGuid='" + ClientGuid + "' order by XH ").Tables[0];
 
             dataSource.Columns.Add("RowNumber1", typeof(double));
 
@@ -403,19 +403,19 @@ namespace BrivoFen.UI
 
                 // Row numbers that still don't parse get double.MaxValue, so they sort after every
                 // numbered item instead of failing the bind.
-                if (!double.TryParse(RemovePoint(dataSource.Rows[i]["RowNumber"].ToString()), out tmp))
+                if (!double.TryParse(RemovePoint(dataSource.Rows[i]["XH"].ToString()), out tmp))
 
                     tmp = double.MaxValue;
 
 
 
-                // RowNumber1 is the numeric sort key. It is filled before RowNumber is changed
+                // RowNumber1 is the numeric sort key. It is filled before XH is changed
                 // below, because the "." prefix would alter what gets parsed.
                 dataSource.Rows[i]["RowNumber1"] = tmp; ;
 
-                // RowNumber is prefixed with "." only for display. The numeric order lives in
+                // XH is prefixed with "." only for display. The numeric order lives in
                 // RowNumber1.
-                dataSource.Rows[i]["RowNumber"] = "." + dataSource.Rows[i]["RowNumber"];
+                dataSource.Rows[i]["XH"] = "." + dataSource.Rows[i]["XH"];
 
             }
 
@@ -431,15 +431,15 @@ namespace BrivoFen.UI
 
                 this.dgvChuBuPFD.Dock = DockStyle.Fill;
 
-                // With "排序" scoring, the ranking and veto columns are hidden. Any other method
+                // With "排序" scoring, the score range columns are hidden. Any other method
                 // shows them.
                 if (paraSet.PingFenMethod == "排序")
 
                 {
 
-                    this.dgvChuBuPFD.Columns["PaiXuColumn"].Visible = false;
+                    this.dgvChuBuPFD.Columns["D1Max"].Visible = false;
 
-                    this.dgvChuBuPFD.Columns["PWSColumn"].Visible = false;
+                    this.dgvChuBuPFD.Columns["D1Min"].Visible = false;
 
                 }
 
@@ -447,9 +447,9 @@ namespace BrivoFen.UI
 
                 {
 
-                    this.dgvChuBuPFD.Columns["PaiXuColumn"].Visible = true;
+                    this.dgvChuBuPFD.Columns["D1Max"].Visible = true;
 
-                    this.dgvChuBuPFD.Columns["PWSColumn"].Visible = true;
+                    this.dgvChuBuPFD.Columns["D1Min"].Visible = true;
 
                 }
 
@@ -461,7 +461,7 @@ namespace BrivoFen.UI
 
             {
 
-                // The preliminary review only vetoes, so ranking, veto and scoring-method columns
+                // The preliminary review only vetoes, so the score range and scoring-method columns
                 // are all hidden.
                 this.TabPageCBPS.Controls.Add(this.dgvChuBuPFD);
 
@@ -469,9 +469,9 @@ namespace BrivoFen.UI
 
                 this.dgvChuBuPFD.Dock = DockStyle.Fill;
 
-                this.dgvChuBuPFD.Columns["PaiXuColumn"].Visible = false;
+                this.dgvChuBuPFD.Columns["D1Max"].Visible = false;
 
-                this.dgvChuBuPFD.Columns["PWSColumn"].Visible = false;
+                this.dgvChuBuPFD.Columns["D1Min"].Visible = false;
 
                 this.dgvChuBuPFD.Columns["PingFenMethod"].Visible = false;
 
@@ -493,7 +493,7 @@ namespace BrivoFen.UI
 
             this.dgvChuBuPFD.ClearSelection();
             //自动换行
-            this.dgvChuBuPFD.Columns["PointContent"].DefaultCellStyle.WrapMode = DataGridViewTriState.True;
+            this.dgvChuBuPFD.Columns["PSBZ"].DefaultCellStyle.WrapMode = DataGridViewTriState.True;
 
         }
 

@@ -68,9 +68,9 @@ namespace BrivoFen.UI
             string tempClientTye = Convert.ToString(param["ClientTye"]);
             // Values are quoted into the SQL text, so a single quote in either value is doubled
             // first; EscapeSql turns null into an empty string.
-            string condition = "where ClientGuid='" + EscapeSql(ClientGuid) + "' and ClientType='" + EscapeSql(tempClientTye) + "'";
+            string condition = "ClientGuid='" + EscapeSql(ClientGuid) + "' and ClientType='" + EscapeSql(tempClientTye) + "'";
             DB_ZHGL_AttachInfo_YeWu attchill = new DB_ZHGL_AttachInfo_YeWu();
-            List<ZHGL_AttachInfo_YeWu> list = attchill.Select(condition);
+            System.Data.DataView list = attchill.Select(condition);
             if (list.Count > 0)//如果查到正文   则返填正文
             {
                 byte[] pFormData = attchill.GetContentByClientGuidClientType(ClientGuid, tempClientTye);
@@ -397,7 +397,7 @@ namespace BrivoFen.UI
             //保存到数据库
             DB_ZHGL_AttachInfo_YeWu db_attch = new DB_ZHGL_AttachInfo_YeWu();
             ZHGL_AttachInfo_YeWu m_attch = new ZHGL_AttachInfo_YeWu();
-            string condition = "where ClientGuid='" + EscapeSql(ClientGuid) + "' and ClientType='" + EscapeSql(tempClientTye) + "'";
+            string condition = "ClientGuid='" + EscapeSql(ClientGuid) + "' and ClientType='" + EscapeSql(tempClientTye) + "'";
             if (db_attch.Select(condition).Count > 0)
             {
                 byte[] attchill = db_attch.GetContentByClientGuidClientType(ClientGuid, tempClientTye);

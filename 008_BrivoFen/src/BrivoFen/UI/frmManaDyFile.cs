@@ -93,7 +93,7 @@ namespace BrivoFen.UI
                             dy.DeleteDy(sDyguid);
                             // Other windows are told only after DeleteDy returns; if it throws, no
                             // notice is sent and the grid is not reloaded.
-                            GlobalCache.Instance.OnChange(this, new EpNoticeEventArgs(true, "deletedyfile"));
+                            GlobalCache.Instance.OnChange(this, new EpNoticeEventArgs(true, "Change_DY"));
                         }
                         catch { throw; }
                         ShowDyFile();

@@ -28,11 +28,14 @@ namespace BrivoFen.UI
 
         /// <summary>
         /// Writes a 1-based row number into the first cell after each row paints. Row index 0 shows
-        /// 1.
+        /// 1. Setting the value paints the row again, so it is set only while it differs: else the
+        /// rows repaint without end and a DoEvents of a dialog above (the template download) never
+        /// returns.
         /// </summary>
         private void dgv_RowPostPaint(object sender, DataGridViewRowPostPaintEventArgs e)
         {
-            (sender as DataGridView).Rows[e.RowIndex].Cells[0].Value = e.RowIndex + 1;
+            if (!Equals((sender as DataGridView).Rows[e.RowIndex].Cells[0].Value, e.RowIndex + 1))
+                (sender as DataGridView).Rows[e.RowIndex].Cells[0].Value = e.RowIndex + 1;
         }
         /// <summary>
         /// 下载评审模型
@@ -94,7 +97,7 @@ namespace BrivoFen.UI
             {
                 DataRowView drv = dgv.SelectedRows[0].DataBoundItem as DataRowView;
                 string rsuMemo = "";
-                object rsuMemoObj = new DBHelper().GetSingle(@"SELECT RsuMemo FROM Alvorio_PingShenDef WHERE RowGuid='" + EscapeSqlValue(drv["BaseTemplateGuid"].ToString()) + @"'");
+                object rsuMemoObj = new DBHelper(0).GetSingle(@"SELECT RsuMemo FROM Alvorio_PingShenDef WHERE RowGuid='" + EscapeSqlValue(drv["templyid"].ToString()) + @"'");
                 // A missing or empty RsuMemo falls back to "local".
                 if (rsuMemoObj == null || rsuMemoObj.ToString() == "")
                 {
@@ -108,7 +111,7 @@ namespace BrivoFen.UI
                 UpdateFanBenMC(rsuMemo);
             }
             // Reads from e.RowIndex, unlike the memo lookup above, which uses the selected row.
-            object obj = (dgv.Rows[e.RowIndex].DataBoundItem as DataRowView)["ArticleUrl"];
+            object obj = (dgv.Rows[e.RowIndex].DataBoundItem as DataRowView)["UseZbTempCode_Url"];
             if (obj == null)
             {
                 txtWebUrl.Text = "";
@@ -224,11 +227,11 @@ namespace BrivoFen.UI
                     return;
                 }
                 DataRowView drv = dgTemplates.SelectedRows[0].DataBoundItem as DataRowView;
-                GlobalCache.Instance.CurTemplate.TemplateName = drv["TemplateName"].ToString();
-                GlobalCache.Instance.CurTemplate.TemplateCode = drv["TemplateCode"].ToString();
+                GlobalCache.Instance.CurTemplate.TemplateName = drv["templyname"].ToString();
+                GlobalCache.Instance.CurTemplate.TemplateCode = drv["usezbtempcode"].ToString();
                 // GetSingle's result is dereferenced directly, so a template with no matching
                 // definition row throws here.
-                string FileVersionGuid = new DBHelper().GetSingle(@"SELECT Alvorio_EditWord_Data FROM  Alvorio_PingShenDef WHERE RowGuid='" + EscapeSqlValue(drv["BaseTemplateGuid"].ToString()) + @"'").ToString();
+                string FileVersionGuid = new DBHelper(0).GetSingle(@"SELECT Alvorio_EditWord_Data FROM  Alvorio_PingShenDef WHERE RowGuid='" + EscapeSqlValue(drv["templyid"].ToString()) + @"'").ToString();
                 //进行模板校验
                 Template.DoTemplateValidate(GlobalCache.Instance.CurTemplate.TemplateCode, FileVersionGuid);
                 #region 获取项目名称
@@ -260,7 +263,7 @@ namespace BrivoFen.UI
                 // nothing created.
                 if (!EpMsgBox.ShowQuestionOKCancel(label4.Text + "【" + txtProjectName.Text + @"】" + label3.Text + "【" + txtProjectNo.Text + @"】" + label1.Text +
                     "【" + txtBiaoDuanName.Text + @"】" + label2.Text + "【" + txtBiaoDuanNo.Text + @"】" + label5.Text + "【"
-                    + txtJianSheDanWei.Text + @"】" + label6.Text + "【" + txtDaiLiName.Text + @"】" + "【" + drv["TemplateName"].ToString() + "】"))
+                    + txtJianSheDanWei.Text + @"】" + label6.Text + "【" + txtDaiLiName.Text + @"】" + "【" + drv["templyname"].ToString() + "】"))
                 {
                     return;
                 }

@@ -38,37 +38,37 @@ namespace BrivoFen.UI
                 // CheckIllegal hands back a cleaned value in strInfo, which is written back into
                 // the box. The empty checks further down therefore test the cleaned text, not what
                 // was typed.
-                if (!this.CheckIllegal(this.txtProName_Url.Text.ToString(), out strInfo, this.label10.Text))
+                if (!CheckIllegal(this.txtProName_Url.Text.ToString(), out strInfo, this.label10.Text))
                 {
                     return;
                 }
                 this.txtProName_Url.Text = strInfo;
 
-                if (!this.CheckIllegal(this.txtProNo_Url.Text.ToString(), out strInfo, this.label9.Text))
+                if (!CheckIllegal(this.txtProNo_Url.Text.ToString(), out strInfo, this.label9.Text))
                 {
                     return ;
                 }
                 this.txtProNo_Url.Text = strInfo;
 
-                if (!this.CheckIllegal(this.txtBDName_Url.Text.ToString(), out strInfo, this.label12.Text))
+                if (!CheckIllegal(this.txtBDName_Url.Text.ToString(), out strInfo, this.label12.Text))
                 {
                     return;
                 }
                 this.txtBDName_Url.Text = strInfo;
 
-                if (!this.CheckIllegal(this.txtBDNo_Url.Text.ToString(), out strInfo, this.label11.Text))
+                if (!CheckIllegal(this.txtBDNo_Url.Text.ToString(), out strInfo, this.label11.Text))
                 {
                     return;
                 }
                 this.txtBDNo_Url.Text = strInfo;
 
-                if (!this.CheckIllegal(this.txtJianSheDanWei_Url.Text.ToString(), out strInfo, this.label8.Text))
+                if (!CheckIllegal(this.txtJianSheDanWei_Url.Text.ToString(), out strInfo, this.label8.Text))
                 {
                     return;
                 }
                 this.txtJianSheDanWei_Url.Text = strInfo;
 
-                if (!this.CheckIllegal(this.txtZhaoBiaoDaiLi_Url.Text.ToString(), out strInfo, this.label7.Text))
+                if (!CheckIllegal(this.txtZhaoBiaoDaiLi_Url.Text.ToString(), out strInfo, this.label7.Text))
                 {
                     return;
                 }

@@ -63,9 +63,10 @@ namespace BrivoFen.UI
 						// other checks.
 						throw new EpToolException("获取数据出错，请确认数据文件可用", EpToolException.ExceptionType.Internal);
 					}
-					// Only the project's first table is looked up in DBHelper(0), as a user table.
-					// Single quotes are doubled to keep the name inside the SQL literal.
-					bool flag4 = !new DBHelper(0).Exists(" select 1 from [sysobjects] where Id = object_id(N'" + tableDV[0]["TABLE_NAME"].ToString().Replace("'", "''") + "') and OBJECTPROPERTY(Id,N'IsUserTable') = 1");
+					// Only the project's first table is looked up in the reference database
+					// DBHelper(1), as a user table. Single quotes are doubled to keep the name inside
+					// the SQL literal.
+					bool flag4 = !new DBHelper(1).Exists(" select 1 from [sysobjects] where Id = object_id(N'" + tableDV[0]["TABLE_NAME"].ToString().Replace("'", "''") + "') and OBJECTPROPERTY(Id,N'IsUserTable') = 1");
 					if (flag4)
 					{
 						EpMsgBox.ShowError("系统内置参考数据文件(" + tableDV[0]["TABLE_NAME"].ToString() + ")不存在，请至官方网站重新下载");
@@ -86,9 +87,9 @@ namespace BrivoFen.UI
 							if (flag6)
 							{
 								flag5 = true;
-								// The table is created with no columns. The column loop below adds
-								// all of them, because none exist yet.
-								new DBHelper(mdbPath).ExecuteSql("create table " + row["TABLE_NAME"]?.ToString());
+								// The table is created with the reference table's first column only.
+								// The column loop below adds the others, because they do not exist yet.
+								new DBHelper(mdbPath).ExecuteSql("create table " + row["TABLE_NAME"]?.ToString() + " (" + new DBHelper(1).GetColumns(row["TABLE_NAME"].ToString()).Rows[0]["COLUMN_NAME"] + ")");
 							}
 							DataView columnView_ref = new DBHelper(1).GetColumns(row["TABLE_NAME"].ToString()).DefaultView;
 							DataView columnsDV_project = new DBHelper(mdbPath).GetColumns(row["TABLE_NAME"].ToString()).DefaultView;
@@ -160,8 +161,8 @@ namespace BrivoFen.UI
 							});
 							// The archive is read from the database path plus ".epzip".
 							string arc = mdbPath + ".epzip";
-							string newProjectFile = Path.Combine(fileInfo.DirectoryName, fileInfo.Name.Substring(0, fileInfo.Name.LastIndexOf(".")) + "-已更新" + GlobalParams.SaveProFileExtends);
-							// "plan.epzip" becomes "plan-已更新" plus SaveProFileExtends in the same
+							string newProjectFile = Path.Combine(fileInfo.DirectoryName, fileInfo.Name.Substring(0, fileInfo.Name.LastIndexOf(".")) + "-已更新." + GlobalParams.SaveProFileExtends);
+							// "plan.epzip" becomes "plan-已更新." plus SaveProFileExtends in the same
 							// folder. An earlier updated copy is overwritten.
 							File.Copy(arc, newProjectFile, true);
 							EpMsgBox.ShowInformation("更新成功，更新后的文件保存在：" + newProjectFile);

@@ -115,7 +115,7 @@ namespace BrivoFen.UI
                     // Removes every attachment row of this field for the client. Quotes in
                     // ClientGuid are doubled to keep it inside the literal, and null becomes an
                     // empty string.
-                    new DB_ZHGL_AttachInfo_YeWu().Delete(" attachguid in (select attachguid from db_zhgl_attachinfo_yewu where fieldname='" + GlobalParams.SF_最高限价说明文件 + "' and zhgl_clientguid='" + (ClientGuid ?? "").Replace("'", "''") + "')");
+                    new DB_ZHGL_AttachInfo_YeWu().Delete("ClientType='" + GlobalParams.SF_最高限价说明文件 + "' and ClientGuid='" + (ClientGuid ?? "").Replace("'", "''") + "'");
 
                     BSTool.DeleteFinalFile(cFileType, ClientGuid);
                     basePdf1.CloseFile();

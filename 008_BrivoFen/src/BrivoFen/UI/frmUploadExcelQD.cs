@@ -18,6 +18,7 @@ using BrivoFen.Bizlogic.Component;
 using BrivoFen.Bizlogic.AccessDAL;
 using BrivoFen.Bizlogic.Common;
 using BrivoFen.UI.GCQD;
+using Alvorio.CtlSkin;
 
 namespace BrivoFen.UI
 {
@@ -142,7 +143,7 @@ namespace BrivoFen.UI
                         GlobalParams.SF_Excel清单文件PDF, this.basePdfExcel, false);
 
                     // 删掉当前项目的清单pdf
-                    new DB_ZHGL_AttachInfo_YeWu().Delete("_BDGCGUID='" + ClientGuid + "' and _CLIENTTYPE ='" + GlobalParams.SF_清单文件PDF + "' ");
+                    new DB_ZHGL_AttachInfo_YeWu().Delete("ClientGuid='" + ClientGuid + "' and ClientType ='" + GlobalParams.SF_清单文件PDF + "' ");
 
                     // Runs after the preview reloads, so the final preview is closed only after a
                     // successful store and reload.
@@ -163,7 +164,7 @@ namespace BrivoFen.UI
         private void QDorSMChanged()
         {
             //清单或说明文件变化时，删除DB中保存的所有pdf，重新上传
-            new DB_ZHGL_AttachInfo_YeWu().Delete("_BDGCGUID='" + ClientGuid + "' and _CLIENTTYPE ='" + GlobalParams.SF_清单文件PDF + "' ");
+            new DB_ZHGL_AttachInfo_YeWu().Delete("ClientGuid='" + ClientGuid + "' and ClientType ='" + GlobalParams.SF_清单文件PDF + "' ");
 
             this.basePdfFinal.CloseFile();
             BSTool.DeleteFinalFile(cFileType, ClientGuid);
@@ -390,7 +391,7 @@ namespace BrivoFen.UI
 
             // Checks only that an uploaded Excel bill record exists for this project. If it does
             // not, the bill tab is selected and the progress bar is reset before returning.
-            if (new DB_ZHGL_AttachInfo_YeWu().Select("_BDGCGUID='" + ClientGuid + "' and _CLIENTTYPE ='" + GlobalParams.SF_清单文件Excel + "' ").Count == 0)
+            if (new DB_ZHGL_AttachInfo_YeWu().Select("ClientGuid='" + ClientGuid + "' and ClientType ='" + GlobalParams.SF_清单文件Excel + "' ").Count == 0)
             {
                 MsgBox.ShowInformation("清单文件不能为空!");
                 this.tabUploadQD.SelectedTab = tabSelectQD;
@@ -557,10 +558,10 @@ namespace BrivoFen.UI
                 if(EpMsgBox.ShowQuestionYesNo("确认要删除所选清单文件吗？") == true)
                 {
                     BSTool.DeleteFinalFile(cFileType, ClientGuid);
-                    new DB_ZHGL_AttachInfo_YeWu().Delete("_BDGCGUID='" + ClientGuid + "' and _CLIENTTYPE ='" + GlobalParams.SF_清单文件Excel + "' ");
-                    new DB_ZHGL_AttachInfo_YeWu().Delete("_BDGCGUID='" + ClientGuid + "' and _CLIENTTYPE ='" + GlobalParams.SF_Excel清单文件PDF + "' ");
+                    new DB_ZHGL_AttachInfo_YeWu().Delete("ClientGuid='" + ClientGuid + "' and ClientType ='" + GlobalParams.SF_清单文件Excel + "' ");
+                    new DB_ZHGL_AttachInfo_YeWu().Delete("ClientGuid='" + ClientGuid + "' and ClientType ='" + GlobalParams.SF_Excel清单文件PDF + "' ");
                    
-                    new DB_ZHGL_AttachInfo_YeWu().Delete("_BDGCGUID='" + ClientGuid + "' and _CLIENTTYPE ='" + GlobalParams.SF_清单文件PDF + "' ");
+                    new DB_ZHGL_AttachInfo_YeWu().Delete("ClientGuid='" + ClientGuid + "' and ClientType ='" + GlobalParams.SF_清单文件PDF + "' ");
 
                     basePdfExcel.CloseFile();
                     this.basePdfFinal.CloseFile();
@@ -579,8 +580,8 @@ namespace BrivoFen.UI
                 if(EpMsgBox.ShowQuestionYesNo("确认要删除所选清单封面吗？") == true)
                 {
                     BSTool.DeleteFinalFile(cFileType, ClientGuid);
-                    new DB_ZHGL_AttachInfo_YeWu().Delete("_BDGCGUID='" + ClientGuid + "' and _CLIENTTYPE ='" + GlobalParams.SF_清单封面 + "' ");
-                    new DB_ZHGL_AttachInfo_YeWu().Delete("_BDGCGUID='" + ClientGuid + "' and _CLIENTTYPE ='" + GlobalParams.SF_清单文件PDF + "' ");
+                    new DB_ZHGL_AttachInfo_YeWu().Delete("ClientGuid='" + ClientGuid + "' and ClientType ='" + GlobalParams.SF_清单封面 + "' ");
+                    new DB_ZHGL_AttachInfo_YeWu().Delete("ClientGuid='" + ClientGuid + "' and ClientType ='" + GlobalParams.SF_清单文件PDF + "' ");
 
                     basePdfCover.CloseFile();
                     this.basePdfFinal.CloseFile();
@@ -600,8 +601,8 @@ namespace BrivoFen.UI
                 if(EpMsgBox.ShowQuestionYesNo("确认要删除所选清单说明文件吗？") == true)
                 {
                     BSTool.DeleteFinalFile(cFileType, ClientGuid);
-                    new DB_ZHGL_AttachInfo_YeWu().Delete("_BDGCGUID='" + ClientGuid + "' and _CLIENTTYPE ='" + GlobalParams.SF_清单说明文件 + "' ");
-                    new DB_ZHGL_AttachInfo_YeWu().Delete("_BDGCGUID='" + ClientGuid + "' and _CLIENTTYPE ='" + GlobalParams.SF_清单文件PDF + "' ");
+                    new DB_ZHGL_AttachInfo_YeWu().Delete("ClientGuid='" + ClientGuid + "' and ClientType ='" + GlobalParams.SF_清单说明文件 + "' ");
+                    new DB_ZHGL_AttachInfo_YeWu().Delete("ClientGuid='" + ClientGuid + "' and ClientType ='" + GlobalParams.SF_清单文件PDF + "' ");
 
                     basePdfSM.CloseFile();
                     this.basePdfFinal.CloseFile();

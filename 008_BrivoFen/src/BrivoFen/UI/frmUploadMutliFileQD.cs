@@ -313,7 +313,7 @@ namespace BrivoFen.UI
 
 
                 dr["序号"] = (i + 1);
-                dr["Row_ID"] = Convert.ToString(dv[i]["Row_ID"]);
+                dr["Row_ID"] = Convert.ToString(dv[i]["attach_Id"]);
                 dr["delete"] = img;
                 // Rows stored with fewer than four ★-separated parts show only the file name and
                 // the raw stored string as the path.
@@ -326,10 +326,10 @@ namespace BrivoFen.UI
                     dr["单位工程编号"] = ss[1];
 
 
-                    // ss[3] goes to the 单位工程名称 column and ss[2] to 工程名称, following the order
-                    // written in InsertQDFile.
-                    dr["单位工程名称"] = ss[3];
-                    dr["工程名称"] = ss[2];
+                    // ss[2] (the unit's name) goes to the 单位工程名称 column and ss[3] (the project's)
+                    // to 工程名称, following the order written in InsertQDFile.
+                    dr["单位工程名称"] = ss[2];
+                    dr["工程名称"] = ss[3];
                 }
                 else
                 {

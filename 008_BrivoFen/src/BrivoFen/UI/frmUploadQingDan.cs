@@ -16,6 +16,8 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 using AlvorioXSDCheck;
+using Alvorio.CtlSkin;
+using ClsEnum = AlvorioXSDCheck.ClsEnum;
 
 namespace BrivoFen.UI
 {
@@ -185,7 +187,7 @@ namespace BrivoFen.UI
 			if (openFileDialogSelectQD.ShowDialog() == DialogResult.OK)
 			{
 				filePath = openFileDialogSelectQD.FileName;
-				string text2 = filePath.Substring(filePath.LastIndexOf("\\") + 1);
+				string text2 = filePath.Substring(filePath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 				string text3 = text2.Substring(0, text2.LastIndexOf("."));
 				// A name that ReplaceFileName leaves unchanged contains none of the forbidden
 				// characters.
@@ -624,7 +626,7 @@ namespace BrivoFen.UI
 			else
 			{
 				string fileFormat2 = (cFileType == FileType.工程量清单) ? "广西版工程量" : "广西版";
-				string text3 = new ComFunction().CheckQDXML(ZBContext.Instance.QDHandAreaPath, xmlPath, fileFormat2);
+				string text3 = ComFunction.CheckQDXML(ZBContext.Instance.QDHandAreaPath, xmlPath, fileFormat2);
 				if (!string.IsNullOrEmpty(text3))
 				{
 					GlobalCache.Instance.Log.Error("广西校验报错 " + text3);

@@ -39,9 +39,9 @@ namespace BrivoFen.UI
         protected virtual void frmDocCanEdit_Shown(object sender, EventArgs e)
         {
             basePdf.PDFViewMode = 6;
-            // "ZBFile" selects the tender body. Any other file type selects the clarification
+            // "ZBDocument" selects the tender body. Any other file type selects the clarification
             // body.
-            string clientType = cFileType.ToString() == "ZBFile" ? GlobalParams.SF_招标正文 : GlobalParams.SF_答疑正文;
+            string clientType = cFileType.ToString() == "ZBDocument" ? GlobalParams.SF_招标正文 : GlobalParams.SF_答疑正文;
             PDFOper.OpenPDFOnBasePDF(ClientGuid, clientType, basePdf, false);
         }
 
@@ -80,7 +80,7 @@ namespace BrivoFen.UI
                 EpMsgBox.ShowWarning("The Word body template is empty.");
                 return;
             }
-            string typeName = cFileType.ToString() == "ZBFile" ? "Tender body" : "Clarification body";
+            string typeName = cFileType.ToString() == "ZBDocument" ? "Tender body" : "Clarification body";
             SaveFileDialog dialog = new SaveFileDialog();
             dialog.Filter = GlobalCache.Instance.IsWord03 ? "Word files (*.doc)|*.doc" : "Word files (*.docx)|*.docx";
             // For example, a BiaoDuanName of "Lot 1" in .docx mode suggests "[Lot 1]Tender
@@ -96,8 +96,8 @@ namespace BrivoFen.UI
 
         protected virtual void toolBtnImport_Click(object sender, EventArgs e)
         {
-            string pdfType = cFileType.ToString() == "ZBFile" ? GlobalParams.SF_招标正文 : GlobalParams.SF_答疑正文;
-            string wordType = cFileType.ToString() == "ZBFile" ? GlobalParams.SF_招标Word正文 : GlobalParams.SF_答疑Word正文;
+            string pdfType = cFileType.ToString() == "ZBDocument" ? GlobalParams.SF_招标正文 : GlobalParams.SF_答疑正文;
+            string wordType = cFileType.ToString() == "ZBDocument" ? GlobalParams.SF_招标Word正文 : GlobalParams.SF_答疑Word正文;
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.FileName = "";
             dialog.Filter = GlobalCache.Instance.IsWord03 ? "Word files (*.doc)|*.doc" : "Word files (*.docx)|*.docx";

@@ -5,6 +5,11 @@ namespace BrivoFen.Bizlogic
     /// <summary>The tender program's message boxes, shown through the window library's.</summary>
     public static class EpMsgBox
     {
+        public static void ShowInformation(string msg)
+        {
+            MsgBox.ShowInformation(msg);
+        }
+
         public static void ShowWarning(string msg)
         {
             MsgBox.ShowWarning(msg);
@@ -13,6 +18,11 @@ namespace BrivoFen.Bizlogic
         public static void ShowError(string msg)
         {
             MsgBox.ShowError(msg);
+        }
+
+        public static bool ShowQuestionOKCancel(string msg)
+        {
+            return MsgBox.ShowQuestionOKCancel(msg);
         }
 
         public static bool ShowQuestionYesNo(string msg)

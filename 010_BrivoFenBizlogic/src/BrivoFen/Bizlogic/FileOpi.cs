@@ -1,9 +1,13 @@
 using System;
+using System.Data;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
 using BrivoFen.Bizlogic.Common;
+using BrivoFen.Bizlogic.Component;
+using BrivoFen.Bizlogic.Utils.File;
 
 namespace BrivoFen.Bizlogic
 {
@@ -65,12 +69,51 @@ namespace BrivoFen.Bizlogic
             return dir;
         }
 
-        /// <summary>Creates the folder; with clear, an existing folder is emptied first.</summary>
-        public static void CreateDir(string path, bool clear)
+        /// <summary>Creates the folder; with isDelete, an existing folder is emptied first.</summary>
+        public static void CreateDir(string path, bool isDelete)
         {
-            if (clear && Directory.Exists(path))
+            if (isDelete && Directory.Exists(path))
                 Directory.Delete(path, true);
             Directory.CreateDirectory(path);
+        }
+
+        /// <summary>
+        /// Makes a new project's database at dbPath: the project schema (Data/Project.sql) holding
+        /// the current template's chapters (CurTemplate.dsTemplate's TemplatePIndex and
+        /// TemplateCIndex) as dg0_ZBGL_TemplatePIndex and dg0_ZBGL_TemplateCIndex.
+        /// </summary>
+        public static void CreateTemplateDB(string dbPath)
+        {
+            dbPath = ZipFile.LocalPath(dbPath);
+            SqlScript.CreateDatabase(Path.Combine(GetCurrentDir(), "Data", "Project.sql"), dbPath);
+            DBHelper db = new DBHelper(dbPath);
+            foreach (string name in new[] { "TemplatePIndex", "TemplateCIndex" })
+            {
+                DataTable table = GlobalCache.Instance.CurTemplate.dsTemplate.Tables[name];
+                if (table == null)
+                    continue;
+                string[] columns = table.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray();
+                string sql = "insert into dg0_ZBGL_" + name + "(" + string.Join(",", columns) + ") values("
+                    + string.Join(",", columns.Select((c, i) => "@p" + i)) + ")";
+                foreach (DataRow row in table.Rows)
+                    db.ExecuteSql(sql, row.ItemArray);
+            }
+        }
+
+        /// <summary>The name with the characters a file name cannot hold (\ / : * ? " &lt; &gt; |) as "_".</summary>
+        public static string FormatFileName(string name)
+        {
+            foreach (char c in Path.GetInvalidFileNameChars().Concat("\\/:*?\"<>|"))
+                name = name.Replace(c, '_');
+            return name.Trim();
+        }
+
+        /// <summary>Deletes the folder with everything in it, when it is there.</summary>
+        public static void DeleteDir(string path)
+        {
+            path = ZipFile.LocalPath(path);
+            if (Directory.Exists(path))
+                Directory.Delete(path, true);
         }
 
         /// <summary>Deletes the files of the folder last written before the given time.</summary>

@@ -5,12 +5,25 @@ namespace BrivoFen.Bizlogic
     /// <summary>A progress notice: the step, its message, the range and how it is shown.</summary>
     public class ProcessEventArgs : EventArgs
     {
-        /// <summary>Where progress is shown: nowhere, in the main window's status bar, or in a progress window.</summary>
+        /// <summary>
+        /// Where progress is shown: nowhere, in the main window's status bar, or in a progress
+        /// window. The main window shows no other kind (ProgressBar, ProcessText, Execute).
+        /// </summary>
         public enum SowType
         {
             None,
             StatusBar,
-            NewForm
+            NewForm,
+            ProgressBar,
+            ProcessText,
+            Execute,
+            BarVisable,
+            Normal,
+            StepProgressBar,
+            TEXT,
+            /// <summary>A page filling in its saved data.</summary>
+            Backfill,
+            Null
         }
 
         public string StepInfo = "";

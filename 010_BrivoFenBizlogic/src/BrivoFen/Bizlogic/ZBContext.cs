@@ -15,7 +15,7 @@ namespace BrivoFen.Bizlogic
     /// The tender program's context: the licence settings the start-up check reads, the CA
     /// mode, whether a project is open, the menu state and the variant extension types.
     /// </summary>
-    public class ZBContext
+    public partial class ZBContext
     {
         private static readonly ZBContext instance = new ZBContext();
 

@@ -210,8 +210,8 @@ namespace BrivoFen.UI.HWQD
             }
 
             //删除清单和招标正文
-            new BrivoFen.Bizlogic.AccessDAL.DB_ZHGL_AttachInfo_YeWu().Delete("SF_SFID='" + GlobalParams.SF_招标正文 + "'");
-            new BrivoFen.Bizlogic.AccessDAL.DB_ZHGL_AttachInfo_YeWu().Delete("SF_SFID='" + GlobalParams.SF_清单文件PDF + "'");
+            new BrivoFen.Bizlogic.AccessDAL.DB_ZHGL_AttachInfo_YeWu().Delete("ClientType='" + GlobalParams.SF_招标正文 + "'");
+            new BrivoFen.Bizlogic.AccessDAL.DB_ZHGL_AttachInfo_YeWu().Delete("ClientType='" + GlobalParams.SF_清单文件PDF + "'");
 
 
             //刷新表格

@@ -15,10 +15,17 @@ namespace BrivoFen.Bizlogic.AccessDAL
             return ds;
         }
 
+        /// <summary>The rows matching the condition (all for "").</summary>
+        public DataView Select(string where)
+        {
+            return GetList(where).Tables[0].DefaultView;
+        }
+
+        /// <summary>Adds the round; its name is its number.</summary>
         public void Add(ZBGL_DyList model)
         {
-            new DBHelper().ExecuteSql("insert into ZBGL_DyList(DyGuid, ClientGuid, DyNum, CreateDate) values(@p0, @p0, @p1, @p2)",
-                model.DyGuid, model.Dynum, model.CreateDate);
+            new DBHelper().ExecuteSql("insert into ZBGL_DyList(DyGuid, ClientGuid, DyNum, DyName, CreateDate) values(@p0, @p0, @p1, @p2, @p3)",
+                model.DyGuid, model.Dynum, model.Dynum.ToString(), model.CreateDate);
         }
     }
 }

@@ -1,55 +1,117 @@
 using System;
-using System.CodeDom;
-using System.CodeDom.Compiler;
 using System.IO;
 using System.Net;
-using System.Reflection;
-using System.Web.Services.Description;
-using System.Web.Services.Protocols;
-using Microsoft.CSharp;
+using System.Text;
+using System.Xml;
+using System.Windows.Forms;
 
 namespace BrivoFen.Bizlogic.Common
 {
     /// <summary>Shared helpers: calling a SOAP web service by name, Chinese numerals.</summary>
-    public static class ComFunction
+    public static partial class ComFunction
     {
-        private const string ProxyNamespace = "BrivoFen.Bizlogic.WebServiceProxy";
+        private const string WsdlNs = "http://schemas.xmlsoap.org/wsdl/";
+        private const string SoapNs = "http://schemas.xmlsoap.org/wsdl/soap/";
+        private const string XsdNs = "http://www.w3.org/2001/XMLSchema";
 
         /// <summary>
-        /// Calls methodName of the web service at url: the proxy class className is generated
-        /// from the service's WSDL and compiled, then called with args against url itself.
+        /// Calls methodName of the SOAP (document/literal) web service className at url and returns
+        /// the method's result as text. The service's WSDL (url?WSDL) gives the method's SOAP action,
+        /// namespace and parameter names; args go in that order. A SOAP fault is thrown as an
+        /// Exception with its text. (The WSDL is read as plain XML: no proxy class is compiled.)
         /// </summary>
         public static object InvokeWebService(string url, string className, string methodName, object[] args)
         {
-            ServiceDescription description;
+            XmlDocument wsdl = new XmlDocument();
             using (WebClient client = new WebClient())
-            using (Stream wsdl = client.OpenRead(url + "?WSDL"))
-                description = ServiceDescription.Read(wsdl);
+                wsdl.Load(new MemoryStream(client.DownloadData(url + "?WSDL")));
+            XmlNamespaceManager ns = new XmlNamespaceManager(wsdl.NameTable);
+            ns.AddNamespace("w", WsdlNs);
+            ns.AddNamespace("soap", SoapNs);
+            ns.AddNamespace("s", XsdNs);
+            string target = wsdl.DocumentElement.GetAttribute("targetNamespace");
 
-            ServiceDescriptionImporter importer = new ServiceDescriptionImporter();
-            importer.AddServiceDescription(description, "", "");
-            CodeNamespace ns = new CodeNamespace(ProxyNamespace);
-            CodeCompileUnit unit = new CodeCompileUnit();
-            unit.Namespaces.Add(ns);
-            importer.Import(ns, unit);
+            XmlElement port = null;
+            foreach (XmlElement service in wsdl.SelectNodes("/w:definitions/w:service", ns))
+            {
+                if (string.Equals(service.GetAttribute("name"), className, StringComparison.OrdinalIgnoreCase))
+                    port = (XmlElement)service.SelectSingleNode("w:port[soap:address]", ns);
+            }
+            if (port == null)
+                throw new Exception("Web服务中没有" + className);
+            string binding = LocalName(port.GetAttribute("binding"));
+            XmlElement operation = (XmlElement)wsdl.SelectSingleNode("/w:definitions/w:binding[@name='" + binding + "']/w:operation[@name='" + methodName.Replace("'", "") + "']", ns);
+            if (operation == null)
+                throw new Exception("Web服务" + className + "中没有方法" + methodName);
+            string action = ((XmlElement)operation.SelectSingleNode("soap:operation", ns)).GetAttribute("soapAction");
+            XmlNodeList parameters = wsdl.SelectNodes("//s:schema/s:element[@name='" + methodName.Replace("'", "") + "']/s:complexType/s:sequence/s:element", ns);
 
-            CompilerParameters options = new CompilerParameters { GenerateExecutable = false, GenerateInMemory = true };
-            options.ReferencedAssemblies.AddRange(new[] { "System.dll", "System.Xml.dll", "System.Web.Services.dll", "System.Data.dll" });
-            CompilerResults results = new CSharpCodeProvider().CompileAssemblyFromDom(options, unit);
-            if (results.Errors.HasErrors)
-                throw new Exception("生成Web服务代理出错：" + results.Errors[0].ErrorText);
+            StringBuilder request = new StringBuilder();
+            using (XmlWriter writer = XmlWriter.Create(request, new XmlWriterSettings { OmitXmlDeclaration = true }))
+            {
+                writer.WriteStartElement("soap", "Envelope", "http://schemas.xmlsoap.org/soap/envelope/");
+                writer.WriteStartElement("soap", "Body", "http://schemas.xmlsoap.org/soap/envelope/");
+                writer.WriteStartElement(methodName, target);
+                for (int i = 0; i < parameters.Count && i < args.Length; i++)
+                {
+                    if (args[i] != null)
+                        writer.WriteElementString(((XmlElement)parameters[i]).GetAttribute("name"), target, Convert.ToString(args[i]));
+                }
+                writer.WriteEndDocument();
+            }
 
-            Type proxyType = results.CompiledAssembly.GetType(ProxyNamespace + "." + className, true, true);
-            object proxy = Activator.CreateInstance(proxyType);
-            ((HttpWebClientProtocol)proxy).Url = url;
+            HttpWebRequest post = (HttpWebRequest)WebRequest.Create(url);
+            post.Method = "POST";
+            post.ContentType = "text/xml; charset=utf-8";
+            post.Headers.Add("SOAPAction", "\"" + action + "\"");
+            byte[] body = Encoding.UTF8.GetBytes(request.ToString());
+            using (Stream stream = post.GetRequestStream())
+                stream.Write(body, 0, body.Length);
+            XmlDocument answer = new XmlDocument();
             try
             {
-                return proxyType.GetMethod(methodName).Invoke(proxy, args);
+                using (WebResponse response = post.GetResponse())
+                    answer.Load(response.GetResponseStream());
             }
-            catch (TargetInvocationException ex)
+            catch (WebException ex)
             {
-                throw ex.InnerException;
+                if (ex.Response == null)
+                    throw;
+                using (WebResponse response = ex.Response)
+                    answer.Load(response.GetResponseStream());
+                XmlNode fault = answer.SelectSingleNode("//*[local-name()='faultstring']");
+                throw new Exception(fault != null ? fault.InnerText : ex.Message);
             }
+            XmlNode result = answer.SelectSingleNode("//*[local-name()='" + methodName.Replace("'", "") + "Result']");
+            return result == null ? null : result.InnerText;
+        }
+
+        private static string LocalName(string qualifiedName)
+        {
+            return qualifiedName.Substring(qualifiedName.IndexOf(':') + 1);
+        }
+
+        /// <summary>The number written in digits, in Chinese numerals; text that is no number stays as it is.</summary>
+        public static string GetChsNum(string num)
+        {
+            int n;
+            return int.TryParse(num, out n) ? GetChsNum(n) : num;
+        }
+
+        /// <summary>
+        /// The label of a field (such as "标段名称" or "!标段编号!") for the template's document type:
+        /// the name without its "!" marks; the templates here word all their types alike.
+        /// </summary>
+        public static string ReplaceName(string name, string type)
+        {
+            return name.Replace("!", "");
+        }
+
+        /// <summary>Lets the text boxes take half-width input (全角转半角).</summary>
+        public static void SetTxtImeOnHalf(TextBox[] boxes)
+        {
+            foreach (TextBox box in boxes)
+                box.ImeMode = ImeMode.OnHalf;
         }
 
         /// <summary>The number in Chinese numerals: 1 "一", 10 "十", 12 "十二", 20 "二十", 105 "一百零五".</summary>

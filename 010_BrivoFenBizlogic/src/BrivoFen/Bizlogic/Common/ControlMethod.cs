@@ -6,7 +6,7 @@ using BrivoFen.Bizlogic.Component;
 namespace BrivoFen.Bizlogic.Common
 {
     /// <summary>Finding pages: by class name from the form list, or among the controls shown.</summary>
-    public static class ControlMethod
+    public static partial class ControlMethod
     {
         private static readonly Dictionary<string, Form> forms = new Dictionary<string, Form>();
 
@@ -22,7 +22,8 @@ namespace BrivoFen.Bizlogic.Common
             Type type;
             if (!GlobalCache.Instance.UIList.TryGetValue(name, out type) || !typeof(Form).IsAssignableFrom(type))
                 return null;
-            form = (Form)Activator.CreateInstance(type);
+            // A page made for a mark (frmHelp(string)) gets its name as the mark.
+            form = (Form)(type.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(type) : Activator.CreateInstance(type, name));
             forms[name] = form;
             return form;
         }

@@ -19,7 +19,19 @@ namespace BrivoFen.Bizlogic.Common
             Com,
             Auto,
             CANoInstallException,
-            CAVersionLowException
+            CAVersionLowException,
+            error,
+            ERROR,
+            Internal,
+            MsgOnly,
+            WARN,
+            ChickInfo,
+            Warning,
+            业务提示消息,
+            AppExit,
+            ClientException,
+            PBBF,
+            SystemException
         }
 
         public EpToolException(string message, ExceptionType exType)

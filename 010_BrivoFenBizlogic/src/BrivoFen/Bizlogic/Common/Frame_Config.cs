@@ -28,6 +28,16 @@ namespace BrivoFen.Bizlogic.Common
             return GlobalCache.Instance.Params.TryGetValue(name, out value) ? value : null;
         }
 
+        /// <summary>Stores the value in the database and in the configuration read at start.</summary>
+        public static void SetConfigValue(string name, string value)
+        {
+            DBHelper db = new DBHelper(0);
+            if (db.ExecuteSql("update Frame_Config set ConfigValue=@p1 where ConfigName=@p0", name, value) == 0)
+                db.ExecuteSql("insert into Frame_Config(ConfigName, ConfigValue) values(@p0, @p1)", name, value);
+            if (GlobalCache.Instance.Params != null)
+                GlobalCache.Instance.Params[name] = value;
+        }
+
         /// <summary>The value read now from the database, or null when it has no such name.</summary>
         public static string GetConfigValueFromDB(string name)
         {

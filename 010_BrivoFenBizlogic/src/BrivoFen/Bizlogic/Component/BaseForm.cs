@@ -40,6 +40,14 @@ namespace BrivoFen.Bizlogic.Component
             set { shadow = value; }
         }
 
+        /// <summary>
+        /// Whether the skinned title bar (TitleText) is drawn and shown. This base draws none (a
+        /// window uses the system's title bar), so the choice is only kept.
+        /// </summary>
+        public bool ShowTitle { get; set; } = true;
+
+        public bool VisibleTitle { get; set; } = true;
+
         public string TitleText
         {
             get { return titleText; }
@@ -73,14 +81,43 @@ namespace BrivoFen.Bizlogic.Component
             Change?.Invoke(this, e);
         }
 
+        /// <summary>Loads the page again; pages that show a document override it.</summary>
+        public virtual void RefreshPage()
+        {
+        }
+
+        private Panel opaqueLayer;
+
+        /// <summary>Covers the control with a translucent layer (alpha 0-255) while the page loads.</summary>
+        protected void ShowOpaqueLayer(Control control, int alpha, bool showLoading)
+        {
+            HideOpaqueLayer();
+            opaqueLayer = new Panel { Dock = DockStyle.Fill, BackColor = System.Drawing.Color.FromArgb(alpha, System.Drawing.Color.White) };
+            if (showLoading)
+                opaqueLayer.Controls.Add(new Label { Text = "正在加载…", AutoSize = true, Location = new System.Drawing.Point(10, 10) });
+            control.Controls.Add(opaqueLayer);
+            opaqueLayer.BringToFront();
+        }
+
+        protected void HideOpaqueLayer()
+        {
+            if (opaqueLayer == null)
+                return;
+            opaqueLayer.Parent?.Controls.Remove(opaqueLayer);
+            opaqueLayer.Dispose();
+            opaqueLayer = null;
+        }
+
         /// <summary>Saves the page's data; pages that hold data override it.</summary>
         public virtual void SaveEpForm()
         {
         }
 
-        /// <summary>Saves the page and closes it.</summary>
+        /// <summary>Saves the page and closes it; a page closed before stays as it is.</summary>
         public virtual void CloseEpForm()
         {
+            if (IsDisposed)
+                return;
             SaveEpForm();
             Close();
         }

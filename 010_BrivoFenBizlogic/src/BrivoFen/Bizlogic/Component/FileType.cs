@@ -5,6 +5,8 @@ namespace BrivoFen.Bizlogic.Component
     {
         ZBDocument = 2,
         DYDocument = 3,
-        BYDocument = 5
+        BYDocument = 5,
+        工程量清单 = 6,
+        发改委格式 = 7
     }
 }

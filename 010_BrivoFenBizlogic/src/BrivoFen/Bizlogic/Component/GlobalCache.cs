@@ -10,7 +10,7 @@ namespace BrivoFen.Bizlogic.Component
     /// The program's shared state: the open project and template, the configuration, the form
     /// list, the licence and CA state, the log, and the change and progress notices.
     /// </summary>
-    public class GlobalCache
+    public partial class GlobalCache
     {
         public delegate void ProcessHandler(ProcessEventArgs e);
 
@@ -56,6 +56,12 @@ namespace BrivoFen.Bizlogic.Component
         public void OnInitProcessBar(string stepInfo, string message, int maxVal, int percent, ProcessEventArgs.SowType sowType)
         {
             InitProcessBar?.Invoke(new ProcessEventArgs { StepInfo = stepInfo, Message = message, MaxVal = maxVal, Percent = percent, PorcessSowType = sowType });
+        }
+
+        /// <summary>Ends the progress display.</summary>
+        public void FireProcessEnd()
+        {
+            ProcessEnd?.Invoke(new ProcessEventArgs());
         }
 
         public void OnProcess(string message, int percent)

@@ -14,6 +14,8 @@ namespace BrivoFen.Bizlogic.Entity
         public string WorkDir = "";
         public string WorkProName = "";
         public string BiaoDuanGuid = "";
+        public string BiaoDuanName = "";
+        public string BiaoDuanNo = "";
         /// <summary>The guid of the project's addendum; empty while it has none.</summary>
         public string BdClientGuid = "";
 
@@ -36,6 +38,8 @@ namespace BrivoFen.Bizlogic.Entity
             WorkDir = "";
             WorkProName = "";
             BiaoDuanGuid = "";
+            BiaoDuanName = "";
+            BiaoDuanNo = "";
             BdClientGuid = "";
         }
 

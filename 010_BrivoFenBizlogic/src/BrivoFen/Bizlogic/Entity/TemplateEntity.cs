@@ -11,6 +11,8 @@ namespace BrivoFen.Bizlogic.Entity
         public string AreaName = "";
         /// <summary>True for pre-qualification templates (the main panel is then titled accordingly).</summary>
         public bool IsZGYS;
+        /// <summary>The template's kind of model text ("V": the project's values are written into its attachments).</summary>
+        public string FanBenType = "";
         /// <summary>The template's chapter tables: TemplatePIndex and TemplateCIndex.</summary>
         public DataSet dsTemplate = new DataSet();
 
@@ -21,6 +23,7 @@ namespace BrivoFen.Bizlogic.Entity
             TemplateName = "";
             AreaName = "";
             IsZGYS = false;
+            FanBenType = "";
             dsTemplate = new DataSet();
         }
     }

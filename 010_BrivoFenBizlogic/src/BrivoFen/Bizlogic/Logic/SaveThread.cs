@@ -1,9 +1,11 @@
+using System;
 using System.Data;
 using System.IO;
 using System.Linq;
 using BrivoFen.Bizlogic.AccessDAL;
 using BrivoFen.Bizlogic.Common;
 using BrivoFen.Bizlogic.Component;
+using BrivoFen.Bizlogic.Entity;
 using BrivoFen.Bizlogic.Model;
 using FastZip = ICSharpCode.SharpZipLib.Zip.FastZip;
 
@@ -16,6 +18,15 @@ namespace BrivoFen.Bizlogic.Logic
     public class SaveThread
     {
         private const int HistoryCount = 10;
+
+        /// <summary>The project database's name in the project file and its working folder.</summary>
+        public const string ProjectDBName = "data.db";
+
+        /// <summary>The folder of the stamped copies that BackFileList lists.</summary>
+        public static string GetBackUpDir()
+        {
+            return Path.Combine(FileOpi.GetCurrentDir(), "backUp");
+        }
 
         /// <summary>The recently opened project files, oldest first.</summary>
         public string[] GetOpenHistory()
@@ -50,29 +61,64 @@ namespace BrivoFen.Bizlogic.Logic
             FileOpi.CreateDir(workDir, true);
             new ZipFile().UnZipFile(filePath, workDir, "");
             GlobalCache cache = GlobalCache.Instance;
-            if (File.Exists(Path.Combine(workDir, "data.mdb")))
-                cache.MDBName = "data.mdb";
+            cache.MDBName = FindProjectDB(workDir);
             if (File.Exists(Path.Combine(workDir, "ProFile.zdb")))
                 new DBHelper().SaveAsACCDB(Path.Combine(workDir, "ProFile.zdb"), Path.Combine(workDir, cache.MDBName));
 
-            cache.CurBiaoDuan.SaveProFilePath = filePath;
-            cache.CurBiaoDuan.WorkDir = workDir;
-            cache.CurBiaoDuan.WorkProName = name;
-            BiaoDuanInfo info = new DB_BiaoDuanInfo().GetSingleModel();
-            cache.CurBiaoDuan.BiaoDuanGuid = info.RowGuid;
-            cache.CurBiaoDuan.BdClientGuid = info.BdGuid;
-            cache.CurTemplate.TemplateCode = info.UseZBTempCode;
-            cache.CurTemplate.TemplateGuid = info.FileVersionGuid;
-            cache.CurTemplate.TemplateName = info.FileVersionName;
+            // A file without a readable project database leaves no project open.
+            try
+            {
+                cache.CurBiaoDuan.SaveProFilePath = filePath;
+                cache.CurBiaoDuan.WorkDir = workDir;
+                cache.CurBiaoDuan.WorkProName = name;
+                BiaoDuanInfo info = new DB_BiaoDuanInfo().GetSingleModel();
+                cache.CurBiaoDuan.BiaoDuanGuid = info.RowGuid;
+                cache.CurBiaoDuan.BdClientGuid = info.BdGuid;
+                cache.CurTemplate.TemplateCode = info.UseZBTempCode;
+                cache.CurTemplate.TemplateGuid = info.FileVersionGuid;
+                cache.CurTemplate.TemplateName = info.FileVersionName;
+                // The platform area the project is made for (such as cqggzy, whose supplier service
+                // menu hyxx asks) is kept with the bid section's extra values.
+                cache.CurTemplate.AreaName = new BiaoDuanInfoEx().GetExValue("AreaName");
 
-            DataSet ds = new DataSet();
-            DataTable pIndex = new DBHelper().Query_Table("select * from dg0_ZBGL_TemplatePIndex");
-            pIndex.TableName = "TemplatePIndex";
-            DataTable cIndex = new DBHelper().Query_Table("select * from dg0_ZBGL_TemplateCIndex");
-            cIndex.TableName = "TemplateCIndex";
-            ds.Tables.Add(pIndex);
-            ds.Tables.Add(cIndex);
-            cache.CurTemplate.dsTemplate = ds;
+                DataSet ds = new DataSet();
+                DataTable pIndex = new DBHelper().Query_Table("select * from dg0_ZBGL_TemplatePIndex");
+                pIndex.TableName = "TemplatePIndex";
+                DataTable cIndex = new DBHelper().Query_Table("select * from dg0_ZBGL_TemplateCIndex");
+                cIndex.TableName = "TemplateCIndex";
+                ds.Tables.Add(pIndex);
+                ds.Tables.Add(cIndex);
+                cache.CurTemplate.dsTemplate = ds;
+            }
+            catch
+            {
+                cache.CurBiaoDuan.Init();
+                cache.CurTemplate.Init();
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// The project database's name in the unpacked folder: data.mdb in older project files
+        /// (frmFrame does not compress those), else data.db, else the one SQLite file at the
+        /// folder's top (a new project's database keeps the name frmNewZB gave it), else data.db
+        /// (made from a packed ProFile.zdb).
+        /// </summary>
+        private static string FindProjectDB(string workDir)
+        {
+            if (File.Exists(Path.Combine(workDir, "data.mdb")))
+                return "data.mdb";
+            if (File.Exists(Path.Combine(workDir, ProjectDBName)))
+                return ProjectDBName;
+            foreach (string file in Directory.GetFiles(workDir))
+            {
+                byte[] header = new byte[16];
+                using (FileStream fs = File.OpenRead(file))
+                    fs.Read(header, 0, header.Length);
+                if (System.Text.Encoding.ASCII.GetString(header) == "SQLite format 3\0")
+                    return Path.GetFileName(file);
+            }
+            return ProjectDBName;
         }
 
         /// <summary>
@@ -82,7 +128,7 @@ namespace BrivoFen.Bizlogic.Logic
         public void ProcessSave(bool isClose)
         {
             string workDir = GlobalCache.Instance.CurBiaoDuan.WorkDir;
-            string target = GlobalCache.Instance.CurBiaoDuan.SaveProFilePath;
+            string target = ZipFile.LocalPath(GlobalCache.Instance.CurBiaoDuan.SaveProFilePath);
             if (workDir == "" || target == "")
                 return;
             string tmp = target + ".tmp";
@@ -90,7 +136,59 @@ namespace BrivoFen.Bizlogic.Logic
             File.Copy(tmp, target, true);
             File.Delete(tmp);
             if (isClose)
+            {
+                // Each closing keeps a stamped copy, <name>_yyyyMMdd_HHmmss.zbp, in backUp.
+                Directory.CreateDirectory(GetBackUpDir());
+                File.Copy(target, Path.Combine(GetBackUpDir(), GlobalCache.Instance.CurBiaoDuan.WorkProName + DateTime.Now.ToString("_yyyyMMdd_HHmmss.") + GlobalParams.SaveProFileExtends), true);
                 Directory.Delete(workDir, true);
+            }
+        }
+
+        /// <summary>
+        /// Writes the project file of a new project (isNew): its folder is made first. Otherwise the
+        /// same as ProcessSave(isClose).
+        /// </summary>
+        public void ProcessSave(bool isClose, bool isNew)
+        {
+            string target = ZipFile.LocalPath(GlobalCache.Instance.CurBiaoDuan.SaveProFilePath);
+            if (isNew && target != "")
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(target)));
+            ProcessSave(isClose);
+        }
+
+        /// <summary>
+        /// Puts the style sheets and scripts of the current template's form pages (*.css, *.js of
+        /// its folder Template\&lt;code&gt;\&lt;version&gt;) into the project's Temp folder, where the
+        /// pages saved from the forms load them.
+        /// </summary>
+        public static void CopyTBFileCssAndJs()
+        {
+            TemplateEntity template = GlobalCache.Instance.CurTemplate;
+            string source = Path.Combine(FileOpi.GetTemplateDir(), template.TemplateCode, template.TemplateGuid);
+            string target = Path.Combine(GlobalCache.Instance.CurBiaoDuan.WorkDir, "Temp");
+            Directory.CreateDirectory(target);
+            if (!Directory.Exists(source))
+                return;
+            foreach (string file in Directory.GetFiles(source).Where(f => f.EndsWith(".css") || f.EndsWith(".js")))
+                File.Copy(file, Path.Combine(target, Path.GetFileName(file)), true);
+        }
+
+        /// <summary>
+        /// Brings the open project's database from the program version it was made with up to the
+        /// current one: the scripts Data/UpdateSql/&lt;version&gt;.sql of the versions after oldVersion
+        /// up to newVersion run in version order.
+        /// </summary>
+        public static void UpdateSqlVersion(string oldVersion, string newVersion)
+        {
+            string dir = Path.Combine(FileOpi.GetCurrentDir(), "Data", "UpdateSql");
+            if (!Directory.Exists(dir))
+                return;
+            foreach (string script in Directory.GetFiles(dir, "*.sql").OrderBy(f => Path.GetFileNameWithoutExtension(f), StringComparer.Ordinal))
+            {
+                string version = Path.GetFileNameWithoutExtension(script);
+                if (string.CompareOrdinal(version, oldVersion) > 0 && string.CompareOrdinal(version, newVersion) <= 0)
+                    new DBHelper().ExecuteSql(File.ReadAllText(script));
+            }
         }
 
         /// <summary>Compacts the open project's database.</summary>

@@ -1,3 +1,5 @@
+using System;
+
 namespace BrivoFen.Bizlogic.Model
 {
     /// <summary>The project's bid-section row (ZBGL_BiaoDuanInfo).</summary>
@@ -9,5 +11,24 @@ namespace BrivoFen.Bizlogic.Model
         public string UseZBTempCode = "";
         public string FileVersionGuid = "";
         public string FileVersionName = "";
+        public string ProjectName = "";
+        public string ProjectNo = "";
+        public string BiaoDuanName = "";
+        public string BiaoDuanNo = "";
+        /// <summary>The owner (建设单位) and the tender agent.</summary>
+        public string JianSheDanWei = "";
+        public string DaiLiName = "";
+        public DateTime CreateDate = DateTime.Now;
+        public string ToolVersion = "";
+        public string ZhiJinSource = "";
+        public string ZBDLContact = "";
+        public string ZBDetail = "";
+        public string JianSheAddress = "";
+        public string BDSecondType = "";
+        public string ZhaoBiaoFangShi = "";
+        public string TouZiGuSuan = "";
+        public string KaiGongDate = "";
+        public string JunGongDate = "";
+        public string JianSheDiDian = "";
     }
 }

@@ -1,0 +1,35 @@
+using System;
+using System.IO;
+using BrivoFen.Bizlogic.AccessDAL;
+using BrivoFen.Bizlogic.Component;
+
+namespace BrivoFen.Bizlogic.Logic
+{
+    /// <summary>Shows the project's PDF attachments in the pages' viewers.</summary>
+    public static class PDFOper
+    {
+        /// <summary>
+        /// Shows the owner's attachment of the kind in the viewer, from a copy written to the
+        /// working folder's Temp folder (&lt;RowGuid&gt;.pdf), and returns the copy's path: the
+        /// file the bill's generation takes in. With none stored, the viewer is emptied and ""
+        /// returned. isFillArg is not used here.
+        /// </summary>
+        public static string OpenPDFOnBasePDF(string clientGuid, string clientType, FileShowCtl basePdf, bool isFillArg)
+        {
+            DB_ZHGL_AttachInfo_YeWu db = new DB_ZHGL_AttachInfo_YeWu();
+            string rowGuid = db.GetRowGuid(clientGuid, clientType);
+            byte[] content = rowGuid == "" ? null : db.GetContentByClientGuidClientType(clientGuid, clientType);
+            if (content == null || content.Length == 0)
+            {
+                basePdf.CloseFile();
+                return "";
+            }
+            string dir = Path.Combine(GlobalCache.Instance.CurBiaoDuan.WorkDir, "Temp");
+            Directory.CreateDirectory(dir);
+            string path = Path.Combine(dir, rowGuid + ".pdf");
+            File.WriteAllBytes(path, content);
+            basePdf.ShowFile(path, true);
+            return path;
+        }
+    }
+}

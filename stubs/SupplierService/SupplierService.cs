@@ -1,0 +1,80 @@
+// Stand-in for the supplier platform's web service (outside code) that the tender program asks for
+// a tender notice's suppliers (menu hyxx: ComFunction.InvokeWebService(url, "Service", "GetHYInfo",
+// { ZBNoticeGuid })). A small SOAP 1.1 service over HttpListener on 127.0.0.1: GET ...?WSDL gives
+// its description, a POST of GetHYInfo answers with the text of <data folder>/<ZBNoticeGuid>.xml
+// (the suppliers as DataSet XML), or an empty string when there is no such file.
+//   mono SupplierService.exe [prefix, default http://127.0.0.1:8091/] [data folder, default ./SupplierData]
+using System;
+using System.IO;
+using System.Net;
+using System.Security;
+using System.Text;
+using System.Xml;
+
+namespace SupplierService
+{
+    public class Service
+    {
+        private readonly HttpListener listener = new HttpListener();
+        private readonly string dataDir;
+
+        /// <summary>Starts answering on the prefix (such as http://127.0.0.1:8091/) from the data folder.</summary>
+        public Service(string prefix, string dataDir)
+        {
+            this.dataDir = dataDir;
+            listener.Prefixes.Add(prefix);
+            listener.Start();
+            listener.BeginGetContext(OnRequest, null);
+        }
+
+        public void Stop()
+        {
+            listener.Close();
+        }
+
+        private void OnRequest(IAsyncResult ar)
+        {
+            HttpListenerContext context;
+            try
+            {
+                context = listener.EndGetContext(ar);
+                listener.BeginGetContext(OnRequest, null);
+            }
+            catch (Exception)
+            {
+                return; // stopped
+            }
+            string body;
+            if (context.Request.HttpMethod == "GET")
+            {
+                using (Stream wsdl = typeof(Service).Assembly.GetManifestResourceStream("Service.wsdl"))
+                    body = new StreamReader(wsdl).ReadToEnd().Replace("ADDRESS", SecurityElement.Escape(context.Request.Url.GetLeftPart(UriPartial.Path)));
+            }
+            else
+            {
+                XmlDocument request = new XmlDocument();
+                request.Load(context.Request.InputStream);
+                XmlNode guid = request.SelectSingleNode("//*[local-name()='ZBNoticeGuid']");
+                string file = Path.Combine(dataDir, Path.GetFileName((guid == null ? "" : guid.InnerText) + ".xml"));
+                string result = File.Exists(file) ? File.ReadAllText(file, Encoding.UTF8) : "";
+                body = "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
+                    + "<GetHYInfoResponse xmlns=\"http://tempuri.org/\"><GetHYInfoResult>" + SecurityElement.Escape(result)
+                    + "</GetHYInfoResult></GetHYInfoResponse></soap:Body></soap:Envelope>";
+            }
+            byte[] bytes = Encoding.UTF8.GetBytes(body);
+            context.Response.ContentType = "text/xml; charset=utf-8";
+            context.Response.ContentLength64 = bytes.Length;
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+        }
+
+        public static void Main(string[] args)
+        {
+            string prefix = args.Length > 0 ? args[0] : "http://127.0.0.1:8091/";
+            Service service = new Service(prefix, args.Length > 1 ? args[1] : "SupplierData");
+            Console.WriteLine("supplier service on " + prefix + " (Enter ends it)");
+            Console.ReadLine();
+            service.Stop();
+        }
+    }
+}
