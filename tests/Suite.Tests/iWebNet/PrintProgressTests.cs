@@ -46,10 +46,11 @@ namespace Suite.Tests.iWebNet
             var timer = new Timer { Interval = 300 };
             timer.Tick += (s, e) =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !(f is frmPrintProgress));
-                if (dialog == null) return;
+                CheckBox toFile = Application.OpenForms.Cast<Form>().Where(f => f.Visible).SelectMany(f => All(f)).OfType<CheckBox>().FirstOrDefault(c => c.Text.Replace("&", "") == "Print to file");
+                if (toFile == null) return;
                 timer.Stop();
-                All(dialog).OfType<CheckBox>().First(c => c.Text.Replace("&", "") == "Print to file").Checked = true;
+                Form dialog = toFile.FindForm();
+                toFile.Checked = true;
                 All(dialog).OfType<Button>().First(b => b.Text == "OK").PerformClick();
             };
             timer.Start();

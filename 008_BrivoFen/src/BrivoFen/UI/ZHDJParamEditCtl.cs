@@ -271,25 +271,25 @@ namespace BrivoFen.UI
             dv.RowFilter = "CtlCode='" + this.txtQDFormulas.Text + "'";
             if (dv.Count > 0)
             {
-                (Parent as frmAddPFD).GetParamNoteDesc(dv[0]["Notes"].ToString(), this.txtQDFormulaParams.Text, this.flpQDFormulas);
+                (FindForm() as frmAddPFD).GetParamNoteDesc(dv[0]["Notes"].ToString(), this.txtQDFormulaParams.Text, this.flpQDFormulas);
             }
 
             dv.RowFilter = "CtlCode='" + this.txtQDKFFormulas.Text + "'";
             if (dv.Count > 0)
             {
-                (Parent as frmAddPFD).GetParamNoteDesc(dv[0]["Notes"].ToString(), this.txtQDKFFormulaParams.Text, this.flpQDKFFormulas);
+                (FindForm() as frmAddPFD).GetParamNoteDesc(dv[0]["Notes"].ToString(), this.txtQDKFFormulaParams.Text, this.flpQDKFFormulas);
             }
 
             dv.RowFilter = "CtlCode='" + this.txtJZFormulas.Text + "'";
             if (dv.Count > 0)
             {
-                (Parent as frmAddPFD).GetParamNoteDesc(dv[0]["Notes"].ToString(), this.txtJZFormulaParams.Text, this.flpJZFormulas);
+                (FindForm() as frmAddPFD).GetParamNoteDesc(dv[0]["Notes"].ToString(), this.txtJZFormulaParams.Text, this.flpJZFormulas);
             }
 
             dv.RowFilter = "CtlCode='" + this.txtKFFormulas.Text + "'";
             if (dv.Count > 0)
             {
-                (Parent as frmAddPFD).GetParamNoteDesc(dv[0]["Notes"].ToString(), this.txtKFFormulaParams.Text, this.flpKFFormulas);
+                (FindForm() as frmAddPFD).GetParamNoteDesc(dv[0]["Notes"].ToString(), this.txtKFFormulaParams.Text, this.flpKFFormulas);
             }
         }
 
@@ -330,7 +330,7 @@ namespace BrivoFen.UI
                 string theNote = f.m_Note;
                 FlowLayoutPanel flp = btn.Parent.Parent.Controls[1] as FlowLayoutPanel;
                 flp.Controls.Clear();
-                (Parent as frmAddPFD).GetParamNoteDesc(theNote, f.m_Param, flp);
+                (FindForm() as frmAddPFD).GetParamNoteDesc(theNote, f.m_Param, flp);
             }
             this.Parent.ResumeLayout();
         }
