@@ -93,6 +93,8 @@ namespace Suite.Tests.BrivoFen
                 Drive(() => typeof(frmFrame).GetMethod("OpenFileByFileName", Any).Invoke(frame, new object[] { file }), f => { });
                 Assert.Equal(Chapters, NavigationItems(frame));
                 Assert.Equal("一标段", new global::BrivoFen.Bizlogic.AccessDAL.DB_BiaoDuanInfo().GetSingleModel().BiaoDuanName);
+                // Reopened, the project has the template version's other tables too (the pages read them).
+                Assert.True(GlobalCache.Instance.CurTemplate.dsTemplate.Tables.Contains("template"));
                 Drive(() => typeof(frmFrame).GetMethod("CloseCurProject", Any).Invoke(frame, null), f => { });
             }
             finally

@@ -88,6 +88,17 @@ namespace BrivoFen.Bizlogic.Logic
                 cIndex.TableName = "TemplateCIndex";
                 ds.Tables.Add(pIndex);
                 ds.Tables.Add(cIndex);
+                // The version's other tables (methods, formats…) come from its unpacked Template.xml,
+                // as Template.DoTemplateValidate loads them; the chapter index is the project's own.
+                string templateXml = Path.Combine(Template.TemplateFile(info.UseZBTempCode, info.FileVersionGuid), "Template.xml");
+                if (File.Exists(templateXml))
+                {
+                    DataSet template = new DataSet();
+                    template.ReadXml(templateXml);
+                    foreach (DataTable table in template.Tables)
+                        if (!ds.Tables.Contains(table.TableName))
+                            ds.Tables.Add(table.Copy());
+                }
                 cache.CurTemplate.dsTemplate = ds;
             }
             catch

@@ -70,7 +70,7 @@ namespace BrivoFen.Bizlogic.Logic
         }
 
         /// <summary>The template version's files without their extension.</summary>
-        private static string TemplateFile(string templateCode, string versionGuid)
+        internal static string TemplateFile(string templateCode, string versionGuid)
         {
             return Path.Combine(Path.Combine(FileOpi.GetTemplateDir(), templateCode), versionGuid);
         }
