@@ -1431,6 +1431,10 @@ namespace BrivoFen
                 panelMain.Controls.Clear();
                 panelMain.Controls.Add(frmb.GetMailPanel());
                 frmb.Show();
+                // Mono makes no handle for a shown page without a parent, so its Load would never
+                // run; CreateControl makes one (and a window of its own, which is hidden again).
+                frmb.CreateControl();
+                frmb.Visible = false;
                 OldItem = item;
             }
             else
@@ -1457,6 +1461,8 @@ namespace BrivoFen
                     panelMain.Controls.Clear();
                     panelMain.Controls.Add(frmB.GetMailPanel());
                     frmB.Show();
+                    frmB.CreateControl();
+                    frmB.Visible = false;
                     OldItem = item;
                 }
             }

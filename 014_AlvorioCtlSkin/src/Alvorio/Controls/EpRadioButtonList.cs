@@ -9,8 +9,9 @@ namespace Alvorio.Controls
     /// A group of radio buttons made from Items (text and value). Value is the value of the
     /// checked item ("" when none is). A click on an item first raises BeforeChecked, which may
     /// cancel the change; ValueChanged follows every change of Value, by the user or by code.
-    /// The items stand in a column (IsVirtical) or a row, Space pixels apart; the control takes
-    /// the size they need (with AutoWidth each item is as wide as its text).
+    /// The items stand in a row (IsVirtical) or a column, Space pixels apart (the evaluation page's
+    /// ParameterSet puts its IsVirtical lists in one-line boxes, the other in a box of three lines);
+    /// the control takes the size they need (with AutoWidth each item is as wide as its text).
     /// </summary>
     public partial class EpRadioButtonList : UserControl
     {
@@ -173,11 +174,11 @@ namespace Alvorio.Controls
                 RadioButton rb = (RadioButton)c;
                 rb.AutoSize = _autoWidth;
                 if (!_autoWidth)
-                    rb.Width = _isVirtical || count == 0 ? Width : Math.Max(20, (Width - _space * (count - 1)) / count);
+                    rb.Width = !_isVirtical || count == 0 ? Width : Math.Max(20, (Width - _space * (count - 1)) / count);
                 rb.Location = new System.Drawing.Point(x, y);
                 width = Math.Max(width, rb.Right);
                 height = Math.Max(height, rb.Bottom);
-                if (_isVirtical)
+                if (!_isVirtical)
                     y = rb.Bottom + _space;
                 else
                     x = rb.Right + _space;

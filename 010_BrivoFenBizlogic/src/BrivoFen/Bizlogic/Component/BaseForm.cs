@@ -7,7 +7,8 @@ namespace BrivoFen.Bizlogic.Component
     /// <summary>
     /// Base of the chapter pages and dialogs. Its content sits in pnlMain, which the main window
     /// takes over (GetMailPanel) to show a page inside its own panel. A page tells the main
-    /// window of changes through Change; it is saved with SaveEpForm and closed with CloseEpForm.
+    /// window of changes through Change; it is saved with SaveEpForm and closed with CloseEpForm
+    /// (which saves first in the pages that keep data).
     /// </summary>
     public class BaseForm : Form
     {
@@ -113,12 +114,15 @@ namespace BrivoFen.Bizlogic.Component
         {
         }
 
-        /// <summary>Saves the page and closes it; a page closed before stays as it is.</summary>
+        /// <summary>
+        /// Closes the page; a page closed before stays as it is. Pages that keep data save it in
+        /// their own CloseEpForm before calling this one (frmHtmEdit has let go of its browser by
+        /// then, so this one must not save again).
+        /// </summary>
         public virtual void CloseEpForm()
         {
             if (IsDisposed)
                 return;
-            SaveEpForm();
             Close();
         }
     }

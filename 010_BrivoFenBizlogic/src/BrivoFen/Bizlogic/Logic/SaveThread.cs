@@ -100,6 +100,8 @@ namespace BrivoFen.Bizlogic.Logic
                             ds.Tables.Add(table.Copy());
                 }
                 cache.CurTemplate.dsTemplate = ds;
+                // The template's kind, as Template.DoTemplateValidate reads it.
+                cache.CurTemplate.FanBenType = ds.Tables.Contains("TemplateInfo") && ds.Tables["TemplateInfo"].Columns.Contains("FanBenType") ? ds.Tables["TemplateInfo"].Rows[0]["FanBenType"].ToString() : "";
             }
             catch
             {
