@@ -23,64 +23,14 @@ namespace Suite.Tests.BrivoFen
 {
     // The bill of quantities, the documents and a clarification round's papers (jobs 9, 10, 5) as
     // chapter pages of a project made from the shipped template through the main window.
-    public class BillAndDocumentTests : IDisposable
+    public class BillAndDocumentTests : TemplateProjectTests
     {
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         const string Bill = "<unitproject xmmc=\"城南小学教学楼\"><dwgc dwgcbh=\"01\" dwgcmc=\"教学楼土建\">"
             + "<qd xmbm=\"010101001001\" xmmc=\"平整场地\" jldw=\"m2\" gcl=\"{0}\" /><qd xmbm=\"{1}\" xmmc=\"挖基础土方\" jldw=\"m3\" gcl=\"320\" /></dwgc></unitproject>";
-        readonly string dir = Path.Combine(Path.GetTempPath(), "bill-" + Guid.NewGuid().ToString("N"));
-        readonly TemplateServer.Server server;
-        readonly List<string> madeBesideRunner = new List<string>();
-        readonly frmFrame frame;
 
         public BillAndDocumentTests()
+            : base("bill-", "城南小学教学楼", "CN-2026-01", "一标段", "CN-2026-01-1", "城南区教育局", "示范招标代理")
         {
-            Directory.CreateDirectory(dir);
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            server = new TemplateServer.Server(port, Path.Combine(FileOpi.GetCurrentDir(), "TemplateServer", "Temp"));
-            server.Start();
-            GlobalCache.Instance.Params = Frame_Config.InitParam();
-            GlobalCache.Instance.Params["UpdateTempUrl"] = "http://127.0.0.1:" + port + "/service/updatezbtemplate.asmx";
-            GlobalCache.Instance.UIList = InitFormList();
-            FileOpi.DeleteDir(Path.Combine(FileOpi.GetTemplateDir(), "GCZB"));
-            foreach (string file in new[] { "0", "1", "2", "3", "4" }.Select(n => "images/MenuZT/" + n + ".png").Concat(new[] { "操作指南.html" }))
-            {
-                string target = Path.Combine(Application.StartupPath, file);
-                if (File.Exists(target)) continue;
-                Directory.CreateDirectory(Path.GetDirectoryName(target));
-                File.Copy(Path.Combine(FileOpi.GetCurrentDir(), file), target);
-                madeBesideRunner.Add(target);
-            }
-            // A new project from the template, as the main window makes one when it opens.
-            frame = new frmFrame("");
-            GlobalCache.Instance.MainFrom = frame;
-            Drive(() => { frame.Show(); Application.DoEvents(); }, f =>
-            {
-                if (f is frmNewZB)
-                {
-                    string[] values = { "城南小学教学楼", "CN-2026-01", "一标段", "CN-2026-01-1", "城南区教育局", "示范招标代理" };
-                    string[] boxes = { "txtProjectName", "txtProjectNo", "txtBiaoDuanName", "txtBiaoDuanNo", "txtJianSheDanWei", "txtDaiLiName" };
-                    for (int i = 0; i < boxes.Length; i++)
-                        ((EpTextBox)Field(f, boxes[i])).Text = values[i];
-                    ((Button)Field(f, "btnOK")).PerformClick();
-                }
-                else if (f.GetType().Name != "frmGetTempBeforeCreate")
-                    Answer(f, Path.Combine(dir, "城南小学.zbp"));
-            });
-        }
-
-        public void Dispose()
-        {
-            Drive(() => frame.OpenFormByModuleCode("closedy", null), f => { });
-            frame.Hide();
-            frame.Dispose();
-            server.Stop();
-            madeBesideRunner.ForEach(File.Delete);
-            GlobalCache.Instance.Params = Frame_Config.InitParam();
-            Directory.Delete(dir, true);
         }
 
         [Fact]
@@ -161,20 +111,6 @@ namespace Suite.Tests.BrivoFen
             Assert.Equal(new[] { "（一）文件" }, rounds);
         }
 
-        /// <summary>Clicks the chapter in the navigation (a clarification round's: round) and returns the page shown.</summary>
-        Form OpenChapter(string name, bool round = false)
-        {
-            if (round)
-            {
-                Drive(() => frame.OpenFormByModuleCode("xjdy", null), f => { }, DialogResult.Yes);
-            }
-            EpNavListBox list = round ? Descendants(frame).OfType<EpNavListBox>().Last(l => l.Items.Cast<EpListBoxItem>().Any(i => i.Text == name))
-                : (EpNavListBox)Field(frame, "listViewZb");
-            list.SelectedItem = list.Items.Cast<EpListBoxItem>().First(i => i.Text == name);
-            typeof(frmFrame).GetMethod("lv_SelectedIndexChanged", Any).Invoke(frame, new object[] { list, null });
-            return (Form)((Control)Field(frame, "panelMain")).Controls[0].Tag;
-        }
-
         string Write(string name, string text)
         {
             string path = Path.Combine(dir, name);
@@ -192,59 +128,6 @@ namespace Suite.Tests.BrivoFen
             pdf.ClosePdf();
             fs.Close();
             return path;
-        }
-
-        static object Call(object obj, string method, params object[] args)
-        {
-            try { return obj.GetType().GetMethod(method, Any).Invoke(obj, args); }
-            catch (TargetInvocationException ex) { throw ex.InnerException; }
-        }
-
-        static object Field(object obj, string name)
-        {
-            return obj.GetType().GetField(name, Any).GetValue(obj);
-        }
-
-        /// <summary>Answers Mono's file dialog with the path (typed into its name box, then its OK button).</summary>
-        static void Answer(Form dialog, string path)
-        {
-            List<Control> all = Descendants(dialog).ToList();
-            all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-            all.OfType<Button>().First(b => new[] { "Open", "Save", "打开", "保存" }.Contains(b.Text)).PerformClick();
-        }
-
-        static IEnumerable<Control> Descendants(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control d in Descendants(c))
-                    yield return d;
-            }
-        }
-
-        /// <summary>Runs action while acting on its modal windows: questions get answer, other message boxes OK, other windows go to act. Returns "text" / "[Type]" of each.</summary>
-        static List<string> Drive(Action action, Action<Form> act, DialogResult answer = DialogResult.OK)
-        {
-            var seen = new List<string>();
-            var handled = new HashSet<Form>();
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && !(f is frmScreen) && handled.Add(f)).ToList())
-                {
-                    FieldInfo text = f.GetType().GetField("msgbox_text", Any);
-                    seen.Add(text != null ? (string)text.GetValue(f) : "[" + f.GetType().Name + "]");
-                    if (text != null)
-                        f.DialogResult = ((string)text.GetValue(f)).TrimEnd().EndsWith("？") || ((string)text.GetValue(f)).TrimEnd().EndsWith("?") ? answer : DialogResult.OK;
-                    else
-                        f.BeginInvoke((Action)(() => { try { act(f); } catch (Exception ex) { Console.WriteLine("ACT " + ex); f.DialogResult = DialogResult.Cancel; } }));
-                }
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Dispose(); }
-            return seen;
         }
     }
 }

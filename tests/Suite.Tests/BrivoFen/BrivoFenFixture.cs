@@ -12,6 +12,43 @@ namespace Suite.Tests.BrivoFen
 {
     static class BrivoFenFixture
     {
+        public const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+
+        /// <summary>A field of obj's type or of a base type; null when there is none.</summary>
+        public static object Field(object obj, string name)
+        {
+            for (Type t = obj.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo field = t.GetField(name, Any);
+                if (field != null) return field.GetValue(obj);
+            }
+            return null;
+        }
+
+        /// <summary>Calls the method as the form itself would, throwing what it throws.</summary>
+        public static object Call(object obj, string method, params object[] args)
+        {
+            try { return obj.GetType().GetMethod(method, Any).Invoke(obj, args); }
+            catch (TargetInvocationException ex) { throw ex.InnerException; }
+        }
+
+        public static IEnumerable<Control> Descendants(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control d in Descendants(c))
+                    yield return d;
+            }
+        }
+
+        /// <summary>Answers Mono's file dialog with the path (typed into its name box, then its OK button).</summary>
+        public static void Answer(Form dialog, string path)
+        {
+            List<Control> all = Descendants(dialog).ToList();
+            all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            all.OfType<Button>().First(b => new[] { "Open", "Save", "打开", "保存" }.Contains(b.Text)).PerformClick();
+        }
         /// <summary>
         /// Under Mono, in the test runner's AppDomain, the first use of the web services
         /// configuration (a SOAP proxy such as UpdateZBTemplate) puts the web configuration system

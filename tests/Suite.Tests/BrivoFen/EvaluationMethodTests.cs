@@ -22,63 +22,18 @@ namespace Suite.Tests.BrivoFen
     // The evaluation method chapter (jobs 7 and 8) of a project made from the shipped template, as
     // the main window's navigation opens it: method, weights, clauses, scoring points, the method
     // file's export and import, the formula list, the supplementary form page.
-    public class EvaluationMethodTests : IDisposable
+    public class EvaluationMethodTests : TemplateProjectTests
     {
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-        readonly string dir = Path.Combine(Path.GetTempPath(), "pbbf-" + Guid.NewGuid().ToString("N"));
-        readonly TemplateServer.Server server;
-        readonly List<string> madeBesideRunner = new List<string>();
-        readonly frmFrame frame;
-
         public EvaluationMethodTests()
+            : base("pbbf-", Section())
         {
-            Directory.CreateDirectory(dir);
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            server = new TemplateServer.Server(port, Path.Combine(FileOpi.GetCurrentDir(), "TemplateServer", "Temp"));
-            server.Start();
-            GlobalCache.Instance.Params = Frame_Config.InitParam();
-            GlobalCache.Instance.Params["UpdateTempUrl"] = "http://127.0.0.1:" + port + "/service/updatezbtemplate.asmx";
-            GlobalCache.Instance.UIList = InitFormList();
-            FileOpi.DeleteDir(Path.Combine(FileOpi.GetTemplateDir(), "GCZB"));
-            foreach (string file in new[] { "0", "1", "2", "3", "4" }.Select(n => "images/MenuZT/" + n + ".png").Concat(new[] { "操作指南.html" }))
-            {
-                string target = Path.Combine(Application.StartupPath, file);
-                if (File.Exists(target)) continue;
-                Directory.CreateDirectory(Path.GetDirectoryName(target));
-                File.Copy(Path.Combine(FileOpi.GetCurrentDir(), file), target);
-                madeBesideRunner.Add(target);
-            }
-            // A new project from the template, as the main window makes one when it opens.
-            frame = new frmFrame("");
-            GlobalCache.Instance.MainFrom = frame;
-            Drive(() => { frame.Show(); Application.DoEvents(); }, f =>
-            {
-                if (f is frmNewZB)
-                {
-                    string id = Guid.NewGuid().ToString("N").Substring(0, 6);
-                    string[] values = { "城南小学教学楼", "PB-2026-06", "评标" + id, "PB-2026-06-" + id, "城南区教育局", "示范招标代理" };
-                    string[] boxes = { "txtProjectName", "txtProjectNo", "txtBiaoDuanName", "txtBiaoDuanNo", "txtJianSheDanWei", "txtDaiLiName" };
-                    for (int i = 0; i < boxes.Length; i++)
-                        ((EpTextBox)Field(f, boxes[i])).Text = values[i];
-                    ((Button)Field(f, "btnOK")).PerformClick();
-                }
-                else if (f.GetType().Name != "frmGetTempBeforeCreate")
-                    Answer(f, Path.Combine(dir, "城南小学.zbp"));
-            });
         }
 
-        public void Dispose()
+        /// <summary>A section of its own name and number for each test's project.</summary>
+        static string[] Section()
         {
-            Drive(() => frame.OpenFormByModuleCode("closedy", null), f => { });
-            frame.Hide();
-            frame.Dispose();
-            server.Stop();
-            madeBesideRunner.ForEach(File.Delete);
-            GlobalCache.Instance.Params = Frame_Config.InitParam();
-            Directory.Delete(dir, true);
+            string id = Guid.NewGuid().ToString("N").Substring(0, 6);
+            return new[] { "城南小学教学楼", "PB-2026-06", "评标" + id, "PB-2026-06-" + id, "城南区教育局", "示范招标代理" };
         }
 
         [Fact]
@@ -279,79 +234,6 @@ namespace Suite.Tests.BrivoFen
                 zip.Write(data, 0, data.Length);
             }
             return ms.ToArray();
-        }
-
-        /// <summary>Clicks the chapter in the navigation and returns the page shown.</summary>
-        Form OpenChapter(string name)
-        {
-            var list = (EpNavListBox)Field(frame, "listViewZb");
-            list.SelectedItem = list.Items.Cast<EpListBoxItem>().First(i => i.Text == name);
-            typeof(frmFrame).GetMethod("lv_SelectedIndexChanged", Any).Invoke(frame, new object[] { list, null });
-            return (Form)((Control)Field(frame, "panelMain")).Controls[0].Tag;
-        }
-
-        static object Call(object obj, string method, params object[] args)
-        {
-            try { return obj.GetType().GetMethod(method, Any).Invoke(obj, args); }
-            catch (TargetInvocationException ex) { throw ex.InnerException; }
-        }
-
-        static object Field(object obj, string name)
-        {
-            for (Type t = obj.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo field = t.GetField(name, Any);
-                if (field != null) return field.GetValue(obj);
-            }
-            return null;
-        }
-
-        /// <summary>Answers Mono's file dialog with the path (typed into its name box, then its OK button).</summary>
-        static void Answer(Form dialog, string path)
-        {
-            List<Control> all = Descendants(dialog).ToList();
-            all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-            all.OfType<Button>().First(b => new[] { "Open", "Save", "打开", "保存" }.Contains(b.Text)).PerformClick();
-        }
-
-        static IEnumerable<Control> Descendants(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control d in Descendants(c))
-                    yield return d;
-            }
-        }
-
-        /// <summary>
-        /// Runs action while acting on its modal windows: message boxes get OK, other windows go to
-        /// act (a failure there closes the window and is thrown). Returns "text" / "[Type]" of each.
-        /// </summary>
-        static List<string> Drive(Action action, Action<Form> act)
-        {
-            var seen = new List<string>();
-            var handled = new HashSet<Form>();
-            Exception failure = null;
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && !(f is frmScreen) && handled.Add(f)).ToList())
-                {
-                    FieldInfo text = f.GetType().GetField("msgbox_text", Any);
-                    seen.Add(text != null ? (string)text.GetValue(f) : "[" + f.GetType().Name + "]");
-                    if (text != null)
-                        f.DialogResult = DialogResult.OK;
-                    else
-                        f.BeginInvoke(new Action(() => { try { act(f); } catch (Exception ex) { failure = failure ?? new Exception(f.GetType().Name + ": " + ex.Message, ex); f.Close(); } }));
-                }
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Dispose(); }
-            if (failure != null)
-                throw failure;
-            return seen;
         }
     }
 }

@@ -25,7 +25,6 @@ namespace Suite.Tests.BrivoFen
     // the addendum; the bid section and its suppliers; help, about, error report, checks, settings.
     public class MainWindowCommandTests : IDisposable
     {
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         readonly string dir = Path.Combine(Path.GetTempPath(), "mainwindow-" + Guid.NewGuid().ToString("N"));
         readonly List<string> madeBesideRunner = new List<string>();
         readonly List<string> projects = new List<string>();
@@ -281,26 +280,6 @@ insert into dg0_ZBGL_TemplateCIndex values('ZB1','ZB1','招标公告'), ('DYPage
         string[] Items(string list)
         {
             return ((EpNavListBox)Field(frame, list)).Items.Cast<EpListBoxItem>().Select(i => i.Text).ToArray();
-        }
-
-        static object Field(object obj, string name)
-        {
-            for (Type t = obj.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo field = t.GetField(name, Any);
-                if (field != null) return field.GetValue(obj);
-            }
-            return null;
-        }
-
-        static IEnumerable<Control> Descendants(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control d in Descendants(c))
-                    yield return d;
-            }
         }
     }
 }

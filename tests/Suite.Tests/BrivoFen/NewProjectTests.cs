@@ -22,7 +22,6 @@ namespace Suite.Tests.BrivoFen
     // window's mkbgwj opens, the template download from the template server, the form's checks.
     public class NewProjectTests : IDisposable
     {
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         const string Guid = "3f6c2a10-7b4e-4d9a-a1c5-2e8b9d0f4c61";
         static readonly string[] Chapters = { "操作指南", "招标公告", "评标办法", "工程量清单", "招标文件正文", "投标文件格式", "生成招标文件" };
         readonly TemplateServer.Server server;
@@ -242,21 +241,6 @@ namespace Suite.Tests.BrivoFen
             List<Control> all = Descendants(dialog).ToList();
             all.OfType<ComboBox>().First(c => c.Text.EndsWith(".zbp")).Text = path;
             all.OfType<Button>().First(b => b.Text == "Save" || b.Text == "保存").PerformClick();
-        }
-
-        static IEnumerable<Control> Descendants(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control d in Descendants(c))
-                    yield return d;
-            }
-        }
-
-        static object Field(object obj, string name)
-        {
-            return obj.GetType().GetField(name, Any).GetValue(obj);
         }
 
         static string[] NavigationItems(frmFrame frame)

@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
+using Alvorio.CtlSkin;
+using BrivoFen;
+using BrivoFen.Bizlogic;
+using BrivoFen.Bizlogic.Common;
+using BrivoFen.Bizlogic.Component;
+using BrivoFen.UI;
+using static Suite.Tests.BrivoFen.BrivoFenFixture;
+
+namespace Suite.Tests.BrivoFen
+{
+    /// <summary>
+    /// A project made from the shipped template through the main window as it opens (the template
+    /// server on a free loopback port, the form list, the files the navigation reads beside the
+    /// running program), closed and cleaned up afterwards: the ground of the chapter-page tests.
+    /// </summary>
+    public abstract class TemplateProjectTests : IDisposable
+    {
+        protected readonly string dir;
+        readonly TemplateServer.Server server;
+        readonly List<string> madeBesideRunner = new List<string>();
+        protected readonly frmFrame frame;
+
+        /// <param name="values">The project name and number, the section name and number, the owner and the agent.</param>
+        protected TemplateProjectTests(string dirPrefix, params string[] values)
+        {
+            dir = Path.Combine(Path.GetTempPath(), dirPrefix + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            server = new TemplateServer.Server(port, Path.Combine(FileOpi.GetCurrentDir(), "TemplateServer", "Temp"));
+            server.Start();
+            GlobalCache.Instance.Params = Frame_Config.InitParam();
+            GlobalCache.Instance.Params["UpdateTempUrl"] = "http://127.0.0.1:" + port + "/service/updatezbtemplate.asmx";
+            GlobalCache.Instance.UIList = InitFormList();
+            FileOpi.DeleteDir(Path.Combine(FileOpi.GetTemplateDir(), "GCZB"));
+            foreach (string file in new[] { "0", "1", "2", "3", "4" }.Select(n => "images/MenuZT/" + n + ".png").Concat(new[] { "操作指南.html" }))
+            {
+                string target = Path.Combine(Application.StartupPath, file);
+                if (File.Exists(target)) continue;
+                Directory.CreateDirectory(Path.GetDirectoryName(target));
+                File.Copy(Path.Combine(FileOpi.GetCurrentDir(), file), target);
+                madeBesideRunner.Add(target);
+            }
+            // A new project from the template, as the main window makes one when it opens.
+            frame = new frmFrame("");
+            GlobalCache.Instance.MainFrom = frame;
+            Drive(() => { frame.Show(); Application.DoEvents(); }, f =>
+            {
+                if (f is frmNewZB)
+                {
+                    string[] boxes = { "txtProjectName", "txtProjectNo", "txtBiaoDuanName", "txtBiaoDuanNo", "txtJianSheDanWei", "txtDaiLiName" };
+                    for (int i = 0; i < boxes.Length; i++)
+                        ((EpTextBox)Field(f, boxes[i])).Text = values[i];
+                    ((Button)Field(f, "btnOK")).PerformClick();
+                }
+                else if (f.GetType().Name != "frmGetTempBeforeCreate")
+                    Answer(f, Path.Combine(dir, "城南小学.zbp"));
+            });
+        }
+
+        public void Dispose()
+        {
+            Drive(() => frame.OpenFormByModuleCode("closedy", null), f => { });
+            frame.Hide();
+            frame.Dispose();
+            server.Stop();
+            madeBesideRunner.ForEach(File.Delete);
+            GlobalCache.Instance.Params = Frame_Config.InitParam();
+            Directory.Delete(dir, true);
+        }
+
+        /// <summary>Clicks the chapter in the navigation (a new clarification round's: round) and returns the page shown.</summary>
+        protected Form OpenChapter(string name, bool round = false)
+        {
+            if (round)
+            {
+                Drive(() => frame.OpenFormByModuleCode("xjdy", null), f => { }, DialogResult.Yes);
+            }
+            EpNavListBox list = round ? Descendants(frame).OfType<EpNavListBox>().Last(l => l.Items.Cast<EpListBoxItem>().Any(i => i.Text == name))
+                : (EpNavListBox)Field(frame, "listViewZb");
+            list.SelectedItem = list.Items.Cast<EpListBoxItem>().First(i => i.Text == name);
+            typeof(frmFrame).GetMethod("lv_SelectedIndexChanged", Any).Invoke(frame, new object[] { list, null });
+            return (Form)((Control)Field(frame, "panelMain")).Controls[0].Tag;
+        }
+
+        /// <summary>
+        /// Runs action while acting on its modal windows: questions get answer, other message boxes
+        /// OK, other windows go to act (a failure there closes the window and is thrown). Returns
+        /// "text" / "[Type]" of each.
+        /// </summary>
+        protected static List<string> Drive(Action action, Action<Form> act, DialogResult answer = DialogResult.OK)
+        {
+            var seen = new List<string>();
+            var handled = new HashSet<Form>();
+            Exception failure = null;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal && !(f is frmScreen) && handled.Add(f)).ToList())
+                {
+                    FieldInfo text = f.GetType().GetField("msgbox_text", Any);
+                    seen.Add(text != null ? (string)text.GetValue(f) : "[" + f.GetType().Name + "]");
+                    if (text != null)
+                        f.DialogResult = ((string)text.GetValue(f)).TrimEnd().EndsWith("？") || ((string)text.GetValue(f)).TrimEnd().EndsWith("?") ? answer : DialogResult.OK;
+                    else
+                        f.BeginInvoke(new Action(() => { try { act(f); } catch (Exception ex) { failure = failure ?? new Exception(f.GetType().Name + ": " + ex.Message, ex); f.Close(); } }));
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Dispose(); }
+            if (failure != null)
+                throw failure;
+            return seen;
+        }
+    }
+}
