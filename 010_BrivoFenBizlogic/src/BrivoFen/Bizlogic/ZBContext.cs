@@ -101,6 +101,17 @@ namespace BrivoFen.Bizlogic
         /// <summary>The loaded class of that name (case ignored), such as a UI plug-in's extension; null when none.</summary>
         public Type GetExtType(string name)
         {
+            return GetExtType(t => string.Equals(t.Name, name, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>The first loaded class other than baseType that derives from it, such as a UI plug-in's replacement; null when none.</summary>
+        public Type GetExtType(Type baseType)
+        {
+            return GetExtType(t => t != baseType && baseType.IsAssignableFrom(t) && !t.IsAbstract);
+        }
+
+        private static Type GetExtType(Func<Type, bool> match)
+        {
             foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
             {
                 Type[] types;
@@ -112,7 +123,7 @@ namespace BrivoFen.Bizlogic
                 {
                     types = ex.Types.Where(t => t != null).ToArray();
                 }
-                Type found = types.FirstOrDefault(t => string.Equals(t.Name, name, StringComparison.OrdinalIgnoreCase));
+                Type found = types.FirstOrDefault(match);
                 if (found != null)
                     return found;
             }
