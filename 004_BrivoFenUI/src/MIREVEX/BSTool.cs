@@ -10,7 +10,7 @@ using BrivoFen.Bizlogic.AccessDAL;
 using BrivoFen.Bizlogic.Component;
 using System.Data;
 using System.Reflection;
-using BrivoFen.Bizlogic.ProcessEventArgs;
+using static BrivoFen.Bizlogic.ProcessEventArgs;
 using AlvorioXSDCheck;
 using System.Xml;
 using System.Security.Cryptography;

@@ -7,7 +7,7 @@ using BrivoFen.Bizlogic.AccessDAL;
 using BrivoFen.Bizlogic.Common;
 using BrivoFen.Bizlogic.Component;
 using BrivoFen.Bizlogic.Logic;
-using BrivoFen.Bizlogic.ZBContext;
+using static BrivoFen.Bizlogic.ZBContext;
 using BrivoFen.UI.MIREVEX;
 using log4net;
 using Newtonsoft.Json;

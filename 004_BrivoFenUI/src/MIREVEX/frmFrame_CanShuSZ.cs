@@ -1837,7 +1837,7 @@ namespace BrivoFen.UI.MIREVEX
 			{
 				foreach (XmlNode itemNode in cbpsNode.ChildNodes)
 				{
-					GetPFDModel(itemNode, ref cbpsModel);
+					GetPFDModel(itemNode, out cbpsModel);
 					cbpsModel.PFDType = Convert.ToInt32(cbpsNode.Attributes["PSType"].Value);
 					cbpsModel.PFDName = itemNode.Attributes["PSYS"].Value;
 					new DB_PingBiao_PFD().Add(cbpsModel);
@@ -1845,7 +1845,7 @@ namespace BrivoFen.UI.MIREVEX
 			}
 			foreach (XmlNode econNode in doc.GetElementsByTagName("EconomicCS"))
 			{
-				GetPFDModel(econNode, ref econModel);
+				GetPFDModel(econNode, out econModel);
 				econModel.PFDType = 1;
 				if (econNode.Attributes["PFDDangCi"].Value != null)
 				{
@@ -1867,7 +1867,7 @@ namespace BrivoFen.UI.MIREVEX
 			}
 			foreach (XmlNode techNode in doc.GetElementsByTagName("TechCS"))
 			{
-				GetPFDModel(techNode, ref techModel);
+				GetPFDModel(techNode, out techModel);
 				if (techNode.Attributes["PFDDangCi"].Value != null)
 				{
 					techModel.PFDDangCi = techNode.Attributes["PFDDangCi"].Value;
@@ -1885,7 +1885,7 @@ namespace BrivoFen.UI.MIREVEX
 			}
 			foreach (XmlNode zhNode in doc.GetElementsByTagName("ZhCS"))
 			{
-				GetPFDModel(zhNode, ref zhModel);
+				GetPFDModel(zhNode, out zhModel);
 				zhModel.PFDType = 3;
 				if (zhNode.Attributes["PFDDangCi"].Value != null)
 				{
@@ -1907,7 +1907,7 @@ namespace BrivoFen.UI.MIREVEX
 			}
 			foreach (XmlNode qtNode in doc.GetElementsByTagName("QtCS"))
 			{
-				GetPFDModel(qtNode, ref qtModel);
+				GetPFDModel(qtNode, out qtModel);
 				qtModel.PFDType = 9;
 				if (qtNode.Attributes["PFDDangCi"].Value != null)
 				{

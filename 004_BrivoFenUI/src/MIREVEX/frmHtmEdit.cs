@@ -12,7 +12,7 @@ using BrivoFen.Bizlogic.Charge;
 using BrivoFen.Bizlogic.CheckAPI;
 using BrivoFen.Bizlogic.Common;
 using BrivoFen.Bizlogic.Component;
-using BrivoFen.Bizlogic.ProcessEventArgs;
+using static BrivoFen.Bizlogic.ProcessEventArgs;
 using BrivoFen.Bizlogic.UIComponent;
 
 namespace BrivoFen.UI.MIREVEX

@@ -548,12 +548,5 @@ namespace BrivoFen.UI.MIREVEX
                 childFrm.Close();
             }
         }
-
-        private static string EscapeSql(string value)
-        {
-            // Single quotes are doubled so a value can sit inside a quoted SQL literal: a'b
-            // becomes a''b. A null value becomes an empty string.
-            return value == null ? "" : value.Replace("'", "''");
-        }
     }
 }

@@ -17,7 +17,7 @@ using BrivoFen.Bizlogic.Common;
 using BrivoFen.UI;
 using BrivoFen.Bizlogic.Model;
 using BrivoFen.Bizlogic.Logic;
-using BrivoFen.Bizlogic.ProcessEventArgs;
+using static BrivoFen.Bizlogic.ProcessEventArgs;
 
 
 using System.Resources;

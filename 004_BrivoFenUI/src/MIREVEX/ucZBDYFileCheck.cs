@@ -9,7 +9,7 @@ using BrivoFen.Bizlogic.Model;
 using BrivoFen.Resource;
 using Alvorio.CtlSkin;
 using System.IO;
-using BrivoFen.Bizlogic.ProcessEventArgs;
+using static BrivoFen.Bizlogic.ProcessEventArgs;
 using System.Windows.Forms.Design;
 using BrivoFen.Bizlogic.AccessDAL;
 using BrivoFen.UI.publicfrm;

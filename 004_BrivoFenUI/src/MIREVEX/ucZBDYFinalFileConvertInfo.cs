@@ -16,7 +16,7 @@ using BrivoFen.Resource;
 using System.Drawing;
 using System.IO;
 using BrivoFen.Bizlogic.Logic;
-using BrivoFen.Bizlogic.ProcessEventArgs;
+using static BrivoFen.Bizlogic.ProcessEventArgs;
 using Alvorio.CtlSkin;
 using BrivoFen.UI.publicfrm;
 using System.Collections;

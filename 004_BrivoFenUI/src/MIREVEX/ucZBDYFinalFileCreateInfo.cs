@@ -10,7 +10,7 @@ using BrivoFen.Bizlogic.Common;
 using BrivoFen.Bizlogic.Component;
 using BrivoFen.Bizlogic.Logic;
 using BrivoFen.Bizlogic.Model;
-using BrivoFen.Bizlogic.ProcessEventArgs;
+using static BrivoFen.Bizlogic.ProcessEventArgs;
 using log4net;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using NPOI.HSSF.UserModel;

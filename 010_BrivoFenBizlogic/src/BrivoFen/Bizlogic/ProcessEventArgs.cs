@@ -23,7 +23,10 @@ namespace BrivoFen.Bizlogic
             TEXT,
             /// <summary>A page filling in its saved data.</summary>
             Backfill,
-            Null
+            Null,
+            /// <summary>The variant's names: a percentage shown, a timed notice.</summary>
+            Percent,
+            TimerSow
         }
 
         public string StepInfo = "";

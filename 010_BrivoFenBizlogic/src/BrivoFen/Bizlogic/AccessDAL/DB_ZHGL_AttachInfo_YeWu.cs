@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using BrivoFen.Bizlogic.Component;
 
@@ -9,15 +10,22 @@ namespace BrivoFen.Bizlogic.AccessDAL
     /// </summary>
     public partial class DB_ZHGL_AttachInfo_YeWu
     {
-        /// <summary>The attachments matching the condition (all for "").</summary>
+        /// <summary>The attachments matching the condition (all for ""; the variant's conditions begin with "and").</summary>
         public DataView Select(string where)
         {
-            return new DBHelper().Query_Table("select * from ZHGL_AttachInfo_YeWu" + (string.IsNullOrEmpty(where) ? "" : " where " + where)).DefaultView;
+            return new DBHelper().Query_Table("select * from ZHGL_AttachInfo_YeWu" + (string.IsNullOrEmpty(where) ? "" : " where " + Condition(where))).DefaultView;
         }
 
         public void Delete(string where)
         {
-            new DBHelper().ExecuteSql("delete from ZHGL_AttachInfo_YeWu where " + where);
+            new DBHelper().ExecuteSql("delete from ZHGL_AttachInfo_YeWu where " + Condition(where));
+        }
+
+        /// <summary>The condition without the leading "and" that the variant's callers (004) put before it.</summary>
+        private static string Condition(string where)
+        {
+            string condition = where.Trim();
+            return condition.StartsWith("and ", StringComparison.OrdinalIgnoreCase) ? condition.Substring(4) : condition;
         }
 
         /// <summary>Gives the attachments of oldGuid to newGuid.</summary>

@@ -7,6 +7,8 @@ namespace BrivoFen.Bizlogic.Component
         DYDocument = 3,
         BYDocument = 5,
         工程量清单 = 6,
-        发改委格式 = 7
+        发改委格式 = 7,
+        /// <summary>The clarification file, as the customer variant names it.</summary>
+        澄清文件 = 3
     }
 }

@@ -5,7 +5,7 @@ using BrivoFen.Bizlogic.Logic;
 namespace BrivoFen.Bizlogic.Entity
 {
     /// <summary>The open project (bid section): its file, its working folder and its guids.</summary>
-    public class BiaoDuanEntity
+    public partial class BiaoDuanEntity
     {
         /// <summary>The project file given on the command line, opened when the main window shows.</summary>
         public string OpenWithParmas = "";

@@ -734,7 +734,7 @@ namespace BrivoFen.Bizlogic.Logic.SZ
             xw.WriteAttributeString("Version", sVersion.ToLower().Replace("v", ""));
             if (!string.IsNullOrEmpty(FileName))
             {
-                string ss = new BSTool().GetQDFileFormat();
+                string ss = new BrivoFen.UI.MIREVEX.BSTool().GetQDFileFormat();
                 if (ss == "0" || ss == "2" || ss == "4")
                 {
                     XPathDocument docqd = new XPathDocument(FileName);

@@ -1,0 +1,6 @@
+// The variant's files import namespaces of the program logic that nothing in the first commit fills
+// and from which they use nothing: its charge, check and UI-component helpers. They are declared
+// here so that the usings resolve.
+namespace BrivoFen.Bizlogic.Charge { }
+namespace BrivoFen.Bizlogic.CheckAPI { }
+namespace BrivoFen.Bizlogic.UIComponent { }

@@ -1,0 +1,24 @@
+using BrivoFen.Bizlogic.Component;
+
+namespace BrivoFen.Bizlogic.AccessDAL
+{
+    /// <summary>The calls of the customer variant (004) on the extra bid-section values.</summary>
+    public partial class BiaoDuanInfoEx
+    {
+        public void AddExInfo(string exName, string exValue)
+        {
+            AddExInfo(exName, exValue, "", "");
+        }
+
+        /// <summary>True when the project has a value of that name.</summary>
+        public bool IsExKeyExit(string exName)
+        {
+            return new DBHelper().Query_Table("select 1 from dg0_ZBGL_BiaoDuanInfoEx where ExName=@p0", exName).Rows.Count > 0;
+        }
+
+        public void UpdateExValue(string exName, string exValue)
+        {
+            new DBHelper().ExecuteSql("update dg0_ZBGL_BiaoDuanInfoEx set ExValue=@p1 where ExName=@p0", exName, exValue);
+        }
+    }
+}

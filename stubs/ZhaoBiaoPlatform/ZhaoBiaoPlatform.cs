@@ -1,0 +1,151 @@
+// Stand-in for the customer platform (outside code) that the variant's forms call (004,
+// BrivoFen.UI.MIREVEX): the SOAP service InfoToZhaoBiaoWebService (namespace
+// http://webservice.galvaza.crc.com.cn/) behind the appSetting UpdateBDUrl, and the REST calls
+// GetSBUURL and GetPbbfContentUrl. An HttpListener on 127.0.0.1 that answers from a data folder:
+//   GetBiaoDuanListByCa / GetBiaoDuanListByBiaoShuDogNum  the <BiaoDuanList> rows of BiaoDuanList.xml whose
+//                                  CerNo and LoginID (or DogNum) are the caller's, without those columns
+//   GetBiaoDuanInfo, GetZDBiaoDuanItemsList, GetExternBiaoDuanInfo, GetZDBDPFDINFO
+//                                  <Operation>/<biaoDuanGuid>[_<pbbfCode>].xml, "" when there is none
+//   PushFile                       stores the base64 file as Pushed/<biaoDuanGuid>/<fileType>_<fileName> when
+//                                  its MD5 is fileMD5 ("1"), else answers the refusal; GetZDFileStatus "1"/"0"
+//   POST /sbu (GetSBUURL)          SBU.json; POST /pbbf (GetPbbfContentUrl) Pbbf/<pbbf code>.json
+//   mono ZhaoBiaoPlatform.exe [prefix, default http://127.0.0.1:8092/] [data folder, default ./ZhaoBiaoPlatform]
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Security;
+using System.Security.Cryptography;
+using System.Text;
+using System.Xml;
+using System.Xml.Linq;
+
+namespace ZhaoBiaoPlatform
+{
+    public class Platform
+    {
+        public const string Ns = "http://webservice.galvaza.crc.com.cn/";
+        private readonly HttpListener listener = new HttpListener();
+        private readonly string dataDir;
+
+        /// <summary>Starts answering on the prefix (such as http://127.0.0.1:8092/) from the data folder.</summary>
+        public Platform(string prefix, string dataDir)
+        {
+            this.dataDir = dataDir;
+            listener.Prefixes.Add(prefix);
+            listener.Start();
+            listener.BeginGetContext(OnRequest, null);
+        }
+
+        public void Stop()
+        {
+            listener.Close();
+        }
+
+        private void OnRequest(IAsyncResult ar)
+        {
+            HttpListenerContext context;
+            try
+            {
+                context = listener.EndGetContext(ar);
+                listener.BeginGetContext(OnRequest, null);
+            }
+            catch (Exception)
+            {
+                return; // stopped
+            }
+            string body, type = "text/xml; charset=utf-8";
+            string path = context.Request.Url.AbsolutePath.ToLowerInvariant();
+            string input = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
+            if (path.EndsWith("/sbu") || path.EndsWith("/pbbf"))
+            {
+                type = "application/json; charset=utf-8";
+                body = Rest(path, input);
+            }
+            else
+            {
+                XmlDocument request = new XmlDocument();
+                request.LoadXml(input);
+                XmlElement call = (XmlElement)request.SelectSingleNode("//*[local-name()='Body']/*");
+                string result = Answer(call.LocalName, name => { XmlNode n = call.SelectSingleNode("*[local-name()='" + name + "']"); return n == null ? "" : n.InnerText; });
+                body = "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
+                    + "<" + call.LocalName + "Response xmlns=\"" + Ns + "\"><" + call.LocalName + "Result>" + SecurityElement.Escape(result)
+                    + "</" + call.LocalName + "Result></" + call.LocalName + "Response></soap:Body></soap:Envelope>";
+            }
+            byte[] bytes = Encoding.UTF8.GetBytes(body);
+            context.Response.ContentType = type;
+            context.Response.ContentLength64 = bytes.Length;
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+        }
+
+        /// <summary>The result of the SOAP operation, its parameters read by name.</summary>
+        private string Answer(string operation, Func<string, string> arg)
+        {
+            switch (operation)
+            {
+                case "GetBiaoDuanListByCa":
+                    return BiaoDuanList(r => (string)r.Element("CerNo") == arg("cerNo") && (string)r.Element("LoginID") == arg("loginID"));
+                case "GetBiaoDuanListByBiaoShuDogNum":
+                    return BiaoDuanList(r => (string)r.Element("DogNum") == arg("dogNum"));
+                case "GetZDBDPFDINFO":
+                    return ReadData(operation, arg("biaoDuanGuid") + "_" + arg("pbbfCode") + ".xml");
+                case "PushFile":
+                    byte[] content = Convert.FromBase64String(arg("fileInfo"));
+                    if (!string.Equals(Md5(content), arg("fileMD5"), StringComparison.OrdinalIgnoreCase))
+                        return "文件校验失败";
+                    string dir = Path.Combine(dataDir, "Pushed", Path.GetFileName(arg("biaoDuanGuid")));
+                    Directory.CreateDirectory(dir);
+                    File.WriteAllBytes(Path.Combine(dir, Path.GetFileName(arg("fileType") + "_" + arg("fileName"))), content);
+                    return "1";
+                case "GetZDFileStatus":
+                    string pushed = Path.Combine(dataDir, "Pushed", Path.GetFileName(arg("biaoDuanGuid")));
+                    return Directory.Exists(pushed) && Directory.GetFiles(pushed, Path.GetFileName(arg("fileType")) + "_*").Length > 0 ? "1" : "0";
+                default: // GetBiaoDuanInfo, GetZDBiaoDuanItemsList, GetExternBiaoDuanInfo
+                    return ReadData(operation, arg("biaoDuanGuid") + ".xml");
+            }
+        }
+
+        /// <summary>The caller's sections of BiaoDuanList.xml, without the columns that say whose they are.</summary>
+        private string BiaoDuanList(Func<XElement, bool> whose)
+        {
+            string file = Path.Combine(dataDir, "BiaoDuanList.xml");
+            XElement all = File.Exists(file) ? XElement.Load(file) : new XElement("xmlroot");
+            XElement mine = new XElement("xmlroot", all.Elements("BiaoDuanList").Where(whose).Select(r => new XElement(r)));
+            foreach (XElement owner in mine.Descendants().Where(e => e.Name == "CerNo" || e.Name == "LoginID" || e.Name == "DogNum").ToList())
+                owner.Remove();
+            return mine.ToString(SaveOptions.DisableFormatting);
+        }
+
+        /// <summary>POST /sbu: SBU.json; POST /pbbf: Pbbf/&lt;code&gt;.json, the code the body's "pbbfcode" (or "pingbiaobf").</summary>
+        private string Rest(string path, string input)
+        {
+            if (path.EndsWith("/sbu"))
+                return ReadData("", "SBU.json");
+            XElement keys = XElement.Load(System.Runtime.Serialization.Json.JsonReaderWriterFactory.CreateJsonReader(Encoding.UTF8.GetBytes(input == "" ? "{}" : input), new XmlDictionaryReaderQuotas()));
+            XElement code = keys.Descendants().FirstOrDefault(e => e.Name == "pbbfcode" || e.Name == "pingbiaobf");
+            return ReadData("Pbbf", (code == null ? "" : code.Value) + ".json");
+        }
+
+        private string ReadData(string folder, string name)
+        {
+            string file = Path.Combine(dataDir, folder, Path.GetFileName(name));
+            return File.Exists(file) ? File.ReadAllText(file, Encoding.UTF8) : "";
+        }
+
+        private static string Md5(byte[] content)
+        {
+            using (MD5 md5 = MD5.Create())
+                return string.Concat(md5.ComputeHash(content).Select(b => b.ToString("x2")));
+        }
+
+        public static void Main(string[] args)
+        {
+            string prefix = args.Length > 0 ? args[0] : "http://127.0.0.1:8092/";
+            Platform platform = new Platform(prefix, args.Length > 1 ? args[1] : "ZhaoBiaoPlatform");
+            Console.WriteLine("platform on " + prefix + " (Enter ends it)");
+            Console.ReadLine();
+            platform.Stop();
+        }
+    }
+}

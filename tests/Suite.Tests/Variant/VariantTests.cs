@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using BrivoFen.Bizlogic;
+using BrivoFen.Bizlogic.AccessDAL;
+using BrivoFen.Bizlogic.Common;
+using BrivoFen.Bizlogic.Component;
+using BrivoFen.Bizlogic.Model;
+using Suite.Tests.BrivoFen;
+using Xunit;
+using static Suite.Tests.BrivoFen.BrivoFenFixture;
+
+namespace Suite.Tests.Variant
+{
+    /// <summary>
+    /// The customer variant (004, bin/variant/BrivoFen.UI.MIREVEX.dll) in the UI folder of the
+    /// program, loaded by frmScreen.InitFormList as the variant start loads it, on a project made
+    /// from the shipped template.
+    /// </summary>
+    public class VariantTests : TemplateProjectTests, IDisposable
+    {
+        readonly Dictionary<string, Type> list;
+        readonly Dictionary<string, Type> standard;
+
+        public VariantTests() : base(UiFolder("variant-"), "城东道路改造工程", "XM-2026-001", "一标段", "XM-2026-001-01", "示例市城市建设中心", "示例招标代理有限公司")
+        {
+            standard = GlobalCache.Instance.UIList;
+            string dll = Path.Combine(FileOpi.GetUiDir(), "BrivoFen.UI.MIREVEX.dll");
+            File.Copy(Path.Combine(FileOpi.GetCurrentDir(), "..", "variant", "BrivoFen.UI.MIREVEX.dll"), dll, true);
+            try { list = InitFormList(); }
+            finally { File.Delete(dll); }
+            GlobalCache.Instance.UIList = list;
+        }
+
+        /// <summary>The program's UI folder made (InitFormList lists it) before the project is; returns the prefix.</summary>
+        static string UiFolder(string prefix)
+        {
+            Directory.CreateDirectory(FileOpi.GetUiDir());
+            return prefix;
+        }
+
+        public new void Dispose()
+        {
+            GlobalCache.Instance.UIList = standard;
+            base.Dispose();
+        }
+
+        [Fact]
+        public void FormListTakesTheVariantsReplacementsOverTheStandardPages()
+        {
+            Type page = list["frmHtmEdit"];
+            Assert.Equal("BrivoFen.UI.MIREVEX.frmHtmEdit", page.FullName);
+            Assert.Equal("BrivoFen.UI.MIREVEX", page.Assembly.GetName().Name);
+            Assert.Equal(standard["frmHtmEdit"], page.BaseType);
+            Assert.Equal("BrivoFen.frmPDFCheck", list["frmPDFCheck"].FullName);
+            Assert.False(standard.ContainsKey("frmPDFCheck"));
+        }
+
+        [Fact]
+        public void PlatformReplacementListsTheCallersSections()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            var platform = new ZhaoBiaoPlatform.Platform(url, Path.Combine(FileOpi.GetCurrentDir(), "ZhaoBiaoPlatform"));
+            try
+            {
+                dynamic service = Activator.CreateInstance(list["frmPDFCheck"].Assembly.GetType("BrivoFen.UI.MIREVEX.cn.com.crc.galvaza.InfoToZhaoBiaoWebServiceService"));
+                service.Url = url + "InfoToZhaoBiaoWebService";
+                XElement byCa = XElement.Parse((string)service.GetBiaoDuanListByCa("", "ALVORIO", "", "CA0001", "zb001"));
+                XElement byDog = XElement.Parse((string)service.GetBiaoDuanListByBiaoShuDogNum("", "ALVORIO", "", "D2002"));
+                Assert.Equal(new[] { "XM-2026-001-01", "XM-2026-001-02" }, byCa.Elements("BiaoDuanList").Select(r => (string)r.Element("BiaoDuanNo")));
+                Assert.Equal(new[] { "西区供水管网工程标段" }, byDog.Elements("BiaoDuanList").Select(r => (string)r.Element("BiaoDuanName")));
+                Assert.Null(byCa.Descendants("CerNo").FirstOrDefault());
+                Assert.Empty(XElement.Parse((string)service.GetBiaoDuanListByCa("", "ALVORIO", "", "CA0001", "other")).Elements());
+            }
+            finally { platform.Stop(); }
+        }
+
+        [Fact]
+        public void PdfCheckTellsTheStoredTenderPdfFromAChangedOne()
+        {
+            string stored = Path.Combine(dir, "招标文件.pdf"), changed = Path.Combine(dir, "修改后.pdf");
+            File.WriteAllText(stored, "%PDF-1.4 招标文件正文");
+            File.WriteAllText(changed, "%PDF-1.4 招标文件正文 (改)");
+            Directory.CreateDirectory(Path.Combine(GlobalCache.Instance.CurBiaoDuan.WorkDir, "Temp"));
+            byte[] content = File.ReadAllBytes(stored);
+            new DB_ZHGL_AttachInfo_YeWu().Add(new ZHGL_AttachInfo_YeWu { ClientGuid = GlobalCache.Instance.CurBiaoDuan.BiaoDuanGuid, ClientType = GlobalParams.SF_招标正文, AttachFileName = "招标文件.pdf", AttachLength = content.Length, Content = content });
+            using (Form check = ControlMethod.GetFormFromHash("frmPDFCheck"))
+            {
+                Func<string, Label> run = pdf =>
+                {
+                    ((TextBox)Field(check, "pdfPath")).Text = pdf;
+                    Call(check, "btnCheck_Click", check, EventArgs.Empty);
+                    return (Label)Field(check, "lblResult");
+                };
+                Assert.Equal("此份PDF文件是从该工程文件导出的", run(stored).Text);
+                Label result = run(changed);
+                Assert.Equal("校验失败，此份PDF不是该工程最新修改后导出的", result.Text);
+                Assert.Equal(System.Drawing.Color.Red, result.ForeColor);
+            }
+        }
+    }
+}
