@@ -23,6 +23,9 @@ CREATE TABLE ZBGL_DyList (ID INTEGER PRIMARY KEY AUTOINCREMENT, DyGuid TEXT, Cli
 CREATE TABLE ZBGL_TBFileNodes (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, RowGuid TEXT, NodeName TEXT,
   NodeCode TEXT, IsNeed TEXT, OrderNo INTEGER, TemplateRowGuid TEXT, IsMustReq TEXT, ClientGuid TEXT,
   UpContent TEXT, IsNeedQianZhang TEXT, FileCatalog TEXT, DisplayType TEXT);
+-- The other parts bidders must submit (the customer variant's ucTBOtherNode, SCFile.InsertTBOtherFileIfNotExisted).
+CREATE TABLE ZBGL_TBFileOtherNodes (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, RowGuid TEXT, ClientGuid TEXT,
+  TemplateRowGuid TEXT, NodeName TEXT, Content BLOB, Content_ContentType TEXT);
 -- The project's attachments (issue 7): each file (AttachFileName, Content) of an owner (ClientGuid:
 -- the tender, a clarification round, a bid section) and of a kind (ClientType, GlobalParams.SF_*):
 -- bills, covers, descriptions, bodies, reply documents; attach_Id is the id the bill list uses.

@@ -385,5 +385,15 @@ namespace BrivoFen.Resource {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+
+        /// <summary>
+        ///   A blank document (res/EmptyDoc.doc).
+        /// </summary>
+        public static byte[] EmptyDoc {
+            get {
+                object obj = ResourceManager.GetObject("EmptyDoc", resourceCulture);
+                return ((byte[])(obj));
+            }
+        }
     }
 }

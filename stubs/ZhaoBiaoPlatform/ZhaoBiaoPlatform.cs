@@ -3,7 +3,8 @@
 // http://webservice.galvaza.crc.com.cn/) behind the appSetting UpdateBDUrl, and the REST calls
 // GetSBUURL and GetPbbfContentUrl. An HttpListener on 127.0.0.1 that answers from a data folder:
 //   GetBiaoDuanListByCa / GetBiaoDuanListByBiaoShuDogNum  the <BiaoDuanList> rows of BiaoDuanList.xml whose
-//                                  CerNo and LoginID (or DogNum) are the caller's, without those columns
+//                                  CerNo and LoginID (or DogNum) are the caller's and whose validation code
+//                                  MD5("ALVORIO" + CerNo + LoginID + DogNum) is the one sent, without those columns
 //   GetBiaoDuanInfo, GetZDBiaoDuanItemsList, GetExternBiaoDuanInfo, GetZDBDPFDINFO
 //                                  <Operation>/<biaoDuanGuid>[_<pbbfCode>].xml, "" when there is none
 //   PushFile                       stores the base64 file as Pushed/<biaoDuanGuid>/<fileType>_<fileName> when
@@ -85,9 +86,9 @@ namespace ZhaoBiaoPlatform
             switch (operation)
             {
                 case "GetBiaoDuanListByCa":
-                    return BiaoDuanList(r => (string)r.Element("CerNo") == arg("cerNo") && (string)r.Element("LoginID") == arg("loginID"));
+                    return BiaoDuanList(arg("validateCode"), r => (string)r.Element("CerNo") == arg("cerNo") && (string)r.Element("LoginID") == arg("loginID"));
                 case "GetBiaoDuanListByBiaoShuDogNum":
-                    return BiaoDuanList(r => (string)r.Element("DogNum") == arg("dogNum"));
+                    return BiaoDuanList(arg("validateCode"), r => (string)r.Element("DogNum") == arg("dogNum"));
                 case "GetZDBDPFDINFO":
                     return ReadData(operation, arg("biaoDuanGuid") + "_" + arg("pbbfCode") + ".xml");
                 case "PushFile":
@@ -107,11 +108,12 @@ namespace ZhaoBiaoPlatform
         }
 
         /// <summary>The caller's sections of BiaoDuanList.xml, without the columns that say whose they are.</summary>
-        private string BiaoDuanList(Func<XElement, bool> whose)
+        private string BiaoDuanList(string validateCode, Func<XElement, bool> whose)
         {
+            Func<XElement, bool> proven = r => Md5(Encoding.UTF8.GetBytes("ALVORIO" + (string)r.Element("CerNo") + (string)r.Element("LoginID") + (string)r.Element("DogNum"))) == validateCode;
             string file = Path.Combine(dataDir, "BiaoDuanList.xml");
             XElement all = File.Exists(file) ? XElement.Load(file) : new XElement("xmlroot");
-            XElement mine = new XElement("xmlroot", all.Elements("BiaoDuanList").Where(whose).Select(r => new XElement(r)));
+            XElement mine = new XElement("xmlroot", all.Elements("BiaoDuanList").Where(r => whose(r) && proven(r)).Select(r => new XElement(r)));
             foreach (XElement owner in mine.Descendants().Where(e => e.Name == "CerNo" || e.Name == "LoginID" || e.Name == "DogNum").ToList())
                 owner.Remove();
             return mine.ToString(SaveOptions.DisableFormatting);

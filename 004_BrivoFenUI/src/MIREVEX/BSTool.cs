@@ -12,6 +12,7 @@ using System.Data;
 using System.Reflection;
 using static BrivoFen.Bizlogic.ProcessEventArgs;
 using AlvorioXSDCheck;
+using ClsEnum = AlvorioXSDCheck.ClsEnum;
 using System.Xml;
 using System.Security.Cryptography;
 using AlvorioWinLib.Common;

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
-using System.Xml.Linq;
 using BrivoFen.Bizlogic;
 using BrivoFen.Bizlogic.AccessDAL;
 using BrivoFen.Bizlogic.Common;
@@ -62,25 +60,41 @@ namespace Suite.Tests.Variant
         }
 
         [Fact]
-        public void PlatformReplacementListsTheCallersSections()
+        public void SectionListShowsTheCallersSectionsFromThePlatform()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
-            var platform = new ZhaoBiaoPlatform.Platform(url, Path.Combine(FileOpi.GetCurrentDir(), "ZhaoBiaoPlatform"));
+            var platform = new ZhaoBiaoPlatform.Platform("http://127.0.0.1:8092/", Path.Combine(FileOpi.GetCurrentDir(), "ZhaoBiaoPlatform"));
+            // The variant's folder beside the program, where the list keeps the platform's reply.
+            string replies = Path.Combine(Application.StartupPath, "jsbpfdMB");
+            bool made = !Directory.Exists(replies);
+            Directory.CreateDirectory(replies);
             try
             {
-                dynamic service = Activator.CreateInstance(list["frmPDFCheck"].Assembly.GetType("BrivoFen.UI.MIREVEX.cn.com.crc.galvaza.InfoToZhaoBiaoWebServiceService"));
-                service.Url = url + "InfoToZhaoBiaoWebService";
-                XElement byCa = XElement.Parse((string)service.GetBiaoDuanListByCa("", "ALVORIO", "", "CA0001", "zb001"));
-                XElement byDog = XElement.Parse((string)service.GetBiaoDuanListByBiaoShuDogNum("", "ALVORIO", "", "D2002"));
-                Assert.Equal(new[] { "XM-2026-001-01", "XM-2026-001-02" }, byCa.Elements("BiaoDuanList").Select(r => (string)r.Element("BiaoDuanNo")));
-                Assert.Equal(new[] { "西区供水管网工程标段" }, byDog.Elements("BiaoDuanList").Select(r => (string)r.Element("BiaoDuanName")));
-                Assert.Null(byCa.Descendants("CerNo").FirstOrDefault());
-                Assert.Empty(XElement.Parse((string)service.GetBiaoDuanListByCa("", "ALVORIO", "", "CA0001", "other")).Elements());
+                Func<string, string, string, string, DataView> shown = (cerNo, loginID, dogNum, byDog) =>
+                {
+                    using (var form = (global::BrivoFen.frmBiaoDuanList)ControlMethod.GetFormFromHash("frmBiaoDuanList"))
+                    {
+                        form.strCerNo = cerNo;
+                        form.loginID = loginID;
+                        form.BiaoShuDogNum = dogNum;
+                        form.IsNeedCADogNum = byDog;
+                        Assert.Empty(AnswerDialogs(() => Call(form, "frmBiaoDuanList_Shown", form, EventArgs.Empty)));
+                        return (DataView)((DataGridView)Field(form, "dgvBiaoDuanList_Url")).DataSource;
+                    }
+                };
+                DataView byCa = shown("CA0001", "zb001", "D1001", "");
+                Assert.Equal(new[] { "XM-2026-001-01", "XM-2026-001-02" }, byCa.Cast<DataRowView>().Select(r => r["BiaoDuanNo"].ToString()));
+                Assert.Equal(new[] { "1", "2" }, byCa.Cast<DataRowView>().Select(r => r["XH"].ToString()));
+                Assert.False(byCa.Table.Columns.Contains("CerNo"));
+                DataView byDog = shown("CA0002", "zb002", "D2002", "3");
+                Assert.Equal(new[] { "西区供水管网工程标段" }, byDog.Cast<DataRowView>().Select(r => r["BiaoDuanName"].ToString()));
+                // A validation code made from another dongle number proves nothing: no section.
+                Assert.Equal(0, shown("CA0001", "zb001", "D9999", "").Count);
             }
-            finally { platform.Stop(); }
+            finally
+            {
+                platform.Stop();
+                if (made) Directory.Delete(replies, true);
+            }
         }
 
         [Fact]

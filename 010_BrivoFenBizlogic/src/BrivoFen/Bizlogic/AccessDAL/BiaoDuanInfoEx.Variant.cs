@@ -1,3 +1,4 @@
+using System.Data;
 using BrivoFen.Bizlogic.Component;
 
 namespace BrivoFen.Bizlogic.AccessDAL
@@ -14,6 +15,12 @@ namespace BrivoFen.Bizlogic.AccessDAL
         public bool IsExKeyExit(string exName)
         {
             return new DBHelper().Query_Table("select 1 from dg0_ZBGL_BiaoDuanInfoEx where ExName=@p0", exName).Rows.Count > 0;
+        }
+
+        /// <summary>All the project's extra values (ExName, ExValue, ExType, ExRemark).</summary>
+        public DataView GetAllExData()
+        {
+            return new DBHelper().Query_Table("select * from dg0_ZBGL_BiaoDuanInfoEx").DefaultView;
         }
 
         public void UpdateExValue(string exName, string exValue)

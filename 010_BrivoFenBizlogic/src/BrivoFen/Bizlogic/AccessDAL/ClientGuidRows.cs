@@ -55,7 +55,7 @@ namespace BrivoFen.Bizlogic.AccessDAL
     }
 
     /// <summary>The scanned documents (ZBGL_ZtbScanFile).</summary>
-    public class DB_ZBGL_ZtbScanFile
+    public partial class DB_ZBGL_ZtbScanFile
     {
         public void Copy(string fromGuid, string toGuid) { ClientGuidRows.Copy("ZBGL_ZtbScanFile", fromGuid, toGuid, ""); }
     }

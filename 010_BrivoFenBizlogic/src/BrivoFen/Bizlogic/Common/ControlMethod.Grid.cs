@@ -35,7 +35,7 @@ namespace BrivoFen.Bizlogic.Common
     }
 
     /// <summary>How check results are shown.</summary>
-    public class ValidateFun
+    public partial class ValidateFun
     {
         /// <summary>How many of a check's faults a message lists (the count it gives is of all).</summary>
         public int ShowInfoMaxCount = 20;

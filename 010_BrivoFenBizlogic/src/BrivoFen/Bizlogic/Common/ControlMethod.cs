@@ -8,22 +8,22 @@ namespace BrivoFen.Bizlogic.Common
     /// <summary>Finding pages: by class name from the form list, or among the controls shown.</summary>
     public static partial class ControlMethod
     {
-        private static readonly Dictionary<string, Form> forms = new Dictionary<string, Form>();
+        private static readonly Dictionary<string, BaseForm> forms = new Dictionary<string, BaseForm>();
 
         /// <summary>
         /// The form of the class name in GlobalCache.UIList: the one made before while it is not
         /// disposed, else a new one. Null when the list has no window class of that name.
         /// </summary>
-        public static Form GetFormFromHash(string name)
+        public static BaseForm GetFormFromHash(string name)
         {
-            Form form;
+            BaseForm form;
             if (forms.TryGetValue(name, out form) && !form.IsDisposed)
                 return form;
             Type type;
-            if (!GlobalCache.Instance.UIList.TryGetValue(name, out type) || !typeof(Form).IsAssignableFrom(type))
+            if (!GlobalCache.Instance.UIList.TryGetValue(name, out type) || !typeof(BaseForm).IsAssignableFrom(type))
                 return null;
             // A page made for a mark (frmHelp(string)) gets its name as the mark.
-            form = (Form)(type.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(type) : Activator.CreateInstance(type, name));
+            form = (BaseForm)(type.GetConstructor(Type.EmptyTypes) != null ? Activator.CreateInstance(type) : Activator.CreateInstance(type, name));
             forms[name] = form;
             return form;
         }

@@ -31,7 +31,11 @@ namespace BrivoFen.Bizlogic.Common
             AppExit,
             ClientException,
             PBBF,
-            SystemException
+            SystemException,
+            /// <summary>The customer variant's names (004).</summary>
+            info,
+            Prompt,
+            Excption
         }
 
         public EpToolException(string message, ExceptionType exType)

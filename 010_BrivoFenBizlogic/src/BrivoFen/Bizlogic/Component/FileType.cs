@@ -8,7 +8,12 @@ namespace BrivoFen.Bizlogic.Component
         BYDocument = 5,
         工程量清单 = 6,
         发改委格式 = 7,
-        /// <summary>The clarification file, as the customer variant names it.</summary>
-        澄清文件 = 3
+        /// <summary>The customer variant's names (004): the same documents, the ceiling-price and the bid file.</summary>
+        澄清文件 = DYDocument,
+        ZhFile = ZBDocument,
+        SGS_ZhaoZhengWen = ZBDocument,
+        DyFile = DYDocument,
+        ZhGFFile = 8,
+        TBFile = 9
     }
 }
