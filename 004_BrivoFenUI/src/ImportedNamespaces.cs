@@ -4,3 +4,7 @@
 namespace BrivoFen.Bizlogic.Charge { }
 namespace BrivoFen.Bizlogic.CheckAPI { }
 namespace BrivoFen.Bizlogic.UIComponent { }
+
+// frmAddPFD imports the constants of the maker's core library (Alvorio.ZTB.Core, not in the repo)
+// and uses none of them.
+namespace Alvorio.ZTB.Core.CommonConst { }

@@ -15,6 +15,16 @@ CREATE TABLE ZBGL_BiaoDuanInfo (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, RowGui
 CREATE TABLE ZBGL_BaseInfo (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, BdLXName TEXT);
 CREATE TABLE dg0_ZBGL_BiaoDuanInfoEx (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, ExName TEXT, ExValue TEXT,
   ExType TEXT, ExRemark TEXT);
+-- The same values under the names the customer variant's SQL (004) gives them.
+CREATE VIEW BiaoDuanInfoEx AS SELECT Row_ID, ExName AS KeyName, ExValue AS KeyValue, ExType AS ExternVal,
+  ExRemark AS Remark FROM dg0_ZBGL_BiaoDuanInfoEx;
+CREATE TRIGGER BiaoDuanInfoEx_Insert INSTEAD OF INSERT ON BiaoDuanInfoEx BEGIN
+  INSERT INTO dg0_ZBGL_BiaoDuanInfoEx (ExName, ExValue, ExType, ExRemark) VALUES (NEW.KeyName, NEW.KeyValue, NEW.ExternVal, NEW.Remark); END;
+CREATE TRIGGER BiaoDuanInfoEx_Update INSTEAD OF UPDATE ON BiaoDuanInfoEx BEGIN
+  UPDATE dg0_ZBGL_BiaoDuanInfoEx SET ExName = NEW.KeyName, ExValue = NEW.KeyValue, ExType = NEW.ExternVal, ExRemark = NEW.Remark
+  WHERE Row_ID = OLD.Row_ID; END;
+CREATE TRIGGER BiaoDuanInfoEx_Delete INSTEAD OF DELETE ON BiaoDuanInfoEx BEGIN
+  DELETE FROM dg0_ZBGL_BiaoDuanInfoEx WHERE Row_ID = OLD.Row_ID; END;
 CREATE TABLE dg0_ZBGL_TemplatePIndex (PIndexID TEXT, indexid TEXT, docName TEXT, Content TEXT, FileType TEXT,
   TempletType TEXT);
 CREATE TABLE dg0_ZBGL_TemplateCIndex (CIndexID TEXT, PIndexID TEXT, MenuName TEXT);

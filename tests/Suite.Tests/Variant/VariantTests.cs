@@ -98,6 +98,33 @@ namespace Suite.Tests.Variant
         }
 
         [Fact]
+        public void PlatformsTemplatesTakeTheEvaluationMethodFromThePlatform()
+        {
+            var page = ControlMethod.GetFormFromHash("frmFrame_CanShuSZ");
+            page.ClientGuid = GlobalCache.Instance.CurBiaoDuan.BiaoDuanGuid;
+            // The method ZHPG chosen (the variant's page cannot show it: the shipped template's methods
+            // lack the columns the platform's have, TechPWS…).
+            new DB_PingBiao_Parameter().Add(new PingBiao_Parameter { ClientGuid = page.ClientGuid, PingBiaoBF = "ZHPG" });
+            typeof(global::BrivoFen.UI.frmFrame_CanShuSZ).GetField("CurrentClientPBBF", Any).SetValue(page, "ZHPG");
+            new BiaoDuanInfoEx().AddExInfo("biaoduanguid", "6f1c2a52-0d3e-4c1b-9a57-1b2f8e0c4a01");
+            string code = GlobalCache.Instance.CurTemplate.TemplateCode;
+            var platform = new ZhaoBiaoPlatform.Platform("http://127.0.0.1:8092/", Path.Combine(FileOpi.GetCurrentDir(), "ZhaoBiaoPlatform"));
+            try
+            {
+                // CheckFB: a template of the platform's codes (its button shows only there).
+                GlobalCache.Instance.CurTemplate.TemplateCode = "ZDZBJDZD";
+                Assert.Contains("获取评标办法成功！", Drive(() => Call(page, "toolBtnZDPBBF_Click", page, EventArgs.Empty), f => { }));
+            }
+            finally
+            {
+                GlobalCache.Instance.CurTemplate.TemplateCode = code;
+                platform.Stop();
+            }
+            Assert.Equal(new[] { "施工组织设计", "项目管理机构" }, new DB_PingBiao_PFD().Select("ClientGuid='" + page.ClientGuid + "' order by XH").Cast<DataRowView>().Select(r => r["PFDName"].ToString()));
+            Assert.Equal(new[] { "投标报价超过最高投标限价" }, new DB_PingBiao_ZB_FBTK().Select("ClientGuid='" + page.ClientGuid + "'").Cast<DataRowView>().Select(r => r["FeiBiaoReason"].ToString()));
+        }
+
+        [Fact]
         public void PdfCheckTellsTheStoredTenderPdfFromAChangedOne()
         {
             string stored = Path.Combine(dir, "招标文件.pdf"), changed = Path.Combine(dir, "修改后.pdf");
