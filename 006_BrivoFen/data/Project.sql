@@ -33,6 +33,9 @@ CREATE TABLE ZBGL_DyList (ID INTEGER PRIMARY KEY AUTOINCREMENT, DyGuid TEXT, Cli
 CREATE TABLE ZBGL_TBFileNodes (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, RowGuid TEXT, NodeName TEXT,
   NodeCode TEXT, IsNeed TEXT, OrderNo INTEGER, TemplateRowGuid TEXT, IsMustReq TEXT, ClientGuid TEXT,
   UpContent TEXT, IsNeedQianZhang TEXT, FileCatalog TEXT, DisplayType TEXT);
+-- The items recorded at the bid opening (the customer variant's frmKBInfoSet): ItemStyle 0 a number, 1 a text.
+CREATE TABLE KBInfoSet (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, RowGuid TEXT, ClientGuid TEXT, Item TEXT,
+  ItemStyle TEXT, DanWei TEXT, Remark TEXT, FileVersionGuid TEXT, IsTempRow TEXT);
 -- The other parts bidders must submit (the customer variant's ucTBOtherNode, SCFile.InsertTBOtherFileIfNotExisted).
 CREATE TABLE ZBGL_TBFileOtherNodes (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, RowGuid TEXT, ClientGuid TEXT,
   TemplateRowGuid TEXT, NodeName TEXT, Content BLOB, Content_ContentType TEXT);

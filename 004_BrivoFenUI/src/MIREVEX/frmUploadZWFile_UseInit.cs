@@ -8,7 +8,8 @@ using System;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
-using static BrivoFen.Bizlogic.Common.BSTool;
+using BrivoFen.Bizlogic.Logic;
+using static BrivoFen.Bizlogic.Logic.BSTool;
 
 namespace BrivoFen.UI.MIREVEX
 {

@@ -44,11 +44,12 @@ namespace BrivoFen
             string[,] columns = { { "XH", "序号" }, { "ProjectNo", "项目编号" }, { "ProjectName", "项目名称" }, { "BiaoDuanNo", "标段编号" }, { "BiaoDuanName", "标段名称" } };
             for (int i = 0; i < columns.GetLength(0); i++)
                 dgvBiaoDuanList_Url.Columns.Add(new DataGridViewTextBoxColumn { Name = columns[i, 0], DataPropertyName = columns[i, 0], HeaderText = columns[i, 1] });
-            var choose = new DataGridViewLinkColumn { Name = "Choose", HeaderText = "操作" };
-            dgvBiaoDuanList_Url.Columns.Add(choose);
-            // (Mono sets these only on a column of a grid)
-            choose.UseColumnTextForLinkValue = true;
-            choose.Text = "确定";
+            dgvBiaoDuanList_Url.Columns.Add(new DataGridViewLinkColumn { Name = "Choose", HeaderText = "操作" });
+            dgvBiaoDuanList_Url.DataBindingComplete += (s, e) =>
+            {
+                foreach (DataGridViewRow row in dgvBiaoDuanList_Url.Rows)
+                    row.Cells["Choose"].Value = "确定";
+            };
             dgvBiaoDuanList_Url.CellContentClick += dgvBiaoDuanList_Url_CellContentClick;
             pnlMain.Controls.Add(dgvBiaoDuanList_Url);
             Size = new System.Drawing.Size(760, 420);

@@ -26,7 +26,8 @@ namespace BrivoFen.Bizlogic
             Null,
             /// <summary>The variant's names: a percentage shown, a timed notice.</summary>
             Percent,
-            TimerSow
+            TimerSow,
+            正常结束
         }
 
         public string StepInfo = "";
