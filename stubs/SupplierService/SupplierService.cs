@@ -13,59 +13,33 @@ using System.Xml;
 
 namespace SupplierService
 {
-    public class Service
+    public class Service : Stubs.LoopbackService
     {
-        private readonly HttpListener listener = new HttpListener();
         private readonly string dataDir;
 
         /// <summary>Starts answering on the prefix (such as http://127.0.0.1:8091/) from the data folder.</summary>
-        public Service(string prefix, string dataDir)
+        public Service(string prefix, string dataDir) : base(prefix)
         {
             this.dataDir = dataDir;
-            listener.Prefixes.Add(prefix);
-            listener.Start();
-            listener.BeginGetContext(OnRequest, null);
+            Start();
         }
 
-        public void Stop()
+        protected override string Answer(HttpListenerRequest request, out string contentType)
         {
-            listener.Close();
-        }
-
-        private void OnRequest(IAsyncResult ar)
-        {
-            HttpListenerContext context;
-            try
-            {
-                context = listener.EndGetContext(ar);
-                listener.BeginGetContext(OnRequest, null);
-            }
-            catch (Exception)
-            {
-                return; // stopped
-            }
-            string body;
-            if (context.Request.HttpMethod == "GET")
+            contentType = "text/xml; charset=utf-8";
+            if (request.HttpMethod == "GET")
             {
                 using (Stream wsdl = typeof(Service).Assembly.GetManifestResourceStream("Service.wsdl"))
-                    body = new StreamReader(wsdl).ReadToEnd().Replace("ADDRESS", SecurityElement.Escape(context.Request.Url.GetLeftPart(UriPartial.Path)));
+                    return new StreamReader(wsdl).ReadToEnd().Replace("ADDRESS", SecurityElement.Escape(request.Url.GetLeftPart(UriPartial.Path)));
             }
-            else
-            {
-                XmlDocument request = new XmlDocument();
-                request.Load(context.Request.InputStream);
-                XmlNode guid = request.SelectSingleNode("//*[local-name()='ZBNoticeGuid']");
-                string file = Path.Combine(dataDir, Path.GetFileName((guid == null ? "" : guid.InnerText) + ".xml"));
-                string result = File.Exists(file) ? File.ReadAllText(file, Encoding.UTF8) : "";
-                body = "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
-                    + "<GetHYInfoResponse xmlns=\"http://tempuri.org/\"><GetHYInfoResult>" + SecurityElement.Escape(result)
-                    + "</GetHYInfoResult></GetHYInfoResponse></soap:Body></soap:Envelope>";
-            }
-            byte[] bytes = Encoding.UTF8.GetBytes(body);
-            context.Response.ContentType = "text/xml; charset=utf-8";
-            context.Response.ContentLength64 = bytes.Length;
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-            context.Response.Close();
+            XmlDocument call = new XmlDocument();
+            call.Load(request.InputStream);
+            XmlNode guid = call.SelectSingleNode("//*[local-name()='ZBNoticeGuid']");
+            string file = Path.Combine(dataDir, Path.GetFileName((guid == null ? "" : guid.InnerText) + ".xml"));
+            string result = File.Exists(file) ? File.ReadAllText(file, Encoding.UTF8) : "";
+            return "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
+                + "<GetHYInfoResponse xmlns=\"http://tempuri.org/\"><GetHYInfoResult>" + SecurityElement.Escape(result)
+                + "</GetHYInfoResult></GetHYInfoResponse></soap:Body></soap:Envelope>";
         }
 
         public static void Main(string[] args)

@@ -23,61 +23,35 @@ using System.Xml.Linq;
 
 namespace ZhaoBiaoPlatform
 {
-    public class Platform
+    public class Platform : Stubs.LoopbackService
     {
         public const string Ns = "http://webservice.galvaza.crc.com.cn/";
-        private readonly HttpListener listener = new HttpListener();
         private readonly string dataDir;
 
         /// <summary>Starts answering on the prefix (such as http://127.0.0.1:8092/) from the data folder.</summary>
-        public Platform(string prefix, string dataDir)
+        public Platform(string prefix, string dataDir) : base(prefix)
         {
             this.dataDir = dataDir;
-            listener.Prefixes.Add(prefix);
-            listener.Start();
-            listener.BeginGetContext(OnRequest, null);
+            Start();
         }
 
-        public void Stop()
+        protected override string Answer(HttpListenerRequest request, out string contentType)
         {
-            listener.Close();
-        }
-
-        private void OnRequest(IAsyncResult ar)
-        {
-            HttpListenerContext context;
-            try
-            {
-                context = listener.EndGetContext(ar);
-                listener.BeginGetContext(OnRequest, null);
-            }
-            catch (Exception)
-            {
-                return; // stopped
-            }
-            string body, type = "text/xml; charset=utf-8";
-            string path = context.Request.Url.AbsolutePath.ToLowerInvariant();
-            string input = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
+            string path = request.Url.AbsolutePath.ToLowerInvariant();
+            string input = new StreamReader(request.InputStream, Encoding.UTF8).ReadToEnd();
             if (path.EndsWith("/sbu") || path.EndsWith("/pbbf"))
             {
-                type = "application/json; charset=utf-8";
-                body = Rest(path, input);
+                contentType = "application/json; charset=utf-8";
+                return Rest(path, input);
             }
-            else
-            {
-                XmlDocument request = new XmlDocument();
-                request.LoadXml(input);
-                XmlElement call = (XmlElement)request.SelectSingleNode("//*[local-name()='Body']/*");
-                string result = Answer(call.LocalName, name => { XmlNode n = call.SelectSingleNode("*[local-name()='" + name + "']"); return n == null ? "" : n.InnerText; });
-                body = "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
-                    + "<" + call.LocalName + "Response xmlns=\"" + Ns + "\"><" + call.LocalName + "Result>" + SecurityElement.Escape(result)
-                    + "</" + call.LocalName + "Result></" + call.LocalName + "Response></soap:Body></soap:Envelope>";
-            }
-            byte[] bytes = Encoding.UTF8.GetBytes(body);
-            context.Response.ContentType = type;
-            context.Response.ContentLength64 = bytes.Length;
-            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-            context.Response.Close();
+            contentType = "text/xml; charset=utf-8";
+            XmlDocument soap = new XmlDocument();
+            soap.LoadXml(input);
+            XmlElement call = (XmlElement)soap.SelectSingleNode("//*[local-name()='Body']/*");
+            string result = Answer(call.LocalName, name => { XmlNode n = call.SelectSingleNode("*[local-name()='" + name + "']"); return n == null ? "" : n.InnerText; });
+            return "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
+                + "<" + call.LocalName + "Response xmlns=\"" + Ns + "\"><" + call.LocalName + "Result>" + SecurityElement.Escape(result)
+                + "</" + call.LocalName + "Result></" + call.LocalName + "Response></soap:Body></soap:Envelope>";
         }
 
         /// <summary>The result of the SOAP operation, its parameters read by name.</summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BrivoFen.Bizlogic;
 using BrivoFen.Bizlogic.AccessDAL;
@@ -44,6 +45,10 @@ namespace Suite.Tests.Variant
 
         public new void Dispose()
         {
+            // The variant's pages that GetFormFromHash keeps are closed, so later tests get the standard ones.
+            var kept = (Dictionary<string, BaseForm>)typeof(ControlMethod).GetField("forms", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            foreach (BaseForm form in kept.Values.Where(f => f.GetType().Assembly == list["frmPDFCheck"].Assembly).ToList())
+                form.Dispose();
             GlobalCache.Instance.UIList = standard;
             base.Dispose();
         }
