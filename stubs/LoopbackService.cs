@@ -29,7 +29,12 @@ namespace Stubs
         }
 
         /// <summary>The body of the answer to the request, and its content type.</summary>
-        protected abstract string Answer(HttpListenerRequest request, out string contentType);
+        protected abstract byte[] Answer(HttpListenerRequest request, out string contentType);
+
+        protected static byte[] Text(string text)
+        {
+            return Encoding.UTF8.GetBytes(text);
+        }
 
         private void OnRequest(IAsyncResult ar)
         {
@@ -44,7 +49,7 @@ namespace Stubs
                 return; // stopped
             }
             string type;
-            byte[] bytes = Encoding.UTF8.GetBytes(Answer(context.Request, out type));
+            byte[] bytes = Answer(context.Request, out type);
             context.Response.ContentType = type;
             context.Response.ContentLength64 = bytes.Length;
             context.Response.OutputStream.Write(bytes, 0, bytes.Length);

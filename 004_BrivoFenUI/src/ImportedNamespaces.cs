@@ -8,3 +8,8 @@ namespace BrivoFen.Bizlogic.UIComponent { }
 // frmAddPFD imports the constants of the maker's core library (Alvorio.ZTB.Core, not in the repo)
 // and uses none of them.
 namespace Alvorio.ZTB.Core.CommonConst { }
+
+// frmDocCanEdit imports the client configuration of the maker's core library and the notice
+// plug-in's models (neither in the repo) and uses nothing from them.
+namespace Alvorio.Client.Config { }
+namespace AlvorioPlugin.Zhaobgg.Model { }

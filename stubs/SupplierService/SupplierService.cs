@@ -24,22 +24,22 @@ namespace SupplierService
             Start();
         }
 
-        protected override string Answer(HttpListenerRequest request, out string contentType)
+        protected override byte[] Answer(HttpListenerRequest request, out string contentType)
         {
             contentType = "text/xml; charset=utf-8";
             if (request.HttpMethod == "GET")
             {
                 using (Stream wsdl = typeof(Service).Assembly.GetManifestResourceStream("Service.wsdl"))
-                    return new StreamReader(wsdl).ReadToEnd().Replace("ADDRESS", SecurityElement.Escape(request.Url.GetLeftPart(UriPartial.Path)));
+                    return Text(new StreamReader(wsdl).ReadToEnd().Replace("ADDRESS", SecurityElement.Escape(request.Url.GetLeftPart(UriPartial.Path))));
             }
             XmlDocument call = new XmlDocument();
             call.Load(request.InputStream);
             XmlNode guid = call.SelectSingleNode("//*[local-name()='ZBNoticeGuid']");
             string file = Path.Combine(dataDir, Path.GetFileName((guid == null ? "" : guid.InnerText) + ".xml"));
             string result = File.Exists(file) ? File.ReadAllText(file, Encoding.UTF8) : "";
-            return "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
+            return Text("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
                 + "<GetHYInfoResponse xmlns=\"http://tempuri.org/\"><GetHYInfoResult>" + SecurityElement.Escape(result)
-                + "</GetHYInfoResult></GetHYInfoResponse></soap:Body></soap:Envelope>";
+                + "</GetHYInfoResult></GetHYInfoResponse></soap:Body></soap:Envelope>");
         }
 
         public static void Main(string[] args)

@@ -10,8 +10,12 @@
 //   PushFile                       stores the base64 file as Pushed/<biaoDuanGuid>/<fileType>_<fileName> when
 //                                  its MD5 is fileMD5 ("1"), else answers the refusal; GetZDFileStatus "1"/"0"
 //   POST /sbu (GetSBUURL)          SBU.json; POST /pbbf (GetPbbfContentUrl) Pbbf/<pbbf code>.json
+//   the contract platform (GetTokenUrl, GetOCTokenUrl, GetContractTemplateUrl, DownloadContractFileUrl):
+//                                  GET /token, POST /octoken, GET /contracttemplate, GET /file, see Rest
 //   mono ZhaoBiaoPlatform.exe [prefix, default http://127.0.0.1:8092/] [data folder, default ./ZhaoBiaoPlatform]
 using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -27,6 +31,7 @@ namespace ZhaoBiaoPlatform
     {
         public const string Ns = "http://webservice.galvaza.crc.com.cn/";
         private readonly string dataDir;
+        private readonly HashSet<string> tokens = new HashSet<string>();
 
         /// <summary>Starts answering on the prefix (such as http://127.0.0.1:8092/) from the data folder.</summary>
         public Platform(string prefix, string dataDir) : base(prefix)
@@ -35,23 +40,28 @@ namespace ZhaoBiaoPlatform
             Start();
         }
 
-        protected override string Answer(HttpListenerRequest request, out string contentType)
+        protected override byte[] Answer(HttpListenerRequest request, out string contentType)
         {
             string path = request.Url.AbsolutePath.ToLowerInvariant();
             string input = new StreamReader(request.InputStream, Encoding.UTF8).ReadToEnd();
-            if (path.EndsWith("/sbu") || path.EndsWith("/pbbf"))
+            if (path.EndsWith("/file"))
+            {
+                contentType = "application/octet-stream";
+                return ContractFile(request.QueryString["fileKey"]);
+            }
+            if (!path.EndsWith("/infotozhaobiaowebservice"))
             {
                 contentType = "application/json; charset=utf-8";
-                return Rest(path, input);
+                return Text(Rest(path, input, request.QueryString));
             }
             contentType = "text/xml; charset=utf-8";
             XmlDocument soap = new XmlDocument();
             soap.LoadXml(input);
             XmlElement call = (XmlElement)soap.SelectSingleNode("//*[local-name()='Body']/*");
             string result = Answer(call.LocalName, name => { XmlNode n = call.SelectSingleNode("*[local-name()='" + name + "']"); return n == null ? "" : n.InnerText; });
-            return "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
+            return Text("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>"
                 + "<" + call.LocalName + "Response xmlns=\"" + Ns + "\"><" + call.LocalName + "Result>" + SecurityElement.Escape(result)
-                + "</" + call.LocalName + "Result></" + call.LocalName + "Response></soap:Body></soap:Envelope>";
+                + "</" + call.LocalName + "Result></" + call.LocalName + "Response></soap:Body></soap:Envelope>");
         }
 
         /// <summary>The result of the SOAP operation, its parameters read by name.</summary>
@@ -93,14 +103,42 @@ namespace ZhaoBiaoPlatform
             return mine.ToString(SaveOptions.DisableFormatting);
         }
 
-        /// <summary>POST /sbu: SBU.json; POST /pbbf: Pbbf/&lt;code&gt;.json, the code the body's "pbbfcode" (or "pingbiaobf").</summary>
-        private string Rest(string path, string input)
+        /// <summary>
+        /// POST /sbu: SBU.json; POST /pbbf: Pbbf/&lt;code&gt;.json, the code the body's "pbbfcode" (or
+        /// "pingbiaobf"). The contract platform: GET /token and POST /octoken give a new token to an
+        /// account of C2P/Users.txt (the password comes encrypted with the platform's key, which is not
+        /// here: it is not checked); GET /contracttemplate, to a token given, C2P/ContractTemplates.json.
+        /// </summary>
+        private string Rest(string path, string input, NameValueCollection query)
         {
             if (path.EndsWith("/sbu"))
                 return ReadData("", "SBU.json");
+            if (path.EndsWith("/token") || path.EndsWith("/octoken"))
+            {
+                bool known = ReadData("C2P", "Users.txt").Split('\n').Select(u => u.Trim()).Contains(query["username"]);
+                string token = known ? Guid.NewGuid().ToString("N") : null;
+                if (token != null)
+                    lock (tokens) tokens.Add(token);
+                if (path.EndsWith("/octoken"))
+                    return known ? "{\"access_token\":\"" + token + "\",\"token_type\":\"bearer\"}" : "{\"errMsg\":\"用户不存在\"}";
+                return known ? "{\"success\":\"true\",\"message\":\"\",\"data\":{\"accessToken\":\"" + token + "\",\"refreshToken\":\"" + Guid.NewGuid().ToString("N") + "\"}}"
+                    : "{\"success\":\"false\",\"message\":\"用户不存在\",\"data\":\"\"}";
+            }
+            if (path.EndsWith("/contracttemplate"))
+            {
+                lock (tokens)
+                    return tokens.Contains(query["accessToken"] ?? "") ? ReadData("C2P", "ContractTemplates.json") : "[]";
+            }
             XElement keys = XElement.Load(System.Runtime.Serialization.Json.JsonReaderWriterFactory.CreateJsonReader(Encoding.UTF8.GetBytes(input == "" ? "{}" : input), new XmlDictionaryReaderQuotas()));
             XElement code = keys.Descendants().FirstOrDefault(e => e.Name == "pbbfcode" || e.Name == "pingbiaobf");
             return ReadData("Pbbf", (code == null ? "" : code.Value) + ".json");
+        }
+
+        /// <summary>GET /file?fileKey=…: the file C2P/files/&lt;fileKey&gt; (a template's package or attachment); empty when there is none.</summary>
+        private byte[] ContractFile(string fileKey)
+        {
+            string file = Path.Combine(dataDir, "C2P", "files", Path.GetFileName(fileKey ?? ""));
+            return File.Exists(file) ? File.ReadAllBytes(file) : new byte[0];
         }
 
         private string ReadData(string folder, string name)

@@ -130,6 +130,37 @@ namespace Suite.Tests.Variant
         }
 
         [Fact]
+        public void ContractTemplateOfThePlatformIsStoredWithItsAttachments()
+        {
+            var page = ControlMethod.GetFormFromHash("frmDocCanEdit");
+            page.ClientGuid = GlobalCache.Instance.CurBiaoDuan.BiaoDuanGuid;
+            var platform = new ZhaoBiaoPlatform.Platform("http://127.0.0.1:8092/", Path.Combine(FileOpi.GetCurrentDir(), "ZhaoBiaoPlatform"));
+            try
+            {
+                Func<string, List<string>> login = user => Drive(() => Call(page, "GetC2PToken"), f =>
+                {
+                    ((TextBox)Field(f, "txtLoginID")).Text = user;
+                    ((TextBox)Field(f, "txtLoginPWD")).Text = "口令";
+                    OK(f);
+                });
+                Assert.Equal(new[] { "[frmC2PLogin]", "账号密码校验成功！" }, login("zb001"));
+                Call(page, "GetC2PContractTemplate");
+                Assert.Equal(new[] { "[frmContractList]" }, Drive(() => Call(page, "DownloadC2PContractTemplate"), f =>
+                {
+                    ((ListBox)Field(f, "list")).SelectedIndex = 0;
+                    OK(f);
+                }));
+            }
+            finally { platform.Stop(); }
+            Assert.Equal(new[] { "合同专用条款.txt", "施工总承包合同.zip" }, new DB_ZHGL_AttachInfo_YeWu().Select(page.ClientGuid, "招标其他文件").Cast<DataRowView>().Select(r => r["AttachFileName"].ToString()).OrderBy(n => n));
+        }
+
+        static void OK(Form dialog)
+        {
+            ((Button)Descendants(dialog).Single(c => c.Name == "btnOK")).PerformClick();
+        }
+
+        [Fact]
         public void PdfCheckTellsTheStoredTenderPdfFromAChangedOne()
         {
             string stored = Path.Combine(dir, "招标文件.pdf"), changed = Path.Combine(dir, "修改后.pdf");

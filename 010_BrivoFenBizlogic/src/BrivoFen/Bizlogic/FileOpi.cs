@@ -70,7 +70,7 @@ namespace BrivoFen.Bizlogic
         }
 
         /// <summary>Creates the folder; with isDelete, an existing folder is emptied first.</summary>
-        public static void CreateDir(string path, bool isDelete)
+        public static void CreateDir(string path, bool isDelete = false)
         {
             if (isDelete && Directory.Exists(path))
                 Directory.Delete(path, true);

@@ -4,5 +4,8 @@ namespace BrivoFen.Bizlogic.Component
     {
         /// <summary>The file name of a clarification's Word body (004's BSTool), beside FN_招标文件正文Word.</summary>
         public const string FN_答疑文件正文Word = "答疑文件正文.docx";
+
+        /// <summary>The kind of the other tender files (contract templates and their attachments, bundled files) the variant stores.</summary>
+        public const string SF_招标其他文件 = "招标其他文件";
     }
 }

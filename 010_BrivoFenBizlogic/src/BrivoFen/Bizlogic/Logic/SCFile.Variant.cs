@@ -23,6 +23,12 @@ namespace BrivoFen.Bizlogic.Logic
             CopyTemplateNodes("ZBTemplate_TBFileOtherNode", "ZBGL_TBFileOtherNodes", clientGuid);
         }
 
+        /// <summary>The customer variant's name of ReplaceIllegal (for the names of files it stores).</summary>
+        public static string ReplaceIllegal1(string text)
+        {
+            return ReplaceIllegal(text);
+        }
+
         private static void CopyTemplateNodes(string templateTable, string table, string clientGuid)
         {
             DataTable template = GlobalCache.Instance.CurTemplate.dsTemplate.Tables[templateTable];
