@@ -13,6 +13,7 @@ using BrivoFen.Bizlogic.Common;
 using BrivoFen.Bizlogic.Component;
 using BrivoFen.Bizlogic.UIComponent;
 using BrivoFen.UI.MIREVEX.cn.com.crc.galvaza1;
+using UpdateZBTemplate = BrivoFen.UI.MIREVEX.cn.com.crc.galvaza1.UpdateZBTemplate;
 using Application = System.Windows.Forms.Application;
 using MessageBox = System.Windows.Forms.MessageBox;
 using Timer = System.Windows.Forms.Timer;

@@ -35,7 +35,9 @@ namespace BrivoFen.Bizlogic.Common
             /// <summary>The customer variant's names (004).</summary>
             info,
             Prompt,
-            Excption
+            Excption,
+            CheckException,
+            NormalException
         }
 
         public EpToolException(string message, ExceptionType exType)
