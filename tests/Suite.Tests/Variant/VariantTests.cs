@@ -25,6 +25,8 @@ namespace Suite.Tests.Variant
     {
         readonly Dictionary<string, Type> list;
         readonly Dictionary<string, Type> standard;
+        // The customer platform's replacement, at the address the settings give (UpdateBDUrl…).
+        readonly ZhaoBiaoPlatform.Platform platform;
 
         public VariantTests() : base(UiFolder("variant-"), "城东道路改造工程", "XM-2026-001", "一标段", "XM-2026-001-01", "示例市城市建设中心", "示例招标代理有限公司")
         {
@@ -34,6 +36,7 @@ namespace Suite.Tests.Variant
             try { list = InitFormList(); }
             finally { File.Delete(dll); }
             GlobalCache.Instance.UIList = list;
+            platform = new ZhaoBiaoPlatform.Platform("http://127.0.0.1:8092/", Path.Combine(FileOpi.GetCurrentDir(), "ZhaoBiaoPlatform"));
         }
 
         /// <summary>The program's UI folder made (InitFormList lists it) before the project is; returns the prefix.</summary>
@@ -50,6 +53,7 @@ namespace Suite.Tests.Variant
             foreach (BaseForm form in kept.Values.Where(f => f.GetType().Assembly == list["frmPDFCheck"].Assembly).ToList())
                 form.Dispose();
             GlobalCache.Instance.UIList = standard;
+            platform.Stop();
             base.Dispose();
         }
 
@@ -67,7 +71,6 @@ namespace Suite.Tests.Variant
         [Fact]
         public void SectionListShowsTheCallersSectionsFromThePlatform()
         {
-            var platform = new ZhaoBiaoPlatform.Platform("http://127.0.0.1:8092/", Path.Combine(FileOpi.GetCurrentDir(), "ZhaoBiaoPlatform"));
             // The variant's folder beside the program, where the list keeps the platform's reply.
             string replies = Path.Combine(Application.StartupPath, "jsbpfdMB");
             bool made = !Directory.Exists(replies);
@@ -97,7 +100,6 @@ namespace Suite.Tests.Variant
             }
             finally
             {
-                platform.Stop();
                 if (made) Directory.Delete(replies, true);
             }
         }
@@ -113,18 +115,13 @@ namespace Suite.Tests.Variant
             typeof(global::BrivoFen.UI.frmFrame_CanShuSZ).GetField("CurrentClientPBBF", Any).SetValue(page, "ZHPG");
             new BiaoDuanInfoEx().AddExInfo("biaoduanguid", "6f1c2a52-0d3e-4c1b-9a57-1b2f8e0c4a01");
             string code = GlobalCache.Instance.CurTemplate.TemplateCode;
-            var platform = new ZhaoBiaoPlatform.Platform("http://127.0.0.1:8092/", Path.Combine(FileOpi.GetCurrentDir(), "ZhaoBiaoPlatform"));
             try
             {
                 // CheckFB: a template of the platform's codes (its button shows only there).
                 GlobalCache.Instance.CurTemplate.TemplateCode = "ZDZBJDZD";
                 Assert.Contains("获取评标办法成功！", Drive(() => Call(page, "toolBtnZDPBBF_Click", page, EventArgs.Empty), f => { }));
             }
-            finally
-            {
-                GlobalCache.Instance.CurTemplate.TemplateCode = code;
-                platform.Stop();
-            }
+            finally { GlobalCache.Instance.CurTemplate.TemplateCode = code; }
             Assert.Equal(new[] { "施工组织设计", "项目管理机构" }, new DB_PingBiao_PFD().Select("ClientGuid='" + page.ClientGuid + "' order by XH").Cast<DataRowView>().Select(r => r["PFDName"].ToString()));
             Assert.Equal(new[] { "投标报价超过最高投标限价" }, new DB_PingBiao_ZB_FBTK().Select("ClientGuid='" + page.ClientGuid + "'").Cast<DataRowView>().Select(r => r["FeiBiaoReason"].ToString()));
         }
@@ -134,24 +131,18 @@ namespace Suite.Tests.Variant
         {
             var page = ControlMethod.GetFormFromHash("frmDocCanEdit");
             page.ClientGuid = GlobalCache.Instance.CurBiaoDuan.BiaoDuanGuid;
-            var platform = new ZhaoBiaoPlatform.Platform("http://127.0.0.1:8092/", Path.Combine(FileOpi.GetCurrentDir(), "ZhaoBiaoPlatform"));
-            try
+            Assert.Equal(new[] { "[frmC2PLogin]", "账号密码校验成功！" }, Drive(() => Call(page, "GetC2PToken"), f =>
             {
-                Func<string, List<string>> login = user => Drive(() => Call(page, "GetC2PToken"), f =>
-                {
-                    ((TextBox)Field(f, "txtLoginID")).Text = user;
-                    ((TextBox)Field(f, "txtLoginPWD")).Text = "口令";
-                    OK(f);
-                });
-                Assert.Equal(new[] { "[frmC2PLogin]", "账号密码校验成功！" }, login("zb001"));
-                Call(page, "GetC2PContractTemplate");
-                Assert.Equal(new[] { "[frmContractList]" }, Drive(() => Call(page, "DownloadC2PContractTemplate"), f =>
-                {
-                    ((ListBox)Field(f, "list")).SelectedIndex = 0;
-                    OK(f);
-                }));
-            }
-            finally { platform.Stop(); }
+                ((TextBox)Field(f, "txtLoginID")).Text = "zb001";
+                ((TextBox)Field(f, "txtLoginPWD")).Text = "口令";
+                OK(f);
+            }));
+            Call(page, "GetC2PContractTemplate");
+            Assert.Equal(new[] { "[frmContractList]" }, Drive(() => Call(page, "DownloadC2PContractTemplate"), f =>
+            {
+                ((ListBox)Field(f, "list")).SelectedIndex = 0;
+                OK(f);
+            }));
             Assert.Equal(new[] { "合同专用条款.txt", "施工总承包合同.zip" }, new DB_ZHGL_AttachInfo_YeWu().Select(page.ClientGuid, "招标其他文件").Cast<DataRowView>().Select(r => r["AttachFileName"].ToString()).OrderBy(n => n));
         }
 
