@@ -23,7 +23,11 @@ namespace BrivoFen.Bizlogic
             TEXT,
             /// <summary>A page filling in its saved data.</summary>
             Backfill,
-            Null
+            Null,
+            /// <summary>The variant's names: a percentage shown, a timed notice.</summary>
+            Percent,
+            TimerSow,
+            正常结束
         }
 
         public string StepInfo = "";

@@ -7,6 +7,13 @@ namespace BrivoFen.Bizlogic.Component
         DYDocument = 3,
         BYDocument = 5,
         工程量清单 = 6,
-        发改委格式 = 7
+        发改委格式 = 7,
+        /// <summary>The customer variant's names (004): the same documents, the ceiling-price and the bid file.</summary>
+        澄清文件 = DYDocument,
+        ZhFile = ZBDocument,
+        SGS_ZhaoZhengWen = ZBDocument,
+        DyFile = DYDocument,
+        ZhGFFile = 8,
+        TBFile = 9
     }
 }

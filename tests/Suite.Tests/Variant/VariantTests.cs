@@ -1,0 +1,178 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BrivoFen.Bizlogic;
+using BrivoFen.Bizlogic.AccessDAL;
+using BrivoFen.Bizlogic.Common;
+using BrivoFen.Bizlogic.Component;
+using BrivoFen.Bizlogic.Model;
+using Suite.Tests.BrivoFen;
+using Xunit;
+using static Suite.Tests.BrivoFen.BrivoFenFixture;
+
+namespace Suite.Tests.Variant
+{
+    /// <summary>
+    /// The customer variant (004, bin/variant/BrivoFen.UI.MIREVEX.dll) in the UI folder of the
+    /// program, loaded by frmScreen.InitFormList as the variant start loads it, on a project made
+    /// from the shipped template.
+    /// </summary>
+    public class VariantTests : TemplateProjectTests, IDisposable
+    {
+        readonly Dictionary<string, Type> list;
+        readonly Dictionary<string, Type> standard;
+        // The customer platform's replacement, at the address the settings give (UpdateBDUrl…).
+        readonly ZhaoBiaoPlatform.Platform platform;
+
+        public VariantTests() : base(UiFolder("variant-"), "城东道路改造工程", "XM-2026-001", "一标段", "XM-2026-001-01", "示例市城市建设中心", "示例招标代理有限公司")
+        {
+            standard = GlobalCache.Instance.UIList;
+            string dll = Path.Combine(FileOpi.GetUiDir(), "BrivoFen.UI.MIREVEX.dll");
+            File.Copy(Path.Combine(FileOpi.GetCurrentDir(), "..", "variant", "BrivoFen.UI.MIREVEX.dll"), dll, true);
+            try { list = InitFormList(); }
+            finally { File.Delete(dll); }
+            GlobalCache.Instance.UIList = list;
+            platform = new ZhaoBiaoPlatform.Platform("http://127.0.0.1:8092/", Path.Combine(FileOpi.GetCurrentDir(), "ZhaoBiaoPlatform"));
+        }
+
+        /// <summary>The program's UI folder made (InitFormList lists it) before the project is; returns the prefix.</summary>
+        static string UiFolder(string prefix)
+        {
+            Directory.CreateDirectory(FileOpi.GetUiDir());
+            return prefix;
+        }
+
+        public new void Dispose()
+        {
+            // The variant's pages that GetFormFromHash keeps are closed, so later tests get the standard ones.
+            var kept = (Dictionary<string, BaseForm>)typeof(ControlMethod).GetField("forms", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            foreach (BaseForm form in kept.Values.Where(f => f.GetType().Assembly == list["frmPDFCheck"].Assembly).ToList())
+                form.Dispose();
+            GlobalCache.Instance.UIList = standard;
+            platform.Stop();
+            base.Dispose();
+        }
+
+        [Fact]
+        public void FormListTakesTheVariantsReplacementsOverTheStandardPages()
+        {
+            Type page = list["frmHtmEdit"];
+            Assert.Equal("BrivoFen.UI.MIREVEX.frmHtmEdit", page.FullName);
+            Assert.Equal("BrivoFen.UI.MIREVEX", page.Assembly.GetName().Name);
+            Assert.Equal(standard["frmHtmEdit"], page.BaseType);
+            Assert.Equal("BrivoFen.frmPDFCheck", list["frmPDFCheck"].FullName);
+            Assert.False(standard.ContainsKey("frmPDFCheck"));
+        }
+
+        [Fact]
+        public void SectionListShowsTheCallersSectionsFromThePlatform()
+        {
+            // The variant's folder beside the program, where the list keeps the platform's reply.
+            string replies = Path.Combine(Application.StartupPath, "jsbpfdMB");
+            bool made = !Directory.Exists(replies);
+            Directory.CreateDirectory(replies);
+            try
+            {
+                Func<string, string, string, string, DataView> shown = (cerNo, loginID, dogNum, byDog) =>
+                {
+                    using (var form = (global::BrivoFen.frmBiaoDuanList)ControlMethod.GetFormFromHash("frmBiaoDuanList"))
+                    {
+                        form.strCerNo = cerNo;
+                        form.loginID = loginID;
+                        form.BiaoShuDogNum = dogNum;
+                        form.IsNeedCADogNum = byDog;
+                        Assert.Empty(AnswerDialogs(() => Call(form, "frmBiaoDuanList_Shown", form, EventArgs.Empty)));
+                        return (DataView)((DataGridView)Field(form, "dgvBiaoDuanList_Url")).DataSource;
+                    }
+                };
+                DataView byCa = shown("CA0001", "zb001", "D1001", "");
+                Assert.Equal(new[] { "XM-2026-001-01", "XM-2026-001-02" }, byCa.Cast<DataRowView>().Select(r => r["BiaoDuanNo"].ToString()));
+                Assert.Equal(new[] { "1", "2" }, byCa.Cast<DataRowView>().Select(r => r["XH"].ToString()));
+                Assert.False(byCa.Table.Columns.Contains("CerNo"));
+                DataView byDog = shown("CA0002", "zb002", "D2002", "3");
+                Assert.Equal(new[] { "西区供水管网工程标段" }, byDog.Cast<DataRowView>().Select(r => r["BiaoDuanName"].ToString()));
+                // A validation code made from another dongle number proves nothing: no section.
+                Assert.Equal(0, shown("CA0001", "zb001", "D9999", "").Count);
+            }
+            finally
+            {
+                if (made) Directory.Delete(replies, true);
+            }
+        }
+
+        [Fact]
+        public void PlatformsTemplatesTakeTheEvaluationMethodFromThePlatform()
+        {
+            var page = ControlMethod.GetFormFromHash("frmFrame_CanShuSZ");
+            page.ClientGuid = GlobalCache.Instance.CurBiaoDuan.BiaoDuanGuid;
+            // The method ZHPG chosen (the variant's page cannot show it: the shipped template's methods
+            // lack the columns the platform's have, TechPWS…).
+            new DB_PingBiao_Parameter().Add(new PingBiao_Parameter { ClientGuid = page.ClientGuid, PingBiaoBF = "ZHPG" });
+            typeof(global::BrivoFen.UI.frmFrame_CanShuSZ).GetField("CurrentClientPBBF", Any).SetValue(page, "ZHPG");
+            new BiaoDuanInfoEx().AddExInfo("biaoduanguid", "6f1c2a52-0d3e-4c1b-9a57-1b2f8e0c4a01");
+            string code = GlobalCache.Instance.CurTemplate.TemplateCode;
+            try
+            {
+                // CheckFB: a template of the platform's codes (its button shows only there).
+                GlobalCache.Instance.CurTemplate.TemplateCode = "ZDZBJDZD";
+                Assert.Contains("获取评标办法成功！", Drive(() => Call(page, "toolBtnZDPBBF_Click", page, EventArgs.Empty), f => { }));
+            }
+            finally { GlobalCache.Instance.CurTemplate.TemplateCode = code; }
+            Assert.Equal(new[] { "施工组织设计", "项目管理机构" }, new DB_PingBiao_PFD().Select("ClientGuid='" + page.ClientGuid + "' order by XH").Cast<DataRowView>().Select(r => r["PFDName"].ToString()));
+            Assert.Equal(new[] { "投标报价超过最高投标限价" }, new DB_PingBiao_ZB_FBTK().Select("ClientGuid='" + page.ClientGuid + "'").Cast<DataRowView>().Select(r => r["FeiBiaoReason"].ToString()));
+        }
+
+        [Fact]
+        public void ContractTemplateOfThePlatformIsStoredWithItsAttachments()
+        {
+            var page = ControlMethod.GetFormFromHash("frmDocCanEdit");
+            page.ClientGuid = GlobalCache.Instance.CurBiaoDuan.BiaoDuanGuid;
+            Assert.Equal(new[] { "[frmC2PLogin]", "账号密码校验成功！" }, Drive(() => Call(page, "GetC2PToken"), f =>
+            {
+                ((TextBox)Field(f, "txtLoginID")).Text = "zb001";
+                ((TextBox)Field(f, "txtLoginPWD")).Text = "口令";
+                OK(f);
+            }));
+            Call(page, "GetC2PContractTemplate");
+            Assert.Equal(new[] { "[frmContractList]" }, Drive(() => Call(page, "DownloadC2PContractTemplate"), f =>
+            {
+                ((ListBox)Field(f, "list")).SelectedIndex = 0;
+                OK(f);
+            }));
+            Assert.Equal(new[] { "合同专用条款.txt", "施工总承包合同.zip" }, new DB_ZHGL_AttachInfo_YeWu().Select(page.ClientGuid, "招标其他文件").Cast<DataRowView>().Select(r => r["AttachFileName"].ToString()).OrderBy(n => n));
+        }
+
+        static void OK(Form dialog)
+        {
+            ((Button)Descendants(dialog).Single(c => c.Name == "btnOK")).PerformClick();
+        }
+
+        [Fact]
+        public void PdfCheckTellsTheStoredTenderPdfFromAChangedOne()
+        {
+            string stored = Path.Combine(dir, "招标文件.pdf"), changed = Path.Combine(dir, "修改后.pdf");
+            File.WriteAllText(stored, "%PDF-1.4 招标文件正文");
+            File.WriteAllText(changed, "%PDF-1.4 招标文件正文 (改)");
+            Directory.CreateDirectory(Path.Combine(GlobalCache.Instance.CurBiaoDuan.WorkDir, "Temp"));
+            byte[] content = File.ReadAllBytes(stored);
+            new DB_ZHGL_AttachInfo_YeWu().Add(new ZHGL_AttachInfo_YeWu { ClientGuid = GlobalCache.Instance.CurBiaoDuan.BiaoDuanGuid, ClientType = GlobalParams.SF_招标正文, AttachFileName = "招标文件.pdf", AttachLength = content.Length, Content = content });
+            using (Form check = ControlMethod.GetFormFromHash("frmPDFCheck"))
+            {
+                Func<string, Label> run = pdf =>
+                {
+                    ((TextBox)Field(check, "pdfPath")).Text = pdf;
+                    Call(check, "btnCheck_Click", check, EventArgs.Empty);
+                    return (Label)Field(check, "lblResult");
+                };
+                Assert.Equal("此份PDF文件是从该工程文件导出的", run(stored).Text);
+                Label result = run(changed);
+                Assert.Equal("校验失败，此份PDF不是该工程最新修改后导出的", result.Text);
+                Assert.Equal(System.Drawing.Color.Red, result.ForeColor);
+            }
+        }
+    }
+}
