@@ -8,6 +8,8 @@ namespace Alvorio.Data
 		Sqlite,
 		SqlClient,
 		OracleClient,
-		Access2007
+		Access2007,
+		/// <summary>Access through OLE DB (the final file's online check); no such provider is installed here.</summary>
+		OleDB
 	}
 }

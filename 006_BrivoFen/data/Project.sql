@@ -11,7 +11,7 @@ CREATE TABLE ZBGL_BiaoDuanInfo (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, RowGui
   UseZBTempCode TEXT, FileVersionGuid TEXT, FileVersionName TEXT, CreateDate DATETIME, ToolVersion TEXT,
   ZhiJinSource TEXT, ZBDLContact TEXT, ZBDetail TEXT, JianSheAddress TEXT, BDSecondType TEXT,
   ZhaoBiaoFangShi TEXT, TouZiGuSuan TEXT, KaiGongDate TEXT, JunGongDate TEXT, JianSheDiDian TEXT,
-  ZBNoticeGuid TEXT);
+  ZBNoticeGuid TEXT, LastGenDate DATETIME, LastGenSavePath TEXT, BDLastGenDate DATETIME, BDLastGenSavePath TEXT);
 CREATE TABLE ZBGL_BaseInfo (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, BdLXName TEXT);
 CREATE TABLE dg0_ZBGL_BiaoDuanInfoEx (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, ExName TEXT, ExValue TEXT,
   ExType TEXT, ExRemark TEXT);
@@ -19,7 +19,7 @@ CREATE TABLE dg0_ZBGL_TemplatePIndex (PIndexID TEXT, indexid TEXT, docName TEXT,
   TempletType TEXT);
 CREATE TABLE dg0_ZBGL_TemplateCIndex (CIndexID TEXT, PIndexID TEXT, MenuName TEXT);
 CREATE TABLE ZBGL_DyList (ID INTEGER PRIMARY KEY AUTOINCREMENT, DyGuid TEXT, ClientGuid TEXT, DyNum INTEGER,
-  DyName TEXT, CreateDate DATETIME);
+  DyName TEXT, CreateDate DATETIME, LastGenDate DATETIME, LastGenSavePath TEXT);
 CREATE TABLE ZBGL_TBFileNodes (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, RowGuid TEXT, NodeName TEXT,
   NodeCode TEXT, IsNeed TEXT, OrderNo INTEGER, TemplateRowGuid TEXT, IsMustReq TEXT, ClientGuid TEXT,
   UpContent TEXT, IsNeedQianZhang TEXT, FileCatalog TEXT, DisplayType TEXT);
@@ -29,7 +29,18 @@ CREATE TABLE ZBGL_TBFileNodes (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, RowGuid
 CREATE TABLE ZHGL_AttachInfo_YeWu (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, RowGuid TEXT, AttachGuid TEXT,
   attach_Id TEXT, file_Guid TEXT, ClientGuid TEXT, ClientType TEXT, AttachFileName TEXT, Title TEXT,
   AttachLength INTEGER, Content BLOB, ContentType TEXT, OwnerUnitCode TEXT, Attach_ConnectionStringName TEXT,
-  UploadDateTime TEXT);
+  UploadDateTime TEXT, AttachOrder INTEGER DEFAULT 1, FILE_DELETED INTEGER DEFAULT 0, ContentSign TEXT,
+  ContentHash TEXT, IsQianZhang TEXT, FileType TEXT, AttachType TEXT, AttachName TEXT);
+-- The final files (issue 8): LastGen*/BDLastGen* when and where the tender's, a round's and the
+-- ceiling-price filing's final file was last saved; of the attachments, AttachOrder (the body
+-- and the bill's PDF come first; files keep order 1 unless set), FILE_DELETED, the seal kind
+-- (ContentSign) and whether sealed (IsQianZhang), ContentHash (the name of a shown copy) and the
+-- source's kind (FileType, "1" made by the program); AttachType and AttachName: the kind and the
+-- file name again, under the names the final-file page reads them by. app_T_QDGF: the bill's
+-- items with their quantities (dblQuantity, numbered XH) of an owner (C2_469446_12253), checked
+-- before the final file.
+CREATE TABLE app_T_QDGF (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, C2_469446_12253 TEXT, XH TEXT,
+  dblQuantity NUMERIC);
 -- The goods list of a goods tender (frmHWQingDan2j_Add), and the suppliers a clarification names.
 CREATE TABLE ZHGL_5_HWQD2jQD (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, HWQD2jQD_ID INTEGER,
   HWQD2jQD_BookMarkName TEXT, HWQD2jQD_CID TEXT, HWQD2jQD_ParentCID TEXT, HWQD2jQD_DanWei TEXT,

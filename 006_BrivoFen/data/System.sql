@@ -51,6 +51,13 @@ INSERT INTO Frame_Config (ConfigName, ConfigValue) VALUES
   ('NeedDog', '1'),
   ('DogNum', '0001'),
   ('CheckYXQ', '0'),
-  ('OpenNeedCA', '0');
+  ('OpenNeedCA', '0'),
+  ('Company', 'BrivoFen'),
+  ('WSSJ', '1'),
+  ('CAServerUrl', 'http://127.0.0.1:21345/');
+-- Company: the maker's name in the final files' names; WSSJ and CAServerUrl (the local service
+-- of the CA key, 009): the final-file and ceiling-price pages show their seal columns. (Left
+-- empty, the pages hide those columns at every cell paint, which under Mono paints again
+-- without end.)
 -- The area whose bill schema the bill page checks with (清单电子章存放地市: XSD/<area>/<清单版本>/ of AlvorioXSDCheck).
 INSERT INTO Frame_Config (ConfigName, ConfigValue) VALUES ('清单电子章存放地市', '370200');

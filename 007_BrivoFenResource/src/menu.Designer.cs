@@ -127,6 +127,34 @@ namespace BrivoFen.Resource {
             }
         }
         
+        public static System.Drawing.Bitmap _2223_normal {
+            get {
+                object obj = ResourceManager.GetObject("_2223_normal", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap MenuItem_Pressed {
+            get {
+                object obj = ResourceManager.GetObject("MenuItem_Pressed", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap MenuItem_Hot {
+            get {
+                object obj = ResourceManager.GetObject("MenuItem_Hot", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        public static System.Drawing.Bitmap close {
+            get {
+                object obj = ResourceManager.GetObject("close", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
         public static System.Drawing.Bitmap casuccess {
             get {
                 object obj = ResourceManager.GetObject("casuccess", resourceCulture);

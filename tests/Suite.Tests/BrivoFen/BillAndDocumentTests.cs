@@ -25,7 +25,7 @@ namespace Suite.Tests.BrivoFen
     // chapter pages of a project made from the shipped template through the main window.
     public class BillAndDocumentTests : TemplateProjectTests
     {
-        const string Bill = "<unitproject xmmc=\"城南小学教学楼\"><dwgc dwgcbh=\"01\" dwgcmc=\"教学楼土建\">"
+        internal const string Bill = "<unitproject xmmc=\"城南小学教学楼\"><dwgc dwgcbh=\"01\" dwgcmc=\"教学楼土建\">"
             + "<qd xmbm=\"010101001001\" xmmc=\"平整场地\" jldw=\"m2\" gcl=\"{0}\" /><qd xmbm=\"{1}\" xmmc=\"挖基础土方\" jldw=\"m3\" gcl=\"320\" /></dwgc></unitproject>";
 
         public BillAndDocumentTests()
@@ -109,25 +109,6 @@ namespace Suite.Tests.BrivoFen
             }, DialogResult.Yes);
             Assert.Equal(new[] { "[frmManaDyFile]", "此文件是必需文件，不能刪除該動態文件", "是否刪除選中的動態文件及該文件下相應的工程？" }, messages);
             Assert.Equal(new[] { "（一）文件" }, rounds);
-        }
-
-        string Write(string name, string text)
-        {
-            string path = Path.Combine(dir, name);
-            File.WriteAllText(path, text);
-            return path;
-        }
-
-        string Pdf(string name, string text)
-        {
-            string path = Path.Combine(dir, name);
-            var pdf = new PDFGenerate();
-            pdf.NewDocumentFor416(path, out FileStream fs);
-            pdf.OpenPdf();
-            pdf.Document.Add(new iTextSharp.text.Paragraph(text, new iTextSharp.text.Font(PDFGenerate.ChineseFont(), 12)));
-            pdf.ClosePdf();
-            fs.Close();
-            return path;
         }
     }
 }

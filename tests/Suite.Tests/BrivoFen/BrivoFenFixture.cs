@@ -134,6 +134,7 @@ namespace Suite.Tests.BrivoFen
         /// <summary>frmScreen.InitFormList, as frmScreen_Shown runs it.</summary>
         public static Dictionary<string, Type> InitFormList()
         {
+            Directory.CreateDirectory(FileOpi.GetUiDir()); // the installed program's UI folder, which a lone test class finds missing
             using (var screen = new global::BrivoFen.frmScreen(""))
                 return (Dictionary<string, Type>)typeof(global::BrivoFen.frmScreen).GetMethod("InitFormList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null);
         }

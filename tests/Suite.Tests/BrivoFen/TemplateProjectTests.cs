@@ -11,6 +11,7 @@ using BrivoFen;
 using BrivoFen.Bizlogic;
 using BrivoFen.Bizlogic.Common;
 using BrivoFen.Bizlogic.Component;
+using BrivoFen.Bizlogic.Logic;
 using BrivoFen.UI;
 using static Suite.Tests.BrivoFen.BrivoFenFixture;
 
@@ -122,6 +123,27 @@ namespace Suite.Tests.BrivoFen
             if (failure != null)
                 throw failure;
             return seen;
+        }
+
+        /// <summary>A text file of the test's folder.</summary>
+        protected string Write(string name, string text)
+        {
+            string path = Path.Combine(dir, name);
+            File.WriteAllText(path, text);
+            return path;
+        }
+
+        /// <summary>A one-paragraph PDF of the test's folder.</summary>
+        protected string Pdf(string name, string text)
+        {
+            string path = Path.Combine(dir, name);
+            var pdf = new PDFGenerate();
+            pdf.NewDocumentFor416(path, out FileStream fs);
+            pdf.OpenPdf();
+            pdf.Document.Add(new iTextSharp.text.Paragraph(text, new iTextSharp.text.Font(PDFGenerate.ChineseFont(), 12)));
+            pdf.ClosePdf();
+            fs.Close();
+            return path;
         }
     }
 }

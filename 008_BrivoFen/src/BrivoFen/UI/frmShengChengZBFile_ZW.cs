@@ -303,7 +303,7 @@ namespace BrivoFen.UI
             ucZBDYFinalFileCreateInfo c = new ucZBDYFinalFileCreateInfo();
             c.Dock = DockStyle.Fill;
             c.ClientGuid = ClientGuid;
-            c.cFileType = cFileType;
+            c.cFileType = FinalFileKind.Of(cFileType);
             c.Tag = this;
             this.panelInfo.Controls.Add(c);
         }

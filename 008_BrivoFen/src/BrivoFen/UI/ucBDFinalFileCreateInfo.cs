@@ -132,7 +132,7 @@ namespace BrivoFen.UI
             string sql = @" select * from ZHGL_AttachInfo_YeWu where ClientGuid='" + SqlText(ClientGuid) + @"' and ClientType='" + GlobalParams.SF_清单文件XML + @"'";
             if (new DBHelper().Exists(sql))
             {
-                sql = @" select * from ZHGL_AttachInfo_YeWu where ClientGuid='" + SqlText(ClientGuid) + @"'  and ClientType='" + GlobalParams.SF_清单文件XML + @"'";
+                sql = @" select Content from ZHGL_AttachInfo_YeWu where ClientGuid='" + SqlText(ClientGuid) + @"'  and ClientType='" + GlobalParams.SF_清单文件XML + @"'";
 
                 byte[] obj = (byte[])new DBHelper().GetSingle(sql);
                 File.WriteAllBytes(path, obj);
@@ -143,7 +143,7 @@ namespace BrivoFen.UI
                 sql = @" select * from ZHGL_AttachInfo_YeWu where ClientGuid='" + SqlText(ClientGuid) + @"'  and ClientType='" + GlobalParams.SF_清单文件Excel + @"'";
                 if (new DBHelper().Exists(sql))
                 {
-                    sql = @" select * from ZHGL_AttachInfo_YeWu where ClientGuid='" + SqlText(ClientGuid) + @"'  and ClientType='" + GlobalParams.SF_清单文件Excel + @"'";
+                    sql = @" select Content from ZHGL_AttachInfo_YeWu where ClientGuid='" + SqlText(ClientGuid) + @"'  and ClientType='" + GlobalParams.SF_清单文件Excel + @"'";
                     byte[] obj = (byte[])new DBHelper().GetSingle(sql);
                     path = path.Replace(".xml", ".zip");
                     File.WriteAllBytes(path, obj);

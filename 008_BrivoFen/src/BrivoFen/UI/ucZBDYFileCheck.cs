@@ -147,7 +147,7 @@ namespace BrivoFen.UI
                 PingBiao_Parameter modelParameter = bllPingBiaoParameter.GetModel(ClientGuid);
                 if (modelParameter != null)
                 {
-                    string strName = "未选择";
+                    string strName = "已选择";
 
                     PBBF bllPBBF = new PBBF();
                     DataView dvSel = bllPBBF.GetPBBFList();
@@ -161,7 +161,7 @@ namespace BrivoFen.UI
                 }
                 else
                 {
-                    // With no saved parameters the result is the same "未选择" text that
+                    // With no saved parameters the result is the "未选择" text that
                     // SetCssAndLayout paints red.
                     drError1["FileCheckIsError"] = "未选择";
                 }
@@ -237,8 +237,8 @@ namespace BrivoFen.UI
                 {
                     if (dr.Cells[c] is DataGridViewTextBoxCell)
                     {
-                        // The check is a substring match, so "未选择 [name]" is red too. The colour
-                        // is never set back, so a cell stays red once marked.
+                        // The check is a substring match. The colour is never set back, so a cell
+                        // stays red once marked.
                         if (Convert.ToString(dr.Cells[c].EditedFormattedValue).Contains("未通过") || Convert.ToString(dr.Cells[c].EditedFormattedValue).Contains("未选择"))
                         {
                             dr.Cells[c].Style.ForeColor = System.Drawing.Color.Red;

@@ -192,10 +192,10 @@ namespace BrivoFen.UI
 
                         //清单pdf检查
                         DataView qdView = GlobalCache.Instance.CurTemplate.dsTemplate.Tables["templatesegmentchild"].DefaultView;
-                        // The filter is a DataView LIKE pattern whose text is "[C" followed by any
-                        // characters; any such template segment means the lot needs a
+                        // The filter is a DataView LIKE pattern matching text that starts with "[C"
+                        // ("[[]" is a literal "["); any such template segment means the lot needs a
                         // bill-of-quantities PDF.
-                        qdView.RowFilter = "childName like '[C%'";
+                        qdView.RowFilter = "childName like '[[]C%'";
                         if (qdView.Count > 0)
                         {
                             // The same order rule applies to the PDF, yet only one row can hold

@@ -29,5 +29,11 @@ namespace BrivoFen.Bizlogic
         {
             return MsgBox.ShowQuestionYesNo(msg);
         }
+
+        /// <summary>A yes/no question; true for yes.</summary>
+        public static bool ShowQuestion(string msg)
+        {
+            return MsgBox.ShowQuestionYesNo(msg);
+        }
     }
 }

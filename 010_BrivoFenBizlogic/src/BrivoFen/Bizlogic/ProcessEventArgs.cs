@@ -23,7 +23,11 @@ namespace BrivoFen.Bizlogic
             TEXT,
             /// <summary>A page filling in its saved data.</summary>
             Backfill,
-            Null
+            Null,
+            /// <summary>A step of a long job (the final file's conversions).</summary>
+            ShowProcess,
+            /// <summary>A job's progress up to its maximum (the ceiling-price filing).</summary>
+            ProgressMax
         }
 
         public string StepInfo = "";

@@ -27,7 +27,11 @@ namespace BrivoFen.Bizlogic
             get { return instance; }
         }
 
-        public EpCAModeType CAModeType;
+        /// <summary>
+        /// The CA logins the program offers (CAMode): the local key only, as no head-office scan
+        /// login is reachable here.
+        /// </summary>
+        public EpCAModeType CAModeType = EpCAModeType.地方CA未插入或驱动未安装;
 
         /// <summary>True while a project is open in the main window.</summary>
         public bool IsOpened;

@@ -4,7 +4,7 @@ using BrivoFen.Bizlogic.Component;
 namespace BrivoFen.Bizlogic.AccessDAL
 {
     /// <summary>The open project's extra bid-section values by name (dg0_ZBGL_BiaoDuanInfoEx).</summary>
-    public class BiaoDuanInfoEx
+    public partial class BiaoDuanInfoEx
     {
         public void AddExInfo(string exName, string exValue, string exType, string exRemark)
         {

@@ -8,7 +8,7 @@ using BrivoFen.Bizlogic.Model;
 namespace BrivoFen.Bizlogic.AccessDAL
 {
     /// <summary>The open project's bid-section table ZBGL_BiaoDuanInfo (one row).</summary>
-    public class DB_BiaoDuanInfo
+    public partial class DB_BiaoDuanInfo
     {
         /// <summary>The columns of the table, one for each field of BiaoDuanInfo of the same name.</summary>
         private static readonly FieldInfo[] Fields = typeof(BiaoDuanInfo).GetFields();
@@ -27,7 +27,9 @@ namespace BrivoFen.Bizlogic.AccessDAL
             foreach (FieldInfo field in Fields)
             {
                 object value = row[field.Name];
-                if (field.FieldType == typeof(DateTime))
+                if (field.FieldType == typeof(DateTime?))
+                    field.SetValue(model, value is DBNull || value.ToString() == "" ? (DateTime?)null : Convert.ToDateTime(value));
+                else if (field.FieldType == typeof(DateTime))
                     field.SetValue(model, value is DBNull ? DateTime.MinValue : Convert.ToDateTime(value));
                 else
                     field.SetValue(model, value.ToString());

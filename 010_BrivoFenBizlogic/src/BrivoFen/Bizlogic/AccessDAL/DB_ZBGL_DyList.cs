@@ -5,7 +5,7 @@ using BrivoFen.Bizlogic.Model;
 namespace BrivoFen.Bizlogic.AccessDAL
 {
     /// <summary>The open project's clarification rounds (ZBGL_DyList).</summary>
-    public class DB_ZBGL_DyList
+    public partial class DB_ZBGL_DyList
     {
         /// <summary>The rows matching the condition (all for ""), as the one table of a DataSet.</summary>
         public DataSet GetList(string where)

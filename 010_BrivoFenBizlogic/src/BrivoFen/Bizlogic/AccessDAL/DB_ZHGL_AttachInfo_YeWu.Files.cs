@@ -18,8 +18,8 @@ namespace BrivoFen.Bizlogic.AccessDAL
                 model.RowGuid = Guid.NewGuid().ToString();
             if (string.IsNullOrEmpty(model.AttachGuid))
                 model.AttachGuid = model.RowGuid;
-            new DBHelper().ExecuteSql("insert into ZHGL_AttachInfo_YeWu(RowGuid, AttachGuid, attach_Id, ClientGuid, ClientType, AttachFileName, Title, AttachLength, Content, Attach_ConnectionStringName, ContentType, UploadDateTime)"
-                + " values(@p0, @p1, @p0, @p2, @p3, @p4, @p4, @p5, @p6, @p7, @p8, @p9)",
+            new DBHelper().ExecuteSql("insert into ZHGL_AttachInfo_YeWu(RowGuid, AttachGuid, attach_Id, ClientGuid, ClientType, AttachType, AttachFileName, AttachName, Title, AttachLength, Content, Attach_ConnectionStringName, ContentType, UploadDateTime)"
+                + " values(@p0, @p1, @p0, @p2, @p3, @p3, @p4, @p4, @p4, @p5, @p6, @p7, @p8, @p9)",
                 model.RowGuid, model.AttachGuid, model.ClientGuid, model.ClientType, model.AttachFileName, model.AttachLength,
                 (object)model.Content ?? DBNull.Value, model.Attach_ConnectionStringName, model.ContentType, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
         }

@@ -31,7 +31,11 @@ namespace BrivoFen.Bizlogic.Common
             AppExit,
             ClientException,
             PBBF,
-            SystemException
+            SystemException,
+            framework,
+            Error,
+            ExceptionAndLog,
+            CustomException
         }
 
         public EpToolException(string message, ExceptionType exType)

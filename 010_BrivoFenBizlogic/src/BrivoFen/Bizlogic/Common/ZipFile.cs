@@ -4,7 +4,7 @@ using ICSharpCode.SharpZipLib.Zip;
 namespace BrivoFen.Bizlogic.Common
 {
     /// <summary>The program's zip packages (project files, templates).</summary>
-    public class ZipFile
+    public partial class ZipFile
     {
         /// <summary>Unpacks the zip file into targetDir; an empty password means none.</summary>
         public void UnZipFile(string zipFile, string targetDir, string password)

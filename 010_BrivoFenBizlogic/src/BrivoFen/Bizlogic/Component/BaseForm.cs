@@ -10,7 +10,7 @@ namespace BrivoFen.Bizlogic.Component
     /// window of changes through Change; it is saved with SaveEpForm and closed with CloseEpForm
     /// (which saves first in the pages that keep data).
     /// </summary>
-    public class BaseForm : Form
+    public partial class BaseForm : Form
     {
         protected Panel pnlMain;
         private bool shadow;

@@ -1,12 +1,35 @@
 namespace BrivoFen.Bizlogic.Component
 {
-    /// <summary>The documents of a project; the values are the template's FileType codes.</summary>
+    /// <summary>
+    /// The documents of a project; the values are the template's FileType codes. The final-file
+    /// pages name the tender and the clarification (or addendum) by their own names: Wenjian and
+    /// Dayi (the file made), ZB and DY (the page hosting it), 招标文件正文 and 答疑文件 (the
+    /// body's page); FinalFileKind turns the navigation's kind into theirs.
+    /// </summary>
     public enum FileType
     {
         ZBDocument = 2,
         DYDocument = 3,
         BYDocument = 5,
         工程量清单 = 6,
-        发改委格式 = 7
+        发改委格式 = 7,
+        ZB = 20,
+        DY = 21,
+        Wenjian = 22,
+        Dayi = 23,
+        招标文件正文 = 24,
+        答疑文件 = 25
+    }
+
+    /// <summary>The kind the final-file pages give a document of the navigation.</summary>
+    public static class FinalFileKind
+    {
+        /// <summary>The tender (ZBDocument) is Wenjian; a clarification round or the addendum is Dayi; others stay.</summary>
+        public static FileType Of(FileType kind)
+        {
+            if (kind == FileType.ZBDocument)
+                return FileType.Wenjian;
+            return kind == FileType.DYDocument || kind == FileType.BYDocument ? FileType.Dayi : kind;
+        }
     }
 }

@@ -6,7 +6,7 @@ using BrivoFen.Bizlogic.Component;
 namespace BrivoFen.Bizlogic.Logic
 {
     /// <summary>Shows the project's PDF attachments in the pages' viewers.</summary>
-    public static class PDFOper
+    public partial class PDFOper
     {
         /// <summary>
         /// Shows the owner's attachment of the kind in the viewer, from a copy written to the

@@ -3,7 +3,7 @@ using System;
 namespace BrivoFen.Bizlogic.Model
 {
     /// <summary>The project's bid-section row (ZBGL_BiaoDuanInfo).</summary>
-    public class BiaoDuanInfo
+    public partial class BiaoDuanInfo
     {
         public string RowGuid = "";
         /// <summary>The addendum's guid; empty while the project has none.</summary>

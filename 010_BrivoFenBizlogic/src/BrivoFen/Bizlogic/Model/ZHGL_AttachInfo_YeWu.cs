@@ -5,7 +5,7 @@ namespace BrivoFen.Bizlogic.Model
     /// Content) of an owner (ClientGuid: the tender, a clarification round, a bid section) and
     /// of a kind (ClientType, GlobalParams.SF_*).
     /// </summary>
-    public class ZHGL_AttachInfo_YeWu
+    public partial class ZHGL_AttachInfo_YeWu
     {
         public string RowGuid = "";
         public string AttachGuid = "";
