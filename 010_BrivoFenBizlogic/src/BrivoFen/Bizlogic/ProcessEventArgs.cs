@@ -27,7 +27,11 @@ namespace BrivoFen.Bizlogic
             /// <summary>The variant's names: a percentage shown, a timed notice.</summary>
             Percent,
             TimerSow,
-            正常结束
+            正常结束,
+            /// <summary>A step of a long job (the final file's conversions).</summary>
+            ShowProcess,
+            /// <summary>A job's progress up to its maximum (the ceiling-price filing).</summary>
+            ProgressMax
         }
 
         public string StepInfo = "";

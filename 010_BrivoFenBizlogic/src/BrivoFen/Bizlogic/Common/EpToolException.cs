@@ -37,7 +37,11 @@ namespace BrivoFen.Bizlogic.Common
             Prompt,
             Excption,
             CheckException,
-            NormalException
+            NormalException,
+            framework,
+            Error,
+            ExceptionAndLog,
+            CustomException
         }
 
         public EpToolException(string message, ExceptionType exType)
