@@ -6,11 +6,6 @@ namespace BrivoFen.Bizlogic.AccessDAL
     /// <summary>The calls of the customer variant (004) on the extra bid-section values.</summary>
     public partial class BiaoDuanInfoEx
     {
-        public void AddExInfo(string exName, string exValue)
-        {
-            AddExInfo(exName, exValue, "", "");
-        }
-
         /// <summary>True when the project has a value of that name.</summary>
         public bool IsExKeyExit(string exName)
         {
@@ -21,11 +16,6 @@ namespace BrivoFen.Bizlogic.AccessDAL
         public DataView GetAllExData()
         {
             return new DBHelper().Query_Table("select * from dg0_ZBGL_BiaoDuanInfoEx").DefaultView;
-        }
-
-        public void UpdateExValue(string exName, string exValue)
-        {
-            new DBHelper().ExecuteSql("update dg0_ZBGL_BiaoDuanInfoEx set ExValue=@p1 where ExName=@p0", exName, exValue);
         }
     }
 }
