@@ -83,24 +83,21 @@ namespace Suite.Tests.BrivoFen
         }
 
         [Fact]
-        public void SealIsPutOnThePdfAndStored()
+        public void BodyIsSealedFromTheFinalFilePage()
         {
-            string rowGuid = Guid.NewGuid().ToString();
-            new BSTool().FileToDB(Pdf("说明.pdf", "最高限价说明"), GlobalParams.SF_最高限价说明文件, Guid0, ".pdf", rowGuid, "说明.pdf", false);
-            Type type = GlobalCache.Instance.UIList.Values.First(t => t.Name == "frmSignature");
-            var form = (Form)Activator.CreateInstance(type, Guid0, GlobalParams.SF_最高限价说明文件, 7);
-            form.Show();
-            var viewer = (FileShowCtl)Field(form, "pdfMain");
-            Application.DoEvents();
-            ((ToolStrip)viewer.Controls["sealBar"]).Items["btnSign"].PerformClick();
-            form.Close();
-
-            byte[] sealedPdf = db().GetContentByRowGuid(rowGuid);
-            using (var pdf = UglyToad.PdfPig.PdfDocument.Open(sealedPdf))
+            CompleteProject();
+            Control step = Step(OpenChapter("生成招标文件"), "btnSignature");
+            var grid = (DataGridView)Field(step, "dgvConvert");
+            Assert.Equal(new object[] { "招标正文", "有", "无" }, new[] { "FileCategory", "IsConverted", "IsQianZhang" }.Select(c => grid.Rows[0].Cells[c].Value));
+            var shown = Drive(() => Call(step, "dgvConvert_CellContentClick", grid, new DataGridViewCellEventArgs(grid.Columns["QianZhang"].Index, 0)), f =>
+            {
+                ((ToolStrip)((FileShowCtl)Field(f, "pdfMain")).Controls["sealBar"]).Items["btnSign"].PerformClick();
+                f.Close();
+            });
+            Assert.Equal(new[] { "[frmSignature]" }, shown);
+            using (var pdf = UglyToad.PdfPig.PdfDocument.Open(db().GetContentByClientGuidClientType(Guid0, GlobalParams.SF_招标正文)))
                 Assert.Single(pdf.GetPage(1).GetImages());
-            DataRowView row = db().Select("RowGuid='" + rowGuid + "'")[0];
-            Assert.Equal("1", row["IsQianZhang"]);
-            Assert.Equal(sealedPdf.Length, Convert.ToInt32(row["AttachLength"]));
+            Assert.Equal("有", grid.Rows[0].Cells["IsQianZhang"].Value);
         }
 
         [Fact]

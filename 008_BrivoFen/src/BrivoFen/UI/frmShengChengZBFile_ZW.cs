@@ -288,7 +288,7 @@ namespace BrivoFen.UI
             ucZBDYFinalFileConvertInfo c = new ucZBDYFinalFileConvertInfo();
             c.Dock = DockStyle.Top;
             c.ClientGuid = ClientGuid;
-            c.cFileType = cFileType;
+            c.cFileType = FinalFileKind.Template(cFileType);
             this.panelInfo.Controls.Add(c);
             // Binding and layout run after the control is added to the panel.
             c.BindConvertData();

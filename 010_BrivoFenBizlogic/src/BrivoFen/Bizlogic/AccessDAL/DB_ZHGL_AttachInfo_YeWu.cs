@@ -9,9 +9,11 @@ namespace BrivoFen.Bizlogic.AccessDAL
     /// </summary>
     public partial class DB_ZHGL_AttachInfo_YeWu
     {
-        /// <summary>The attachments matching the condition (all for "").</summary>
+        /// <summary>The attachments matching the condition (all for ""); a whole select statement (as the final-file page passes) is run as it is.</summary>
         public DataView Select(string where)
         {
+            if (where != null && where.TrimStart().StartsWith("select ", System.StringComparison.OrdinalIgnoreCase))
+                return new DBHelper().Query_Table(where).DefaultView;
             return new DBHelper().Query_Table("select * from ZHGL_AttachInfo_YeWu" + (string.IsNullOrEmpty(where) ? "" : " where " + where)).DefaultView;
         }
 

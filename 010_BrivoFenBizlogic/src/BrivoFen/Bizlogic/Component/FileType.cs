@@ -3,8 +3,9 @@ namespace BrivoFen.Bizlogic.Component
     /// <summary>
     /// The documents of a project; the values are the template's FileType codes. The final-file
     /// pages name the tender and the clarification (or addendum) by their own names: Wenjian and
-    /// Dayi (the file made), ZB and DY (the page hosting it), 招标文件正文 and 答疑文件 (the
-    /// body's page); FinalFileKind turns the navigation's kind into theirs.
+    /// Dayi (the file made), zbtemplate and dytemplate (its body and bill PDFs), ZB and DY (the
+    /// page hosting it), 招标文件正文 and 答疑文件 (the body's page); FinalFileKind turns the
+    /// navigation's kind into theirs.
     /// </summary>
     public enum FileType
     {
@@ -18,7 +19,9 @@ namespace BrivoFen.Bizlogic.Component
         Wenjian = 22,
         Dayi = 23,
         招标文件正文 = 24,
-        答疑文件 = 25
+        答疑文件 = 25,
+        zbtemplate = 26,
+        dytemplate = 27
     }
 
     /// <summary>The kind the final-file pages give a document of the navigation.</summary>
@@ -30,6 +33,13 @@ namespace BrivoFen.Bizlogic.Component
             if (kind == FileType.ZBDocument)
                 return FileType.Wenjian;
             return kind == FileType.DYDocument || kind == FileType.BYDocument ? FileType.Dayi : kind;
+        }
+
+        /// <summary>The same for the page of the body and bill PDFs: zbtemplate, dytemplate.</summary>
+        public static FileType Template(FileType kind)
+        {
+            FileType final = Of(kind);
+            return final == FileType.Wenjian ? FileType.zbtemplate : final == FileType.Dayi ? FileType.dytemplate : kind;
         }
     }
 }
