@@ -72,6 +72,8 @@ namespace Suite.Tests.BrivoFen
         public void Dispose()
         {
             Drive(() => frame.OpenFormByModuleCode("closedy", null), f => { });
+            // The pages GetFormFromHash keeps are let go, so the next test (or form list) gets new ones.
+            ((Dictionary<string, BaseForm>)typeof(ControlMethod).GetField("forms", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
             frame.Hide();
             frame.Dispose();
             server.Stop();

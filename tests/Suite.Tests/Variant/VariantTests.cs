@@ -48,10 +48,6 @@ namespace Suite.Tests.Variant
 
         public new void Dispose()
         {
-            // The variant's pages that GetFormFromHash keeps are closed, so later tests get the standard ones.
-            var kept = (Dictionary<string, BaseForm>)typeof(ControlMethod).GetField("forms", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            foreach (BaseForm form in kept.Values.Where(f => f.GetType().Assembly == list["frmPDFCheck"].Assembly).ToList())
-                form.Dispose();
             GlobalCache.Instance.UIList = standard;
             platform.Stop();
             base.Dispose();
