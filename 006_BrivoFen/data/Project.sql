@@ -22,7 +22,21 @@ CREATE TABLE ZBGL_DyList (ID INTEGER PRIMARY KEY AUTOINCREMENT, DyGuid TEXT, Cli
   DyName TEXT, CreateDate DATETIME);
 CREATE TABLE ZBGL_TBFileNodes (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, RowGuid TEXT, NodeName TEXT,
   NodeCode TEXT, IsNeed TEXT, OrderNo INTEGER, TemplateRowGuid TEXT, IsMustReq TEXT, ClientGuid TEXT,
-  UpContent TEXT, IsNeedQianZhang TEXT, FileCatalog TEXT, DisplayType TEXT);
+  UpContent TEXT, IsNeedQianZhang TEXT, FileCatalog TEXT, DisplayType TEXT, NodeGuid TEXT, NodeContent BLOB);
+-- The submission catalogue's other parts (issue 8): the other materials bidders submit (ucTBOtherNode;
+-- TBClientGuid the owner, integrity '1' while in use), the materials shared by all owners
+-- (ZBGL_TBFileExMatFile), the network materials chosen (ZBGL_ZtbScanFile, NetMaterial_Display;
+-- TemplateRowName, TemplateRowBH, TemplateRow their place in the template's zbgl_templaterow) and the
+-- standard certificates a part shows (ZBGL_TBStandardMaterial, by TBFileNodeName).
+CREATE TABLE ZBGL_TBFileOtherNodes (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, RowGuid TEXT, ClientGuid TEXT,
+  TBClientGuid TEXT, TemplateRowGuid TEXT, NodeName TEXT, Content BLOB, Content_ContentType TEXT, integrity TEXT);
+CREATE TABLE ZBGL_TBFileExMatFile (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, RowGuid TEXT, TBClientGuid TEXT,
+  ExMatFileName TEXT, ExMatFileContent BLOB, ExMatFileContent_ContentType TEXT, integrity TEXT);
+CREATE TABLE ZBGL_ZtbScanFile (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, RowGuid TEXT, ClientGuid TEXT,
+  TemplateRowGuid TEXT, ScanFileName TEXT, ScanFileCode TEXT, netType TEXT, IsSelect TEXT, Remark TEXT,
+  TemplateRowName TEXT, TemplateRowBH TEXT, TemplateRow TEXT);
+CREATE TABLE ZBGL_TBStandardMaterial (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, RowGuid TEXT, TBFileNodeName TEXT,
+  MaterialName TEXT);
 -- The project's attachments (issue 7): each file (AttachFileName, Content) of an owner (ClientGuid:
 -- the tender, a clarification round, a bid section) and of a kind (ClientType, GlobalParams.SF_*):
 -- bills, covers, descriptions, bodies, reply documents; attach_Id is the id the bill list uses.

@@ -18,7 +18,7 @@ namespace BrightIdeasSoftware
 {
     public delegate void RowFormatterDelegate(OLVListItem olvItem);
 
-    public partial class ObjectListView : ListView
+    public partial class ObjectListView : ListView, System.ComponentModel.ISupportInitialize
     {
         public enum ColumnSelectBehaviour { None }
 
@@ -98,6 +98,11 @@ namespace BrightIdeasSoftware
                 }
             }
         }
+
+        // The designer brackets its settings with these; nothing waits for the end of them here.
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
 
         /// <summary>The editing cell gets a border while it is edited.</summary>
         public void AddDecoration(EditingCellBorderDecoration decoration)

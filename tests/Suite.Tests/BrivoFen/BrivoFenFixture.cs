@@ -131,9 +131,10 @@ namespace Suite.Tests.BrivoFen
             return () => File.Delete(path);
         }
 
-        /// <summary>frmScreen.InitFormList, as frmScreen_Shown runs it.</summary>
+        /// <summary>frmScreen.InitFormList, as frmScreen_Shown runs it (with the UI folder the setup makes).</summary>
         public static Dictionary<string, Type> InitFormList()
         {
+            Directory.CreateDirectory(FileOpi.GetUiDir());
             using (var screen = new global::BrivoFen.frmScreen(""))
                 return (Dictionary<string, Type>)typeof(global::BrivoFen.frmScreen).GetMethod("InitFormList", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, null);
         }

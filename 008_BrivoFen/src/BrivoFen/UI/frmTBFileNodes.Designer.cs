@@ -147,7 +147,7 @@ namespace BrivoFen.UI
             // 
             // olvColumnNodeName
             // 
-            this.olvColumnNodeName.AspectName = "DisplayContent";
+            this.olvColumnNodeName.AspectName = "NodeName";
             this.olvColumnNodeName.AspectToStringFormat = "{0}";
             this.olvColumnNodeName.FillsFreeSpace = true;
             this.olvColumnNodeName.HeaderTextAlign = System.Windows.Forms.HorizontalAlignment.Center;
@@ -168,7 +168,7 @@ namespace BrivoFen.UI
             // 
             // olvColumnIsMustReq
             // 
-            this.olvColumnIsMustReq.AspectName = "IsFixContent";
+            this.olvColumnIsMustReq.AspectName = "IsMustReq";
             this.olvColumnIsMustReq.Groupable = false;
             this.olvColumnIsMustReq.HeaderTextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             this.olvColumnIsMustReq.Sortable = false;

@@ -191,7 +191,7 @@ namespace BrivoFen.UI
             //一级节点排序
             double dSortFirst = 1;
             bool isNeed = false;
-            DataView dvdicTBZhengshu = new DBHelper().Query("SELECT TBFileNodeName,Count(*) AS Cno FROM ZBGL_TBStandardMaterial where TBFileNodeName<>'' Group BY TBFileNodeName").Tables[0].DefaultView;
+            DataView dvdicTBZhengshu = new DBHelper().Query("SELECT ClientGuid,TemplateRowGuid,Count(*) AS Cno FROM ZBGL_TBFileNodes where IsNeed='1' Group BY ClientGuid,TemplateRowGuid").Tables[0].DefaultView;
             for (int i = 0; i < dvCopy.Count; i++)
             {
                 // LIKE without a wildcard matches only the same FileCatalog, so each pass picks
@@ -228,10 +228,9 @@ namespace BrivoFen.UI
                     #endregion
 
                     #region 设置根目录投标证书是否显示
-                    // The filter matches TBFileNodeName to this client and compares Cno with the
-                    // row's TemplateRowGuid. isNeed becomes true only when such a row exists with
-                    // a count above zero.
-                    dvdicTBZhengshu.RowFilter = "TBFileNodeName='" + ClientGuid + "' and Cno='" + Convert.ToString(drv["TemplateRowGuid"]) + "'";
+                    // The part is checked when this client's saved selection (ZBGL_TBFileNodes,
+                    // IsNeed '1') holds its template row.
+                    dvdicTBZhengshu.RowFilter = "ClientGuid='" + ClientGuid + "' and TemplateRowGuid='" + Convert.ToString(drv["TemplateRowGuid"]) + "'";
                     if (dvdicTBZhengshu.Count > 0 && int.Parse(dvdicTBZhengshu[0]["Cno"].ToString()) > 0)
                     {
                         isNeed = true;
@@ -250,7 +249,7 @@ namespace BrivoFen.UI
                     else if (Convert.ToString(drv["Content_ContentType"]).ToLower() == "netmaterial") { strViewFile = "记事本"; }
 
 
-                    string strIsMustReq = IsMustReq_Value2Text(Convert.ToString(drv["IsFixContent"]));
+                    string strIsMustReq = Convert.ToString(drv["IsFixContent"]);
                     string strDisplayterm = dvCopy[i]["DisplayContent"].ToString();//UI 显示文字
                     double dSort = 0;
                     // Exactly one dot marks a first-level node. Its Sort is the number after the
@@ -524,7 +523,7 @@ namespace BrivoFen.UI
                     lvi.GetSubItem(2).ForeColor = Color.Red;
                 }
 
-                if (lvi.GetSubItem(3).Text == "需要") //需要扫描矢量图的用黄色显示
+                if (lvi.GetSubItem(3).Text == "True") //需要扫描矢量图的用黄色显示
                 {
                     lvi.GetSubItem(3).ForeColor = Color.Yellow;
                 }
@@ -1001,7 +1000,7 @@ namespace BrivoFen.UI
             #region 展示目录文件内容
             if (e.Column == this.olvColumnIsNeedScanFile)
             {
-                if (this.olvTBFileNodes.Items[e.RowIndex].SubItems[e.ColumnIndex].Text == "需要")
+                if (this.olvTBFileNodes.Items[e.RowIndex].SubItems[e.ColumnIndex].Text == "True")
                 {
                     ShowDisplay(this.tbFileNodesList[e.RowIndex]);
                 }

@@ -262,11 +262,10 @@ namespace BrivoFen.UI
             }
             else
             {
-                // Concatenating a byte[] into a string inserts its type name rather than its
-                // bytes.
-                sqlb.Append("set NodeContent=" + Content + " ");
+                // Any other database takes the bytes as the value @p0.
+                sqlb.Append("set NodeContent=@p0 ");
                 sqlb.Append(Condition);
-                new DBHelper().ExecuteSql(sqlb.ToString());
+                new DBHelper().ExecuteSql(sqlb.ToString(), Content);
             }
         }
 

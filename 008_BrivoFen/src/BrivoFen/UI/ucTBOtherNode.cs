@@ -101,7 +101,7 @@ namespace BrivoFen.UI
                 // rows that are copied. If there is no root row, dvTemp[0] throws.
                 dvTemp.RowFilter = "pGuid='0'";
                 string coCode = dvTemp[0]["Code"].ToString();
-                dvTemp.RowFilter = "pCode = '" + coCode + "' order by cast(Code as int)";
+                dvTemp.RowFilter = "pCode = '" + coCode + "'";
                 foreach (DataRowView drv in dvTemp)
                 {
                     // One model instance is reused for every row, and every field set here is

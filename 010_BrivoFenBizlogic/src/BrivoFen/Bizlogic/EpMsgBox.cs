@@ -3,7 +3,7 @@ using AlvorioWinLib.Common;
 namespace BrivoFen.Bizlogic
 {
     /// <summary>The tender program's message boxes, shown through the window library's.</summary>
-    public static class EpMsgBox
+    public static partial class EpMsgBox
     {
         public static void ShowInformation(string msg)
         {

@@ -12,7 +12,7 @@ using BrivoFen.Bizlogic.Utils.File;
 namespace BrivoFen.Bizlogic
 {
     /// <summary>The program's folders and the file and clock helpers the start-up uses.</summary>
-    public static class FileOpi
+    public static partial class FileOpi
     {
         [StructLayout(LayoutKind.Sequential)]
         private struct SYSTEMTIME

@@ -23,7 +23,9 @@ namespace BrivoFen.Bizlogic
             TEXT,
             /// <summary>A page filling in its saved data.</summary>
             Backfill,
-            Null
+            Null,
+            /// <summary>A page's own progress while it initialises (shown nowhere by the main window).</summary>
+            InitializationMeters
         }
 
         public string StepInfo = "";

@@ -41,22 +41,4 @@ namespace BrivoFen.Bizlogic.AccessDAL
     {
         public void Copy(string fromGuid, string toGuid) { ClientGuidRows.Copy("HWQingDan", fromGuid, toGuid, ""); }
     }
-
-    /// <summary>What bidders must submit (ZBGL_TBFileNodes).</summary>
-    public class DB_ZBGL_TBFileNodes
-    {
-        public void Copy(string fromGuid, string toGuid) { ClientGuidRows.Copy("ZBGL_TBFileNodes", fromGuid, toGuid, ""); }
-    }
-
-    /// <summary>The other parts bidders must submit (ZBGL_TBFileOtherNodes).</summary>
-    public class DB_ZBGL_TBFileOtherNodes
-    {
-        public void Copy(string fromGuid, string toGuid) { ClientGuidRows.Copy("ZBGL_TBFileOtherNodes", fromGuid, toGuid, ""); }
-    }
-
-    /// <summary>The scanned documents (ZBGL_ZtbScanFile).</summary>
-    public class DB_ZBGL_ZtbScanFile
-    {
-        public void Copy(string fromGuid, string toGuid) { ClientGuidRows.Copy("ZBGL_ZtbScanFile", fromGuid, toGuid, ""); }
-    }
 }

@@ -31,7 +31,9 @@ namespace BrivoFen.Bizlogic.Common
             AppExit,
             ClientException,
             PBBF,
-            SystemException
+            SystemException,
+            Exception,
+            LogicException
         }
 
         public EpToolException(string message, ExceptionType exType)

@@ -147,7 +147,7 @@ namespace BrivoFen.Bizlogic.Component
         }
 
         /// <summary>Runs the statement with the values @p0, @p1… bound.</summary>
-        internal int ExecuteSql(string sql, params object[] args)
+        public int ExecuteSql(string sql, params object[] args)
         {
             using (SQLiteConnection conn = Open())
             using (SQLiteCommand cmd = Command(conn, sql, args))
@@ -172,10 +172,17 @@ namespace BrivoFen.Bizlogic.Component
             return table;
         }
 
-        /// <summary>True when the query returns a row.</summary>
+        /// <summary>
+        /// True when the query returns a row whose first value is neither NULL nor 0: "select
+        /// count(*) …" is true for a count above 0, "select 1 …" or "select * …" for any row.
+        /// </summary>
         public bool Exists(string sql)
         {
-            return Query_Table(sql).Rows.Count > 0;
+            DataTable table = Query_Table(sql);
+            if (table.Rows.Count == 0 || table.Columns.Count == 0 || table.Rows[0][0] is DBNull)
+                return false;
+            object first = table.Rows[0][0];
+            return !(first is long || first is int || first is double) || Convert.ToDouble(first) != 0;
         }
 
         /// <summary>
