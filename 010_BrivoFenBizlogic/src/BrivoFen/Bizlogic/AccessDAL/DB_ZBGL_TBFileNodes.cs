@@ -5,8 +5,8 @@ using BrivoFen.Bizlogic.Model;
 
 namespace BrivoFen.Bizlogic.AccessDAL
 {
-    /// <summary>What bidders must submit (ZBGL_TBFileNodes); a condition is the part after "where".</summary>
-    public class DB_ZBGL_TBFileNodes
+    /// <summary>What bidders must submit (ZBGL_TBFileNodes); a condition as Condition.Where takes it.</summary>
+    public partial class DB_ZBGL_TBFileNodes
     {
         public void Copy(string fromGuid, string toGuid) { ClientGuidRows.Copy("ZBGL_TBFileNodes", fromGuid, toGuid, ""); }
 
@@ -21,13 +21,13 @@ namespace BrivoFen.Bizlogic.AccessDAL
         /// <summary>True when a row matches the condition.</summary>
         public bool Exists(string where)
         {
-            return new DBHelper().Exists("select count(*) from ZBGL_TBFileNodes where " + where);
+            return new DBHelper().Exists("select count(*) from ZBGL_TBFileNodes" + Condition.Where(where));
         }
 
         /// <summary>The rows matching the condition, in the order they were added.</summary>
         public DataView Select(string where)
         {
-            return new DBHelper().Query_Table("select * from ZBGL_TBFileNodes where " + where + " order by Row_ID").DefaultView;
+            return new DBHelper().Query_Table("select * from ZBGL_TBFileNodes" + Condition.Where(where) + " order by Row_ID").DefaultView;
         }
 
         /// <summary>
@@ -37,8 +37,8 @@ namespace BrivoFen.Bizlogic.AccessDAL
         /// </summary>
         public DataView SelectIsNeedNode(string where)
         {
-            return new DBHelper().Query_Table("select TemplateRowGuid, max(NodeName) as NodeName from ZBGL_TBFileNodes where IsNeed='1' and ("
-                + where + ") group by TemplateRowGuid order by TemplateRowGuid").DefaultView;
+            return new DBHelper().Query_Table("select TemplateRowGuid, max(NodeName) as NodeName from ZBGL_TBFileNodes" + Condition.Where(where)
+                + " and IsNeed='1' group by TemplateRowGuid order by TemplateRowGuid").DefaultView;
         }
     }
 }

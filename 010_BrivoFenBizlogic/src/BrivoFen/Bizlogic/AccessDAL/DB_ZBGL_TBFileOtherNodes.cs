@@ -7,10 +7,10 @@ namespace BrivoFen.Bizlogic.AccessDAL
 {
     /// <summary>
     /// The other materials bidders submit (ZBGL_TBFileOtherNodes). A row belongs to its owner by
-    /// TBClientGuid (kept equal to ClientGuid) and is in use while integrity is "1"; a clause is
-    /// the whole "where …" part.
+    /// TBClientGuid (kept equal to ClientGuid) and is in use while integrity is "1"; a clause as
+    /// Condition.Where takes it.
     /// </summary>
-    public class DB_ZBGL_TBFileOtherNodes
+    public partial class DB_ZBGL_TBFileOtherNodes
     {
         public void Copy(string fromGuid, string toGuid)
         {
@@ -28,18 +28,18 @@ namespace BrivoFen.Bizlogic.AccessDAL
 
         public bool Exists(string clause)
         {
-            return new DBHelper().Exists("select count(*) from ZBGL_TBFileOtherNodes " + clause);
+            return new DBHelper().Exists("select count(*) from ZBGL_TBFileOtherNodes" + Condition.Where(clause));
         }
 
         /// <summary>The rows the clause picks, in the order they were added.</summary>
         public DataView Select(string clause)
         {
-            return new DBHelper().Query_Table("select * from ZBGL_TBFileOtherNodes " + clause + " order by Row_ID").DefaultView;
+            return new DBHelper().Query_Table("select * from ZBGL_TBFileOtherNodes" + Condition.Where(clause) + " order by Row_ID").DefaultView;
         }
 
         public void Delete(string clause)
         {
-            new DBHelper().ExecuteSql("delete from ZBGL_TBFileOtherNodes " + clause);
+            new DBHelper().ExecuteSql("delete from ZBGL_TBFileOtherNodes" + Condition.Where(clause));
         }
 
         /// <summary>The material of the row, or null.</summary>

@@ -5,8 +5,8 @@ using BrivoFen.Bizlogic.Model;
 
 namespace BrivoFen.Bizlogic.AccessDAL
 {
-    /// <summary>The network materials chosen (ZBGL_ZtbScanFile); a condition is the part after "where".</summary>
-    public class DB_ZBGL_ZtbScanFile
+    /// <summary>The network materials chosen (ZBGL_ZtbScanFile); a condition as Condition.Where takes it.</summary>
+    public partial class DB_ZBGL_ZtbScanFile
     {
         public void Copy(string fromGuid, string toGuid) { ClientGuidRows.Copy("ZBGL_ZtbScanFile", fromGuid, toGuid, ""); }
 
@@ -20,18 +20,18 @@ namespace BrivoFen.Bizlogic.AccessDAL
 
         public bool Exists(string where)
         {
-            return new DBHelper().Exists("select count(*) from ZBGL_ZtbScanFile where " + where);
+            return new DBHelper().Exists("select count(*) from ZBGL_ZtbScanFile" + Condition.Where(where));
         }
 
         /// <summary>The rows matching the condition, in the order they were added.</summary>
         public DataView Select(string where)
         {
-            return new DBHelper().Query_Table("select * from ZBGL_ZtbScanFile where " + where + " order by Row_ID").DefaultView;
+            return new DBHelper().Query_Table("select * from ZBGL_ZtbScanFile" + Condition.Where(where) + " order by Row_ID").DefaultView;
         }
 
         public void Delete(string where)
         {
-            new DBHelper().ExecuteSql("delete from ZBGL_ZtbScanFile where " + where);
+            new DBHelper().ExecuteSql("delete from ZBGL_ZtbScanFile" + Condition.Where(where));
         }
     }
 }
