@@ -31,7 +31,9 @@ namespace BrivoFen.Bizlogic
             /// <summary>A step of a long job (the final file's conversions).</summary>
             ShowProcess,
             /// <summary>A job's progress up to its maximum (the ceiling-price filing).</summary>
-            ProgressMax
+            ProgressMax,
+            /// <summary>A page's own progress while it initialises (shown nowhere by the main window).</summary>
+            InitializationMeters
         }
 
         public string StepInfo = "";

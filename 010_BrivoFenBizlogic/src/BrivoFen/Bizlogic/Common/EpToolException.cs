@@ -41,7 +41,9 @@ namespace BrivoFen.Bizlogic.Common
             framework,
             Error,
             ExceptionAndLog,
-            CustomException
+            CustomException,
+            Exception,
+            LogicException
         }
 
         public EpToolException(string message, ExceptionType exType)
