@@ -29,6 +29,14 @@ INSERT INTO dicttemply VALUES ('TPL-GCZB', '房屋建筑和市政工程施工招
   '1', '', '1', '', '3f6c2a10-7b4e-4d9a-a1c5-2e8b9d0f4c61', '', 1, 0, 1);
 INSERT INTO Alvorio_PingShenDef VALUES ('TPL-GCZB', '3f6c2a10-7b4e-4d9a-a1c5-2e8b9d0f4c61', '1', '', '0', 0, 'TPL-GCZB');
 INSERT INTO CFG_TemplateBaseInfo VALUES ('3f6c2a10-7b4e-4d9a-a1c5-2e8b9d0f4c61', 'GCZB', '房屋建筑和市政工程施工招标文件', '1.0');
+-- The customer variant's new-project form (004 frmNewZB) lists its templates from ZBGL_ZtbFile (open
+-- ones, IsOpen '1'; SUBType: the business unit the platform files it under) with the version in use
+-- from ZBGL_ZtbFileVersion (IsUse '1').
+CREATE TABLE ZBGL_ZtbFile (RowGuid TEXT PRIMARY KEY, ZtbFileType TEXT, SqlValue TEXT, Remark TEXT, AreaName TEXT,
+  UseZBTempCode TEXT, UseZBTempName TEXT, IsOpen TEXT, UpdateBDUrl TEXT, ProjectType TEXT, SUBType TEXT);
+CREATE TABLE ZBGL_ZtbFileVersion (FileVersionGuid TEXT PRIMARY KEY, FileGuid TEXT, Version TEXT, IsUse TEXT);
+INSERT INTO ZBGL_ZtbFile VALUES ('TPL-GCZB', '1', '', '', '示范地区', 'GCZB', '房屋建筑和市政工程施工招标文件', '1', '', '', '');
+INSERT INTO ZBGL_ZtbFileVersion VALUES ('3f6c2a10-7b4e-4d9a-a1c5-2e8b9d0f4c61', 'TPL-GCZB', '1.0', '1');
 -- The bid-section kind in use, whose templates frmScreen.CheckMB lists from the template server.
 INSERT INTO ZTBBiaoDuanJian (ID, IType, ITitle, IsUsed) VALUES ('GC', 'GC', '房屋建筑和市政工程', 1);
 

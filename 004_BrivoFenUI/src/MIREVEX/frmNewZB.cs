@@ -259,7 +259,7 @@ namespace BrivoFen.UI.MIREVEX
                 // The returned version carries a leading "V", as the query's 'V'+[Version] does.
                 // It is stored without the "V" so the next reload builds the same text: "V3" is
                 // saved as "3" and read back as "V3", and the comparison then matches.
-                string version = Template.UpdateTemplate(rowTemplateInfo["UseZbTempCode"].ToString(), guid.ToString(), out type);
+                string version = Template.UpdateTemplate(rowTemplateInfo["UseZbTempCode"].ToString(), guid.ToString(), ref type);
                 if (rowTemplateInfo["Version"].ToString() != version)
                 {
                     new DBHelper(0).ExecuteSql("update ZBGL_ZtbFileVersion set Version='" + EscapeSql(version.Replace("V", "")) + "' Where FileGuid='" + EscapeSql(rowTemplateInfo["RowGuid"].ToString()) + "' And IsUse='1'");

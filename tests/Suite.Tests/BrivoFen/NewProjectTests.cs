@@ -228,7 +228,7 @@ namespace Suite.Tests.BrivoFen
         }
 
         /// <summary>Types the project name, project number, section name and number, owner and agent (null: none).</summary>
-        static void Fill(Form form, params string[] values)
+        internal static void Fill(Form form, params string[] values)
         {
             string[] boxes = { "txtProjectName", "txtProjectNo", "txtBiaoDuanName", "txtBiaoDuanNo", "txtJianSheDanWei", "txtDaiLiName" };
             for (int i = 0; values != null && i < boxes.Length; i++)

@@ -142,6 +142,34 @@ namespace Suite.Tests.Variant
             Assert.Equal(new[] { "合同专用条款.txt", "施工总承包合同.zip" }, new DB_ZHGL_AttachInfo_YeWu().Select(page.ClientGuid, "招标其他文件").Cast<DataRowView>().Select(r => r["AttachFileName"].ToString()).OrderBy(n => n));
         }
 
+        [Fact]
+        public void VariantsNewProjectFormMakesTheProjectFromTheChosenTemplate()
+        {
+            // 新建招标文件 of the main window opens the variant's form (any other window is the save dialog).
+            string file = Path.Combine(dir, "城西公园.zbp");
+            List<string> dialogs = Drive(() => frame.OpenFormByModuleCode("mkbgwj", null), f =>
+            {
+                if (f.GetType().FullName != "BrivoFen.UI.MIREVEX.frmNewZB")
+                {
+                    Answer(f, file);
+                    return;
+                }
+                NewProjectTests.Fill(f, "城西公园改造工程", "CX-2026-07", "二标段", "CX-2026-07-02", "示例市园林局", "示例招标代理有限公司");
+                // The platform files the template under its business unit (SBU.json): its heading row opens the group.
+                var grid = (DataGridView)Field(f, "dgTemplates");
+                Func<string, string, DataGridViewRow> row = (column, value) => grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells[column].Value.ToString() == value);
+                Call(f, "dgTemplates_CellContentClick", grid, new DataGridViewCellEventArgs(grid.Columns["XH"].Index, row("XH", "∧ZD").Index));
+                grid.ClearSelection();
+                row("UseZbTempCode", "GCZB").Selected = true;
+                ((Button)Field(f, "btnOK")).PerformClick();
+            }, DialogResult.Yes);
+            Assert.Equal(new[] { "将关闭当前编制文件,是否继续?", "[frmNewZB]" }, dialogs.Take(2));
+            Assert.True(File.Exists(file));
+            BiaoDuanInfo section = new DB_BiaoDuanInfo().GetSingleModel();
+            Assert.Equal(new[] { "城西公园改造工程", "CX-2026-07", "二标段", "CX-2026-07-02", "示例市园林局", "示例招标代理有限公司", "GCZB" },
+                new[] { section.ProjectName, section.ProjectNo, section.BiaoDuanName, section.BiaoDuanNo, section.JianSheDanWei, section.DaiLiName, section.UseZBTempCode });
+        }
+
         static void OK(Form dialog)
         {
             ((Button)Descendants(dialog).Single(c => c.Name == "btnOK")).PerformClick();

@@ -27,7 +27,7 @@ namespace BrivoFen.UI.MIREVEX.cn.com.crc.galvaza
 {
     using BrivoFen.UI.MIREVEX.Platform;
 
-    /// <summary>The bid sections on the platform (frmBiaoDuanList).</summary>
+    /// <summary>The bid sections on the platform (frmBiaoDuanList), a section's extra values (frmNewZB).</summary>
     [DesignerCategory("code")]
     public class InfoToZhaoBiaoWebServiceService : InfoToZhaoBiaoProxy
     {
@@ -48,6 +48,12 @@ namespace BrivoFen.UI.MIREVEX.cn.com.crc.galvaza
         {
             return (string)Invoke("GetBiaoDuanInfo", new object[] { biaoDuanGuid })[0];
         }
+
+        [SoapDocumentMethod("", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        public string GetExternBiaoDuanInfo(string query, string biaoDuanGuid, string clientGuid)
+        {
+            return (string)Invoke("GetExternBiaoDuanInfo", new object[] { query, biaoDuanGuid, clientGuid })[0];
+        }
     }
 }
 
@@ -55,7 +61,7 @@ namespace BrivoFen.UI.MIREVEX.zdcn.com.crc.galvaza
 {
     using BrivoFen.UI.MIREVEX.Platform;
 
-    /// <summary>A section's items and its evaluation method (frmBiaoDuanList, frmFrame_CanShuSZ), a section's extra values (frmNewZB).</summary>
+    /// <summary>A section's items and its evaluation method (frmBiaoDuanList, frmFrame_CanShuSZ).</summary>
     [DesignerCategory("code")]
     public class InfoToZhaoBiaoWebServiceService : InfoToZhaoBiaoProxy
     {
@@ -69,12 +75,6 @@ namespace BrivoFen.UI.MIREVEX.zdcn.com.crc.galvaza
         public string GetZDBDPFDINFO(string validateCode, string softName, string assID, string biaoDuanGuid, string pbbfCode)
         {
             return (string)Invoke("GetZDBDPFDINFO", new object[] { validateCode, softName, assID, biaoDuanGuid, pbbfCode })[0];
-        }
-
-        [SoapDocumentMethod("", RequestNamespace = Ns, ResponseNamespace = Ns, Use = SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
-        public string GetExternBiaoDuanInfo(string query, string biaoDuanGuid, string clientGuid)
-        {
-            return (string)Invoke("GetExternBiaoDuanInfo", new object[] { query, biaoDuanGuid, clientGuid })[0];
         }
     }
 }

@@ -5,7 +5,7 @@ namespace BrivoFen.Bizlogic
     /// <summary>The tender program's message boxes, shown through the window library's.</summary>
     public static partial class EpMsgBox
     {
-        public static void ShowInformation(string msg)
+        public static void ShowInformation(this string msg)
         {
             MsgBox.ShowInformation(msg);
         }

@@ -101,7 +101,7 @@ namespace BrivoFen.Bizlogic
         }
 
         /// <summary>The name with the characters a file name cannot hold (\ / : * ? " &lt; &gt; |) as "_".</summary>
-        public static string FormatFileName(string name)
+        public static string FormatFileName(this string name)
         {
             foreach (char c in Path.GetInvalidFileNameChars().Concat("\\/:*?\"<>|"))
                 name = name.Replace(c, '_');

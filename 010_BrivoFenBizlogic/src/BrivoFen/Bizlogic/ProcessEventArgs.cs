@@ -33,7 +33,10 @@ namespace BrivoFen.Bizlogic
             /// <summary>A job's progress up to its maximum (the ceiling-price filing).</summary>
             ProgressMax,
             /// <summary>A page's own progress while it initialises (shown nowhere by the main window).</summary>
-            InitializationMeters
+            InitializationMeters,
+            /// <summary>The variant's new-project form's progress (shown nowhere by the main window).</summary>
+            EndTimeUI,
+            FrmMainFileProcess
         }
 
         public string StepInfo = "";

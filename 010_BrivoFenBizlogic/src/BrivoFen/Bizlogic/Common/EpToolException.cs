@@ -43,7 +43,11 @@ namespace BrivoFen.Bizlogic.Common
             ExceptionAndLog,
             CustomException,
             Exception,
-            LogicException
+            LogicException,
+            /// <summary>The variant's new-project form (004 frmNewZB).</summary>
+            Exclamation,
+            UserError,
+            ProessException
         }
 
         public EpToolException(string message, ExceptionType exType)
