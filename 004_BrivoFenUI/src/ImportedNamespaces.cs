@@ -13,3 +13,15 @@ namespace Alvorio.ZTB.Core.CommonConst { }
 // plug-in's models (neither in the repo) and uses nothing from them.
 namespace Alvorio.Client.Config { }
 namespace AlvorioPlugin.Zhaobgg.Model { }
+
+// The final-file and submission-catalogue files import the maker's service references, zip, exchange,
+// office and alert helpers and the shared forms (none in the repo) and use nothing from them.
+namespace ZtbBizlogic { }
+namespace BrivoFen.Bizlogic.ServiceReference { }
+namespace BrivoFen.Bizlogic.Exchange { }
+namespace BrivoFen.Bizlogic.OfficeUtil { }
+namespace AlvorioWinLib.Common.Ztb { }
+namespace AlvorioWinLib.Common.Zip { }
+namespace BrivoFen.UI.publicfrm { }
+namespace BrivoFen.UI.Alert { }
+namespace BrivoFen.Bizlogic.EventArgs { }

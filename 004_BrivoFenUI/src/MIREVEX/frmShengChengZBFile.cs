@@ -60,7 +60,7 @@ namespace BrivoFen.UI.MIREVEX
             btnSignature.BackgroundImage = (Image)rm.GetObject("QianZhang");
             btnConvert.BackgroundImage = (Image)rm.GetObject("FileCheck");
 
-            if (cFileType == FileType.招标文件)
+            if (cFileType == FileType.ZBDocument)
             {
                 // For a tender document, IsZGYS chooses the alternative create and print images.
                 // Otherwise the standard tender images are used.
@@ -198,7 +198,7 @@ namespace BrivoFen.UI.MIREVEX
             ResourceManager rm = new ResourceManager(typeof(BrivoFen.Resource.file));
             btnSignature.BackgroundImage = (Image)rm.GetObject("QianZhang");
             btnConvert.BackgroundImage = (Image)rm.GetObject("FileCheck");
-            if (this.cFileType == FileType.招标文件)
+            if (this.cFileType == FileType.ZBDocument)
             {
                     btnCreate.BackgroundImage = (Image)rm.GetObject("ShengChenZB");
                     btnPrint.BackgroundImage = (Image)rm.GetObject("PrintZB");

@@ -115,7 +115,7 @@ namespace BrivoFen.UI.MIREVEX
 					DataView dataView3 = new DBHelper().Query_Table("SELECT RowGuid,IsQianZhang,ClientType FROM ZHGL_AttachInfo_YeWu WHERE  ClientGuid='" + ClientGuid + "' Order By Row_ID desc").DefaultView;
 					if (flag)
 					{
-						if (cFileType == FileType.ZBFile)
+						if (cFileType == FileType.ZBDocument)
 						{
 							dataView3.RowFilter = " ClientType='" + GlobalParams.SF_招标正文 + "' ";
 							if (dataView3.Count == 0)
@@ -138,7 +138,7 @@ namespace BrivoFen.UI.MIREVEX
 								return;
 							}
 						}
-						else if (cFileType == FileType.DAYZFile)
+						else if (cFileType == FileType.DYDocument)
 						{
 							dataView3.RowFilter = " ClientType='" + GlobalParams.SF_答疑正文 + "' ";
 							if (dataView3.Count == 0)
@@ -303,7 +303,7 @@ namespace BrivoFen.UI.MIREVEX
 				string fileName = DownloadFile(ClientGuid, cFileType, text5);
 				if (fileName != "")
 				{
-					if (cfileType == FileType.ZBFile)
+					if (cfileType == FileType.ZBDocument)
 					{
 						BiaoDuanInfo model = new DB_BiaoDuanInfo().GetSingleModel();
 						model.LastGenDate = DateTime.Now;
@@ -318,7 +318,7 @@ namespace BrivoFen.UI.MIREVEX
 							EpMsgBox.ShowInformation("生成招标文件成功！");
 						}
 					}
-					else if (cfileType == FileType.DAYZFile)
+					else if (cfileType == FileType.DYDocument)
 					{
 						ZBGL_DyList model2 = new DB_ZBGL_DyList().GetModel(clientGuid);
 						model2.LastGenDate = DateTime.Now;
@@ -369,7 +369,7 @@ namespace BrivoFen.UI.MIREVEX
 			lbBDName.Location = new Point(26, 86);
 			lbBDNo.Location = new Point(26, 114);
 			lblDW.Location = new Point(26, 142);
-			if (cfileType == FileType.ZBFile)
+			if (cfileType == FileType.ZBDocument)
 			{
 				DateTime? lastGenDate = singleModel.LastGenDate;
 				if (lastGenDate.HasValue)
@@ -423,7 +423,7 @@ namespace BrivoFen.UI.MIREVEX
 				{
 					text = ComFunction.ReplaceFileName(singleModel.ProjectName + singleModel.BiaoDuanName) + "资审文件" + Path.GetExtension(dpath);
 				}
-				if (cfileType == FileType.DAYZFile)
+				if (cfileType == FileType.DYDocument)
 				{
 					// The clarification round number comes from DyList. It stays "0" if no row
 					// matches this ClientGuid.
@@ -467,7 +467,7 @@ namespace BrivoFen.UI.MIREVEX
 					saveFileDialog2.CheckPathExists = true;
 					BiaoDuanInfo singleModel2 = new DB_BiaoDuanInfo().GetSingleModel();
 					string text4 = ComFunction.ReplaceFileName(singleModel2.ProjectName + singleModel2.BiaoDuanName) + "招标文件" + Path.GetExtension(dpath);
-					if (cfileType == FileType.DAYZFile)
+					if (cfileType == FileType.DYDocument)
 					{
 						DataTable dataTable2 = new DB_ZBGL_DyList().GetList(" 1=1 order by  DyNum asc").Tables[0];
 						string text5 = "0";
@@ -874,11 +874,11 @@ namespace BrivoFen.UI.MIREVEX
 			Directory.CreateDirectory(text);
 			string dirPath = Path.Combine(text, "AlvorioZB");
 			string text2 = "";
-			if (cFileType == FileType.ZBFile)
+			if (cFileType == FileType.ZBDocument)
 			{
 				text2 = SCFile.Instance.DownloadFile(dirPath, ClientGuid, GlobalParams.SF_招标正文);
 			}
-			else if (cFileType == FileType.DAYZFile)
+			else if (cFileType == FileType.DYDocument)
 			{
 				text2 = SCFile.Instance.DownloadFile(dirPath, ClientGuid, GlobalParams.SF_答疑正文);
 			}
@@ -890,7 +890,7 @@ namespace BrivoFen.UI.MIREVEX
 				text3 = "YLX002";
 				text4 = "YLX001";
 			}
-			if (cfileType == FileType.DAYZFile)
+			if (cfileType == FileType.DYDocument)
 			{
 				text3 = "J080";
 				text4 = "ZD081";
@@ -909,7 +909,7 @@ namespace BrivoFen.UI.MIREVEX
 			try
 			{
 				int num = 0;
-				if (cfileType == FileType.DAYZFile)
+				if (cfileType == FileType.DYDocument)
 				{
 					return true;
 				}

@@ -9,6 +9,7 @@ using BrivoFen.Bizlogic;
 using BrivoFen.Bizlogic.AccessDAL;
 using BrivoFen.Bizlogic.Common;
 using BrivoFen.Bizlogic.Component;
+using BrivoFen.Bizlogic.Logic;
 using BrivoFen.Bizlogic.Model;
 using Suite.Tests.BrivoFen;
 using Xunit;
@@ -36,6 +37,8 @@ namespace Suite.Tests.Variant
             try { list = InitFormList(); }
             finally { File.Delete(dll); }
             GlobalCache.Instance.UIList = list;
+            // The variant's SCFile and CA class are taken on first use (GetExtType) and kept: from now on.
+            Replaceables(null, null);
             platform = new ZhaoBiaoPlatform.Platform("http://127.0.0.1:8092/", Path.Combine(FileOpi.GetCurrentDir(), "ZhaoBiaoPlatform"));
         }
 
@@ -46,8 +49,19 @@ namespace Suite.Tests.Variant
             return prefix;
         }
 
+        /// <summary>
+        /// Sets the kept SCFile and CA class (null: taken anew on next use). The variant's DLL stays
+        /// loaded in the test process, so the standard program's are put back after each test.
+        /// </summary>
+        static void Replaceables(SCFile scFile, ZBCABase ca)
+        {
+            typeof(SCFile).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, scFile);
+            typeof(ZBContext).GetField("caContext", Any).SetValue(ZBContext.Instance, ca);
+        }
+
         public new void Dispose()
         {
+            Replaceables(new SCFile(), new ZBCABase());
             GlobalCache.Instance.UIList = standard;
             platform.Stop();
             base.Dispose();

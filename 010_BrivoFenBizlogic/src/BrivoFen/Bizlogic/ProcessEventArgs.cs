@@ -33,7 +33,11 @@ namespace BrivoFen.Bizlogic
             /// <summary>A job's progress up to its maximum (the ceiling-price filing).</summary>
             ProgressMax,
             /// <summary>A page's own progress while it initialises (shown nowhere by the main window).</summary>
-            InitializationMeters
+            InitializationMeters,
+            /// <summary>The variant's names (004): a notice in minutes, none shown, text only.</summary>
+            MinutesStyle,
+            NonVisual,
+            OnlyText
         }
 
         public string StepInfo = "";

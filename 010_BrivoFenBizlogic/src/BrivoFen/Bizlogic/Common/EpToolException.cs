@@ -43,13 +43,26 @@ namespace BrivoFen.Bizlogic.Common
             ExceptionAndLog,
             CustomException,
             Exception,
-            LogicException
+            LogicException,
+            /// <summary>The variant's final-file and submission-catalogue names (004).</summary>
+            Alert,
+            Lvl1W,
+            MsgBox,
+            MsgError,
+            NoPass,
+            内部异常
         }
 
         public EpToolException(string message, ExceptionType exType)
             : base(message)
         {
             ExType = exType;
+        }
+
+        /// <summary>A message for the user (the variant's final-file page throws it so).</summary>
+        public EpToolException(string message)
+            : this(message, ExceptionType.User)
+        {
         }
 
         public EpToolException(ExceptionType exType)

@@ -246,7 +246,7 @@ namespace BrivoFen.Bizlogic.Logic.SZ
             DataView dv = GlobalCache.Instance.CurTemplate.dsTemplate.Tables["ZBGL_MenuManage"].DefaultView;
 
             string ClientTypeStr = "";
-            if (cFileType.ToString() == FileType.招标文件.ToString())
+            if (cFileType.ToString() == FileType.ZBDocument.ToString())
             {
                 ClientTypeStr = Bizlogic.Logic.SCFile.Instance.DownloadFile(OpPath, ClientGuid, GlobalParams.SF_招标正文);
                 Bizlogic.Logic.SCFile.Instance.DownloadFile(OpPath, ClientGuid, GlobalParams.SF_招标其他文件);
@@ -457,7 +457,7 @@ namespace BrivoFen.Bizlogic.Logic.SZ
             {
                 createTBFileParams["AppSecret"] = "";
             }
-            if (cFileType == FileType.招标文件)
+            if (cFileType == FileType.ZBDocument)
             {
                 createTBFileParams["FileType"] = "21";
             }
