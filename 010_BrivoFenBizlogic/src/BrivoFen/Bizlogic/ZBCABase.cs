@@ -9,7 +9,7 @@ namespace BrivoFen.Bizlogic
     /// again after a new login (IsReload), and the key's signatures and envelopes. A variant
     /// replaces it by a subclass (GetCertSN and the rest are virtual).
     /// </summary>
-    public class ZBCABase
+    public partial class ZBCABase
     {
         /// <summary>The key's middleware for the configured CA type.</summary>
         protected CABase cbase;

@@ -5,7 +5,7 @@ using BrivoFen.Bizlogic.Model;
 namespace BrivoFen.Bizlogic.AccessDAL
 {
     /// <summary>The items recorded at the bid opening (KBInfoSet).</summary>
-    public class DB_KBInfoSet
+    public partial class DB_KBInfoSet
     {
         public void Add(KBInfoSet model)
         {

@@ -17,5 +17,19 @@ namespace BrivoFen.Bizlogic.AccessDAL
         {
             return new DBHelper().Query_Table("select * from ZHGL_AttachInfo_YeWu where ClientGuid=@p0 and ClientType=@p1", clientGuid, clientType).DefaultView;
         }
+    
+        /// <summary>The file of the attachment (its RowGuid), or null.</summary>
+        public byte[] GetContentByAttachGuid(string rowGuid)
+        {
+            return GetContentByRowGuid(rowGuid);
+        }
+
+        /// <summary>The attachments matching the condition, every column but the file itself.</summary>
+        public DataView SelectNoContent(string where)
+        {
+            DataView all = Select(where);
+            all.Table.Columns.Remove("Content");
+            return all;
+        }
     }
 }

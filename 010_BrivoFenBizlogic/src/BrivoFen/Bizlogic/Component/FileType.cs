@@ -28,7 +28,9 @@ namespace BrivoFen.Bizlogic.Component
         招标文件正文 = 24,
         答疑文件 = 25,
         zbtemplate = 26,
-        dytemplate = 27
+        dytemplate = 27,
+        /// <summary>The variant's clearing file (004's SCFile: FileType 41 of the final file); a name of its own.</summary>
+        清标文件 = 28
     }
 
     /// <summary>The kind the final-file pages give a document of the navigation.</summary>

@@ -7,5 +7,11 @@ namespace BrivoFen.Bizlogic.Component
 
         /// <summary>The kind of the other tender files (contract templates and their attachments, bundled files) the variant stores.</summary>
         public const string SF_招标其他文件 = "招标其他文件";
+
+        /// <summary>The program's maker as the final file names it (Frame_Config Company, as PBZB's SoftWare).</summary>
+        public static string CompanyName
+        {
+            get { return Common.Frame_Config.GetConfigValue("Company"); }
+        }
     }
 }

@@ -10,5 +10,8 @@ namespace BrivoFen.Bizlogic.Model
         /// <summary>When the ceiling-price filing was last made and saved, and where (none yet: null).</summary>
         public DateTime? BDLastGenDate;
         public string BDLastGenSavePath = "";
+        /// <summary>The row's number, by which the variant's final-file page writes the saved path (a property:
+        /// DB_BiaoDuanInfo reads and writes the fields only, and the database numbers the row itself).</summary>
+        public int Row_ID { get; set; }
     }
 }

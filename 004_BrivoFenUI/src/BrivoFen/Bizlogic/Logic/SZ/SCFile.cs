@@ -5,7 +5,7 @@ using BrivoFen.Bizlogic.Model;
 using AlvorioCaDotNet;
 using AlvorioCaDotNet.TBFile;
 using AlvorioXSDCheck;
-using AlvorioXSDCheck.ClsEnum;
+using ClsEnum = AlvorioXSDCheck.ClsEnum;
 using BrivoFen.Bizlogic.Logic;
 using BrivoFen.UI.MIREVEX;
 using AlvorioWinLib.Common;
