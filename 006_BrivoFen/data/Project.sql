@@ -33,6 +33,11 @@ CREATE TABLE ZBGL_DyList (ID INTEGER PRIMARY KEY AUTOINCREMENT, DyGuid TEXT, Cli
 CREATE TABLE ZBGL_TBFileNodes (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, RowGuid TEXT, NodeName TEXT,
   NodeCode TEXT, IsNeed TEXT, OrderNo INTEGER, TemplateRowGuid TEXT, IsMustReq TEXT, ClientGuid TEXT,
   UpContent TEXT, IsNeedQianZhang TEXT, FileCatalog TEXT, DisplayType TEXT, NodeGuid TEXT, NodeContent BLOB);
+-- The second bid-file structure of the customer variant's templates with a TBFileNodes2 menu (Dyinfo copies it
+-- to a new clarification round): as ZBGL_TBFileNodes.
+CREATE TABLE ZBGL_TBFileNodes2 (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, RowGuid TEXT, NodeName TEXT,
+  NodeCode TEXT, IsNeed TEXT, OrderNo INTEGER, TemplateRowGuid TEXT, IsMustReq TEXT, ClientGuid TEXT,
+  UpContent TEXT, IsNeedQianZhang TEXT, FileCatalog TEXT, DisplayType TEXT, NodeGuid TEXT, NodeContent BLOB);
 -- The items recorded at the bid opening (the customer variant's frmKBInfoSet): ItemStyle 0 a number, 1 a text.
 CREATE TABLE KBInfoSet (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, RowGuid TEXT, ClientGuid TEXT, Item TEXT,
   ItemStyle TEXT, DanWei TEXT, Remark TEXT, FileVersionGuid TEXT, IsTempRow TEXT);

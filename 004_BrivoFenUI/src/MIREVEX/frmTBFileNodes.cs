@@ -681,7 +681,7 @@ namespace BrivoFen.UI.MIREVEX
                 rootFilePath + "' and FileCatalog not like '" + rootFilePath + ".%' ";
 
             DB_ZBGL_TBFileNodes TBFileNodes = new DB_ZBGL_TBFileNodes();
-            Frame curFrm = this.Parent as Frame;
+            Form curFrm = this.Parent as Form;
             ZBGL_TBFileNodes dataForUpdate = null;
             foreach (DataRowView drv_Node in dvCopy)
             {
@@ -860,7 +860,7 @@ namespace BrivoFen.UI.MIREVEX
                     }
                     if (oByte == null || oByte.Length == 0)
                     {
-                        File.WriteAllBytes(strTempFilePath, MenuBar.EmptyDoc);
+                        File.WriteAllBytes(strTempFilePath, BrivoFen.Resource.MenuBar.EmptyDoc);
                     }
                     else
                     {
@@ -917,7 +917,7 @@ namespace BrivoFen.UI.MIREVEX
                     }
                     if (oByte == null || oByte.Length == 0)
                     {
-                        File.WriteAllBytes(strTempFilePath, MenuBar.EmptyDoc);
+                        File.WriteAllBytes(strTempFilePath, BrivoFen.Resource.MenuBar.EmptyDoc);
                     }
                     else
                     {
@@ -1351,7 +1351,7 @@ namespace BrivoFen.UI.MIREVEX
                 rootFilePath + "' and FileCatalog not like '" + rootFilePath + ".%' ";
 
             DB_ZBGL_TBFileNodes TBFileNodes = new DB_ZBGL_TBFileNodes();
-            Frame curFrm = this.Parent as Frame;
+            Form curFrm = this.Parent as Form;
             ZBGL_TBFileNodes dataForUpdate = null;
             foreach (DataRowView drv_Node in dvCopy)
             {
