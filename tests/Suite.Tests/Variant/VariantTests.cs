@@ -156,6 +156,19 @@ namespace Suite.Tests.Variant
             Assert.Equal(new[] { "合同专用条款.txt", "施工总承包合同.zip" }, new DB_ZHGL_AttachInfo_YeWu().Select(page.ClientGuid, "招标其他文件").Cast<DataRowView>().Select(r => r["AttachFileName"].ToString()).OrderBy(n => n));
         }
 
+        [Fact]
+        public void FinalFilePageChecksTheProjectWithTheVariantsChecklist()
+        {
+            new DB_PingBiao_Parameter().Add(new PingBiao_Parameter { ClientGuid = GlobalCache.Instance.CurBiaoDuan.BiaoDuanGuid, PingBiaoBF = "ZHPG" });
+            Form page = OpenChapter("生成招标文件");
+            Assert.Equal("BrivoFen.UI.MIREVEX.frmShengChengZBFile_ZW", page.GetType().FullName);
+            Control check = ((Control)Field(page, "panelInfo")).Controls[0];
+            Assert.Equal("BrivoFen.UI.MIREVEX.ucZBDYFileCheck", check.GetType().FullName);
+            Call(check, "SetCssAndLayout");
+            var rows = ((DataGridView)Field(check, "dgvFileCheck")).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value + ":" + r.Cells[2].Value);
+            Assert.Equal(new[] { "评标办法是否设置:已设置(综合评估法)" }, rows);
+        }
+
         static void OK(Form dialog)
         {
             ((Button)Descendants(dialog).Single(c => c.Name == "btnOK")).PerformClick();
