@@ -169,6 +169,15 @@ namespace Suite.Tests.Variant
             Assert.Equal(new[] { "评标办法是否设置:已设置(综合评估法)" }, rows);
         }
 
+        [Fact]
+        public void SubmissionCatalogueListsTheTemplatesPartsThroughTheVariant()
+        {
+            Form page = OpenChapter("投标文件格式");
+            Assert.Equal("BrivoFen.UI.MIREVEX.frmTBFileNodes", page.GetType().FullName);
+            var parts = ((ListView)Field(page, "olvTBFileNodes")).Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text + ":" + i.SubItems[5].Text);
+            Assert.Equal(new[] { "投标函及投标函附录:必选", "法定代表人身份证明:必选", "授权委托书:可选", "投标保证金:必选", "已标价工程量清单:必选", "施工组织设计:可选", "资格审查资料:可选", "类似项目业绩表:可选" }, parts);
+        }
+
         static void OK(Form dialog)
         {
             ((Button)Descendants(dialog).Single(c => c.Name == "btnOK")).PerformClick();
