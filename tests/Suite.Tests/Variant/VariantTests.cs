@@ -9,6 +9,7 @@ using BrivoFen.Bizlogic;
 using BrivoFen.Bizlogic.AccessDAL;
 using BrivoFen.Bizlogic.Common;
 using BrivoFen.Bizlogic.Component;
+using BrivoFen.Bizlogic.Logic;
 using BrivoFen.Bizlogic.Model;
 using Suite.Tests.BrivoFen;
 using Xunit;
@@ -36,6 +37,8 @@ namespace Suite.Tests.Variant
             try { list = InitFormList(); }
             finally { File.Delete(dll); }
             GlobalCache.Instance.UIList = list;
+            // The variant's SCFile and CA class are taken on first use (GetExtType) and kept: from now on.
+            Replaceables(null, null);
             platform = new ZhaoBiaoPlatform.Platform("http://127.0.0.1:8092/", Path.Combine(FileOpi.GetCurrentDir(), "ZhaoBiaoPlatform"));
         }
 
@@ -46,8 +49,19 @@ namespace Suite.Tests.Variant
             return prefix;
         }
 
+        /// <summary>
+        /// Sets the kept SCFile and CA class (null: taken anew on next use). The variant's DLL stays
+        /// loaded in the test process, so the standard program's are put back after each test.
+        /// </summary>
+        static void Replaceables(SCFile scFile, ZBCABase ca)
+        {
+            typeof(SCFile).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, scFile);
+            typeof(ZBContext).GetField("caContext", Any).SetValue(ZBContext.Instance, ca);
+        }
+
         public new void Dispose()
         {
+            Replaceables(new SCFile(), new ZBCABase());
             GlobalCache.Instance.UIList = standard;
             platform.Stop();
             base.Dispose();
@@ -168,6 +182,28 @@ namespace Suite.Tests.Variant
             BiaoDuanInfo section = new DB_BiaoDuanInfo().GetSingleModel();
             Assert.Equal(new[] { "城西公园改造工程", "CX-2026-07", "二标段", "CX-2026-07-02", "示例市园林局", "示例招标代理有限公司", "GCZB" },
                 new[] { section.ProjectName, section.ProjectNo, section.BiaoDuanName, section.BiaoDuanNo, section.JianSheDanWei, section.DaiLiName, section.UseZBTempCode });
+        }
+
+        [Fact]
+        public void FinalFilePageChecksTheProjectWithTheVariantsChecklist()
+        {
+            new DB_PingBiao_Parameter().Add(new PingBiao_Parameter { ClientGuid = GlobalCache.Instance.CurBiaoDuan.BiaoDuanGuid, PingBiaoBF = "ZHPG" });
+            Form page = OpenChapter("生成招标文件");
+            Assert.Equal("BrivoFen.UI.MIREVEX.frmShengChengZBFile_ZW", page.GetType().FullName);
+            Control check = ((Control)Field(page, "panelInfo")).Controls[0];
+            Assert.Equal("BrivoFen.UI.MIREVEX.ucZBDYFileCheck", check.GetType().FullName);
+            Call(check, "SetCssAndLayout");
+            var rows = ((DataGridView)Field(check, "dgvFileCheck")).Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value + ":" + r.Cells[2].Value);
+            Assert.Equal(new[] { "评标办法是否设置:已设置(综合评估法)" }, rows);
+        }
+
+        [Fact]
+        public void SubmissionCatalogueListsTheTemplatesPartsThroughTheVariant()
+        {
+            Form page = OpenChapter("投标文件格式");
+            Assert.Equal("BrivoFen.UI.MIREVEX.frmTBFileNodes", page.GetType().FullName);
+            var parts = ((ListView)Field(page, "olvTBFileNodes")).Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text + ":" + i.SubItems[5].Text);
+            Assert.Equal(new[] { "投标函及投标函附录:必选", "法定代表人身份证明:必选", "授权委托书:可选", "投标保证金:必选", "已标价工程量清单:必选", "施工组织设计:可选", "资格审查资料:可选", "类似项目业绩表:可选" }, parts);
         }
 
         static void OK(Form dialog)

@@ -36,7 +36,11 @@ namespace BrivoFen.Bizlogic
             InitializationMeters,
             /// <summary>The variant's new-project form's progress (shown nowhere by the main window).</summary>
             EndTimeUI,
-            FrmMainFileProcess
+            FrmMainFileProcess,
+            /// <summary>The variant's names (004): a notice in minutes, none shown, text only.</summary>
+            MinutesStyle,
+            NonVisual,
+            OnlyText
         }
 
         public string StepInfo = "";

@@ -47,13 +47,26 @@ namespace BrivoFen.Bizlogic.Common
             /// <summary>The variant's new-project form (004 frmNewZB).</summary>
             Exclamation,
             UserError,
-            ProessException
+            ProessException,
+            /// <summary>The variant's final-file and submission-catalogue names (004).</summary>
+            Alert,
+            Lvl1W,
+            MsgBox,
+            MsgError,
+            NoPass,
+            内部异常
         }
 
         public EpToolException(string message, ExceptionType exType)
             : base(message)
         {
             ExType = exType;
+        }
+
+        /// <summary>A message for the user (the variant's final-file page throws it so).</summary>
+        public EpToolException(string message)
+            : this(message, ExceptionType.User)
+        {
         }
 
         public EpToolException(ExceptionType exType)
