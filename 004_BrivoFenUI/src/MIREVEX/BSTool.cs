@@ -1007,7 +1007,7 @@ namespace BrivoFen.UI.MIREVEX
                 ClientGuid = ClientGuid.Substring(0, ClientGuid.IndexOf("_"));
             }
             DB_ZHGL_AttachInfo_YeWu db = new DB_ZHGL_AttachInfo_YeWu();
-            if (cFile == FileType.ZhFile)
+            if (cFile == FileType.ZBDocument)
             {
                 // For tender and clarification files, the stored outputs are deleted only when
                 // FanBenType is not "0". The ceiling-price file is always deleted.
@@ -1018,7 +1018,7 @@ namespace BrivoFen.UI.MIREVEX
                     db.Delete(" and  ClientGuid='" + ClientGuid + "' and ClientType='" + GlobalParams.SF_招标Word正文 + "' ");
                 }
             }
-            else if (FileType.DyFile == cFile)
+            else if (FileType.DYDocument == cFile)
             {
                 if (GlobalCache.Instance.CurTemplate.FanBenType != "0")
                 {
@@ -1040,11 +1040,11 @@ namespace BrivoFen.UI.MIREVEX
                 ClientGuid = ClientGuid.Substring(0, ClientGuid.IndexOf("_"));
             }
             DB_ZHGL_AttachInfo_YeWu db = new DB_ZHGL_AttachInfo_YeWu();
-            if (cFile == FileType.ZhFile)
+            if (cFile == FileType.ZBDocument)
             {
                 db.Delete(" and  ClientGuid='" + ClientGuid + "' and ClientType='" + GlobalParams.SF_招标文件 + "' ");
             }
-            else if (FileType.DyFile == cFile)
+            else if (FileType.DYDocument == cFile)
             {
                 db.Delete(" and  ClientGuid='" + ClientGuid + "' and ClientType='" + GlobalParams.SF_补充招标文件 + "' ");
             }

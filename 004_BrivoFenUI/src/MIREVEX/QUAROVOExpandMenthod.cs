@@ -438,7 +438,7 @@ namespace BrivoFen.UI.MIREVEX
             }
             // A clarification file overrides the main-text code whatever IsZGYS says; with Dynum =
             // 2 the name is "第2次澄清正文".
-            if (cfileType == FileType.澄清文件)
+            if (cfileType == FileType.DYDocument)
             {
                 CodeType = "ZD081";
                 CodeName = "第" + Dynum.ToString() + "次澄清正文";

@@ -184,7 +184,7 @@ namespace BrivoFen.UI.MIREVEX
                     // The signature attachment to remove depends on whether this form serves the
                     // tender body or the Q&A body. The PDF list attachment is removed in both
                     // cases.
-                    if (this.cFileType == Component.FileType.SGS_ZhaoZhengWen)
+                    if (this.cFileType == Component.FileType.ZBDocument)
                     {
                         //删除招标文件签字章 
                         new DB_ZHGL_AttachInfo_YeWu().Delete("and  ClientType='" + BrivoFen.Bizlogic.Component.GlobalParams.SF_招标正文 + "'");

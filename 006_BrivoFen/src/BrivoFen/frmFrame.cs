@@ -1834,11 +1834,10 @@ namespace BrivoFen
                 else//有10份副本 覆盖最老的文件
                 {
                     // All ten numbered slots exist, so the oldest is dropped and the rest shift
-                    // down one. Slots 2 to 9 become 1 to 8, so slot 9 is left empty. The rolling
-                    // "_Backup" copy then fills slot 10, and the current file becomes the new
-                    // "_Backup".
+                    // down one: slots 2 to 10 become 1 to 9. The rolling "_Backup" copy then fills
+                    // slot 10, and the current file becomes the new "_Backup".
                     File.Delete(saveDir + "_" + 1.ToString() + ext);
-                    for (int j = 2; j < 10; j++)
+                    for (int j = 2; j <= 10; j++)
                     {
                         if (File.Exists(saveDir + "_" + j.ToString() + ext))
                         {

@@ -98,6 +98,18 @@ namespace Suite.Tests.BrivoFen
         }
 
         [Fact]
+        public void BackupsKeepTenCopiesAndTheLatest()
+        {
+            Open(MakeProject("备份工程", "data.db"));
+            // Ten numbered copies; past them the oldest goes, the others move down and the latest is _Backup.
+            for (int i = 0; i < 13; i++)
+                Assert.Empty(Run("saveall"));
+            string backups = Path.Combine(FileOpi.GetCurrentDir(), "备份文件");
+            Assert.Equal(11, Directory.GetFiles(backups, "备份工程_*.zbp").Length);
+            Assert.True(File.Exists(Path.Combine(backups, "备份工程_Backup.zbp")));
+        }
+
+        [Fact]
         public void NewClarificationRoundAndAddendum()
         {
             Open(MakeProject("澄清工程", "data.db"));

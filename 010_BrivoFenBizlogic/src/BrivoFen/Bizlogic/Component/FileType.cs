@@ -14,11 +14,9 @@ namespace BrivoFen.Bizlogic.Component
         BYDocument = 5,
         工程量清单 = 6,
         发改委格式 = 7,
-        /// <summary>The customer variant's names (004): the same documents, the ceiling-price and the bid file.</summary>
-        澄清文件 = DYDocument,
-        ZhFile = ZBDocument,
-        SGS_ZhaoZhengWen = ZBDocument,
-        DyFile = DYDocument,
+        /// <summary>The customer variant's (004) ceiling-price and bid files. (Its other names of the tender and the
+        /// clarification point at ZBDocument and DYDocument: a second name of a value would make Mono's ToString
+        /// give either, and the pages compare kinds by name.)</summary>
         ZhGFFile = 8,
         TBFile = 9,
         ZB = 20,
