@@ -119,8 +119,7 @@ namespace Suite.Tests.Variant
         {
             var page = ControlMethod.GetFormFromHash("frmFrame_CanShuSZ");
             page.ClientGuid = GlobalCache.Instance.CurBiaoDuan.BiaoDuanGuid;
-            // The method ZHPG chosen (the variant's page cannot show it: the shipped template's methods
-            // lack the columns the platform's have, TechPWS…).
+            // The method ZHPG chosen.
             new DB_PingBiao_Parameter().Add(new PingBiao_Parameter { ClientGuid = page.ClientGuid, PingBiaoBF = "ZHPG" });
             typeof(global::BrivoFen.UI.frmFrame_CanShuSZ).GetField("CurrentClientPBBF", Any).SetValue(page, "ZHPG");
             new BiaoDuanInfoEx().AddExInfo("biaoduanguid", "6f1c2a52-0d3e-4c1b-9a57-1b2f8e0c4a01");
@@ -134,6 +133,15 @@ namespace Suite.Tests.Variant
             finally { GlobalCache.Instance.CurTemplate.TemplateCode = code; }
             Assert.Equal(new[] { "施工组织设计", "项目管理机构" }, new DB_PingBiao_PFD().Select("ClientGuid='" + page.ClientGuid + "' order by XH").Cast<DataRowView>().Select(r => r["PFDName"].ToString()));
             Assert.Equal(new[] { "投标报价超过最高投标限价" }, new DB_PingBiao_ZB_FBTK().Select("ClientGuid='" + page.ClientGuid + "'").Cast<DataRowView>().Select(r => r["FeiBiaoReason"].ToString()));
+        }
+
+        [Fact]
+        public void EvaluationChapterOpensTheVariantsPageWithTheSavedWeights()
+        {
+            new DB_PingBiao_Parameter().Add(new PingBiao_Parameter { ClientGuid = GlobalCache.Instance.CurBiaoDuan.BiaoDuanGuid, PingBiaoBF = "ZHPG", Eco_Heavyweights = 60, Tech_Heavyweights = 30, ZhongHe_Heavyweights = 10, QiTa_Heavyweights = 0 });
+            Form shown = OpenChapter("评标办法");
+            Assert.Equal("BrivoFen.UI.MIREVEX.frmFrame_CanShuSZ", shown.GetType().FullName);
+            Assert.Equal(new[] { "60", "30", "10", "0" }, new[] { "txtEco_Heavyweights", "txtTech_Heavyweights", "txtZhongHe_Heavyweights", "txtQiTa_Heavyweights" }.Select(w => ((TextBox)Field(shown, w)).Text));
         }
 
         [Fact]

@@ -40,13 +40,17 @@ namespace BrivoFen.Bizlogic.AccessDAL
         /// <summary>
         /// The clauses matching the condition as the page lists them, as the one table of a
         /// DataSet: 序号 (the row's key), 废标原因 (the text) and the flags isOriginalFB,
-        /// IsYuWeiFile, BiaoHao; the condition may name the columns either way.
+        /// IsYuWeiFile, BiaoHao; the condition may name the columns either way. A condition with
+        /// its own order (the customer variant's page: "… Order By Row_ID asc") gets the columns
+        /// that page lists: Row_ID, RowGuid, ClientGuid, BiaoDuanGuid, OrderNum, FeiBiaoReason.
         /// </summary>
         public DataSet GetList(string where)
         {
             DataSet ds = new DataSet();
-            ds.Tables.Add(new DBHelper().Query_Table("select Row_ID as 序号, FeiBiaoReason as 废标原因, isOriginalFB, IsYuWeiFile, BiaoHao from PingBiao_ZB_FBTK"
-                + (string.IsNullOrEmpty(where) ? "" : " where " + where) + " order by Row_ID"));
+            bool ordered = (where ?? "").IndexOf("order by", StringComparison.OrdinalIgnoreCase) >= 0;
+            ds.Tables.Add(new DBHelper().Query_Table((ordered ? "select Row_ID, RowGuid, ClientGuid, BiaoDuanGuid, OrderNum, FeiBiaoReason from PingBiao_ZB_FBTK"
+                : "select Row_ID as 序号, FeiBiaoReason as 废标原因, isOriginalFB, IsYuWeiFile, BiaoHao from PingBiao_ZB_FBTK")
+                + (string.IsNullOrEmpty(where) ? "" : " where " + where) + (ordered ? "" : " order by Row_ID")));
             return ds;
         }
 
