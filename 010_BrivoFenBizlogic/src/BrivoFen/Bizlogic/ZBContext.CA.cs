@@ -34,12 +34,7 @@ namespace BrivoFen.Bizlogic
         {
             get
             {
-                if (caContext == null)
-                {
-                    Type ext = GetExtType(typeof(ZBCABase));
-                    caContext = ext == null ? new ZBCABase() : (ZBCABase)Activator.CreateInstance(ext);
-                }
-                return caContext;
+                return caContext ?? (caContext = NewExt<ZBCABase>());
             }
         }
     }

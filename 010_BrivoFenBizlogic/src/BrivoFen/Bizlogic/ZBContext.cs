@@ -108,10 +108,11 @@ namespace BrivoFen.Bizlogic
             return GetExtType(t => string.Equals(t.Name, name, StringComparison.OrdinalIgnoreCase));
         }
 
-        /// <summary>The first loaded class other than baseType that derives from it, such as a UI plug-in's replacement; null when none.</summary>
-        public Type GetExtType(Type baseType)
+        /// <summary>A new T, of the first loaded class that derives from it (such as a UI plug-in's replacement) when there is one.</summary>
+        public T NewExt<T>() where T : new()
         {
-            return GetExtType(t => t != baseType && baseType.IsAssignableFrom(t) && !t.IsAbstract);
+            Type ext = GetExtType(t => t != typeof(T) && typeof(T).IsAssignableFrom(t) && !t.IsAbstract);
+            return ext == null ? new T() : (T)Activator.CreateInstance(ext);
         }
 
         private static Type GetExtType(Func<Type, bool> match)

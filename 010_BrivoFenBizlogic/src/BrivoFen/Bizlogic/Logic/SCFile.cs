@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 
@@ -12,15 +11,7 @@ namespace BrivoFen.Bizlogic.Logic
         /// <summary>The variant's SCFile when a UI plug-in brings a subclass, else this one.</summary>
         public static SCFile Instance
         {
-            get
-            {
-                if (instance == null)
-                {
-                    Type ext = ZBContext.Instance.GetExtType(typeof(SCFile));
-                    instance = ext == null ? new SCFile() : (SCFile)Activator.CreateInstance(ext);
-                }
-                return instance;
-            }
+            get { return instance ?? (instance = ZBContext.Instance.NewExt<SCFile>()); }
         }
 
         /// <summary>
