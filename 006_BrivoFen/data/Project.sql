@@ -11,7 +11,12 @@ CREATE TABLE ZBGL_BiaoDuanInfo (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, RowGui
   UseZBTempCode TEXT, FileVersionGuid TEXT, FileVersionName TEXT, CreateDate DATETIME, ToolVersion TEXT,
   ZhiJinSource TEXT, ZBDLContact TEXT, ZBDetail TEXT, JianSheAddress TEXT, BDSecondType TEXT,
   ZhaoBiaoFangShi TEXT, TouZiGuSuan TEXT, KaiGongDate TEXT, JunGongDate TEXT, JianSheDiDian TEXT,
-  ZBNoticeGuid TEXT, LastGenDate DATETIME, LastGenSavePath TEXT, BDLastGenDate DATETIME, BDLastGenSavePath TEXT);
+  ZBNoticeGuid TEXT, LastGenDate TEXT, LastGenSavePath TEXT, BDLastGenDate DATETIME, BDLastGenSavePath TEXT);
+-- The section under the name the customer variant's SQL (004) gives it; its last-save record is written through it
+-- (the date as the culture's text: LastGenDate is TEXT, which the section's model reads either way).
+CREATE VIEW BiaoDuanInfo AS SELECT * FROM ZBGL_BiaoDuanInfo;
+CREATE TRIGGER BiaoDuanInfo_Update INSTEAD OF UPDATE ON BiaoDuanInfo BEGIN
+  UPDATE ZBGL_BiaoDuanInfo SET LastGenDate = NEW.LastGenDate, LastGenSavePath = NEW.LastGenSavePath WHERE Row_ID = OLD.Row_ID; END;
 CREATE TABLE ZBGL_BaseInfo (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, BdLXName TEXT);
 CREATE TABLE dg0_ZBGL_BiaoDuanInfoEx (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, ExName TEXT, ExValue TEXT,
   ExType TEXT, ExRemark TEXT);

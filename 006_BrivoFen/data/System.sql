@@ -67,5 +67,7 @@ INSERT INTO Frame_Config (ConfigName, ConfigValue) VALUES
 -- of the CA key, 009): the final-file and ceiling-price pages show their seal columns. (Left
 -- empty, the pages hide those columns at every cell paint, which under Mono paints again
 -- without end.)
+-- The customer variant's final files are named <section no>.<SoftWareAreaPrefix>ZF (a clarification's CF).
+INSERT INTO Frame_Config (ConfigName, ConfigValue) VALUES ('SoftWareAreaPrefix', 'BF');
 -- The area whose bill schema the bill page checks with (清单电子章存放地市: XSD/<area>/<清单版本>/ of AlvorioXSDCheck).
 INSERT INTO Frame_Config (ConfigName, ConfigValue) VALUES ('清单电子章存放地市', '370200');

@@ -138,7 +138,7 @@ namespace BrivoFen.UI.MIREVEX
             //查询Word正文出来
             if (WordContent == null && GlobalCache.Instance.CurTemplate.FanBenType == "0")
             {
-                string sType = cFileType.ToString() == "招标文件" ? GlobalParams.SF_招标Word正文 : GlobalParams.SF_答疑Word正文;
+                string sType = cFileType == FileType.ZBDocument ? GlobalParams.SF_招标Word正文 : GlobalParams.SF_答疑Word正文;
                 WordContent = db.GetContentByClientGuidClientType(ClientGuid, sType);
             }
 
@@ -232,7 +232,7 @@ namespace BrivoFen.UI.MIREVEX
                         // Clarification documents also carry the content stored under the previous
                         // section guid, so the plug-in can work with both the old and the new
                         // version.
-                        if (cFileType.ToString() == "答疑文件")
+                        if (cFileType == FileType.DYDocument)
                         {
                             rNew1["OldContent"] = db.GetContentByClientGuidClientType(OldClientGuid, Convert.ToString(ScanFileInfoDrv["FileCode"]));
                         }
@@ -252,7 +252,7 @@ namespace BrivoFen.UI.MIREVEX
                                 rNew1["Content"] = bft;
                             }
 
-                            if (cFileType.ToString() == "答疑文件")
+                            if (cFileType == FileType.DYDocument)
                             {
                                 rNew1["OldContent"] = db.GetContentByClientGuidClientType(OldClientGuid, Convert.ToString(ScanFileInfoDrv["FileCode"]));
                             }
@@ -531,9 +531,9 @@ namespace BrivoFen.UI.MIREVEX
             m.AttachGuid = m.RowGuid;
             m.AttachLength = (int)new FileInfo(Path.Combine(wordPath,"招标文件正文.doc")).Length;
             m.Content = bt;
-            m.ClientType = cFileType.ToString() == "招标文件" ? GlobalParams.SF_招标Word正文 : GlobalParams.SF_答疑Word正文;
+            m.ClientType = cFileType == FileType.ZBDocument ? GlobalParams.SF_招标Word正文 : GlobalParams.SF_答疑Word正文;
             m.ClientGuid = ClientGuid;
-            if (cFileType.ToString() == "招标文件")
+            if (cFileType == FileType.ZBDocument)
             {
                 m.AttachFileName = GlobalParams.FN_招标文件正文Word;
             }
@@ -545,13 +545,13 @@ namespace BrivoFen.UI.MIREVEX
 
             // One attachment per ClientGuid and ClientType: it is inserted the first time and
             // updated in place afterwards.
-            if (!db1.Exists(" and ClientGuid='" + ClientGuid + "' and ClientType='" + (cFileType.ToString() == "招标文件" ? GlobalParams.SF_招标Word正文 : GlobalParams.SF_答疑Word正文) + "'"))
+            if (!db1.Exists(" and ClientGuid='" + ClientGuid + "' and ClientType='" + (cFileType == FileType.ZBDocument ? GlobalParams.SF_招标Word正文 : GlobalParams.SF_答疑Word正文) + "'"))
             {
                 db1.Add(m);
             }
             else
             {
-                db1.Update(m, " and ClientGuid='" + ClientGuid + "' and ClientType='" + (cFileType.ToString() == "招标文件" ? GlobalParams.SF_招标Word正文 : GlobalParams.SF_答疑Word正文) + "'");
+                db1.Update(m, " and ClientGuid='" + ClientGuid + "' and ClientType='" + (cFileType == FileType.ZBDocument ? GlobalParams.SF_招标Word正文 : GlobalParams.SF_答疑Word正文) + "'");
             }
 
             #endregion
@@ -585,19 +585,19 @@ namespace BrivoFen.UI.MIREVEX
             m1.AttachGuid = m1.RowGuid;
             m1.AttachLength = (int)new FileInfo(Path.Combine(wordPath,"招标文件正文.pdf")).Length;
             m1.Content = bt1;
-            m1.ClientType = cFileType.ToString() == "招标文件" ? GlobalParams.SF_招标正文 : GlobalParams.SF_答疑正文;
+            m1.ClientType = cFileType == FileType.ZBDocument ? GlobalParams.SF_招标正文 : GlobalParams.SF_答疑正文;
             m1.ClientGuid = ClientGuid;
             m1.AttachFileName = GlobalParams.FN_招标文件正文PDF;
             DB_ZHGL_AttachInfo_YeWu db3 = new DB_ZHGL_AttachInfo_YeWu();
 
             // Same single-record upsert as the Word body, keyed by the PDF client type.
-            if (!db3.Exists(" and ClientGuid='" + ClientGuid + "' and ClientType='" + (cFileType.ToString() == "招标文件" ? GlobalParams.SF_招标正文 : GlobalParams.SF_答疑正文) + "'"))
+            if (!db3.Exists(" and ClientGuid='" + ClientGuid + "' and ClientType='" + (cFileType == FileType.ZBDocument ? GlobalParams.SF_招标正文 : GlobalParams.SF_答疑正文) + "'"))
             {
                 db3.Add(m1);
             }
             else
             {
-                db3.Update(m1, " and ClientGuid='" + ClientGuid + "' and ClientType='" + (cFileType.ToString() == "招标文件" ? GlobalParams.SF_招标正文 : GlobalParams.SF_答疑正文) + "'");
+                db3.Update(m1, " and ClientGuid='" + ClientGuid + "' and ClientType='" + (cFileType == FileType.ZBDocument ? GlobalParams.SF_招标正文 : GlobalParams.SF_答疑正文) + "'");
             }
 
             #endregion

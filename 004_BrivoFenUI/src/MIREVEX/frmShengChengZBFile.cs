@@ -76,7 +76,7 @@ namespace BrivoFen.UI.MIREVEX
                 }
             }
 
-            if (cFileType == FileType.答疑文件)//答疑文件时的按钮背景图改变
+            if (cFileType == FileType.DYDocument)//答疑文件时的按钮背景图改变
             {
                 btnCreate.BackgroundImage = (Image)rm.GetObject("ShengChendy");
                 btnPrint.BackgroundImage = (Image)rm.GetObject("Printdy");
@@ -92,7 +92,7 @@ namespace BrivoFen.UI.MIREVEX
 
                 #region 添加辅助功能，依据当前模板的版段选择器等等信息，判断这个模板对应的数据库中的数据，是否已经添加过二维码信息，
 
-                if (cFileType.ToString() == "招标文件")
+                if (cFileType == FileType.ZBDocument)
                 {
                     // Only the ClientType filter decides whether to skip. Row_ID ordering and the
                     // RowGuid and IsQianZhang columns have no effect on that check.
@@ -110,7 +110,7 @@ namespace BrivoFen.UI.MIREVEX
 
                     }
                 }
-                else if (cFileType.ToString() == "答疑文件")
+                else if (cFileType == FileType.DYDocument)
                 {
                     DataView db_Table = new DBHelper().Query_Table("SELECT RowGuid,IsQianZhang,ClientType FROM ZHGL_AttachInfo_YeWu WHERE  ClientGuid='" + SqlText(this.ClientGuid) + "' Order By Row_ID desc").DefaultView;
      
@@ -203,7 +203,7 @@ namespace BrivoFen.UI.MIREVEX
                     btnCreate.BackgroundImage = (Image)rm.GetObject("ShengChenZB");
                     btnPrint.BackgroundImage = (Image)rm.GetObject("PrintZB");
             }
-            if (this.cFileType == FileType.答疑文件)//答疑文件时的按钮背景图改变
+            if (this.cFileType == FileType.DYDocument)//答疑文件时的按钮背景图改变
             {
                 btnCreate.BackgroundImage = (Image)rm.GetObject("ShengChendy");
                 btnPrint.BackgroundImage = (Image)rm.GetObject("Printdy");

@@ -20,12 +20,12 @@ namespace BrivoFen.UI.MIREVEX
         {
             // The PDF attachment type depends on whether this form shows the tender document or
             // the Q&A document; the Word copy uses the matching Word type below.
-            string strClientType = this.cFileType.ToString()=="招标文件"?GlobalParams.SF_招标正文:GlobalParams.SF_答疑正文;
+            string strClientType = this.cFileType == FileType.ZBDocument?GlobalParams.SF_招标正文:GlobalParams.SF_答疑正文;
             // Only these two template codes get the automatic Word-to-PDF upload; every other
             // template goes straight to showing whatever PDF is already stored.
             if (GlobalCache.Instance.CurTemplate.TemplateCode == "HRSZZBZGYS" || GlobalCache.Instance.CurTemplate.TemplateCode == "SZZBFB")
             {
-                string strClientType2 = this.cFileType.ToString() == "招标文件" ? GlobalParams.SF_招标Word正文 : GlobalParams.SF_答疑Word正文;
+                string strClientType2 = this.cFileType == FileType.ZBDocument ? GlobalParams.SF_招标Word正文 : GlobalParams.SF_答疑Word正文;
 
                 DataView dv = new DB_ZHGL_AttachInfo_YeWu().Select(this.ClientGuid, strClientType);
                 // The upload runs only when no PDF attachment exists yet or its Content is null,

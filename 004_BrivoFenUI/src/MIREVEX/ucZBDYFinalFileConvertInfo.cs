@@ -53,10 +53,10 @@ namespace BrivoFen.UI.MIREVEX
             DataRow dr = dt.NewRow();
             dr["QianZhang"] = imgqz;
             dr["lkConvert"] = imglkConvert;
-            // The file type is compared by its string name; any other type leaves the row without
+            // Any file type but the tender and the clarification leaves the row without
             // a number or category, and it is still added unless only the bill of quantities is
             // shown.
-            if (cFileType.ToString() == "招标文件")
+            if (cFileType == FileType.ZBDocument)
             {
                 dr["XuHao"] = "1";
                 if (GlobalCache.Instance.CurTemplate.IsZGYS)
@@ -88,7 +88,7 @@ namespace BrivoFen.UI.MIREVEX
                 }
 
             }
-            else if (cFileType.ToString() == "答疑文件")
+            else if (cFileType == FileType.DYDocument)
             {
                 dr["XuHao"] = "1";
                 dr["FileCategory"] = "答疑正文";
@@ -254,14 +254,14 @@ namespace BrivoFen.UI.MIREVEX
 
                 if (e.RowIndex == 0 && dgvConvert.Columns[e.ColumnIndex].Name == "QianZhang")
                 {
-                    dvz = dbAttach.Select(" and ClientGuid='" + EscapeSql(ClientGuid) + "' and ClientType='" + (cFileType.ToString() == "招标文件" ? GlobalParams.SF_招标正文 : GlobalParams.SF_答疑正文) + "' ");
+                    dvz = dbAttach.Select(" and ClientGuid='" + EscapeSql(ClientGuid) + "' and ClientType='" + (cFileType == FileType.ZBDocument ? GlobalParams.SF_招标正文 : GlobalParams.SF_答疑正文) + "' ");
                     if (dvz.Count == 0)
                     {
                         // Template type 0 means the body cannot be converted here, so the user is
                         // sent to the body-text menu instead.
                         if (GlobalCache.Instance.CurTemplate.FanBenType == "0")
                         {
-                            if (cFileType.ToString() == "答疑文件")
+                            if (cFileType == FileType.DYDocument)
                             {
                                 EpMsgBox.ShowInformation("请转到答疑正文菜单导入或者修改！");
                             }
@@ -274,7 +274,7 @@ namespace BrivoFen.UI.MIREVEX
 
                         //答疑正文更新，答疑文件列表可以倒序
                         string oldClientGuid = "";
-                        if (cFileType.ToString() == "答疑文件")
+                        if (cFileType == FileType.DYDocument)
                         {
 
                             // Clarification documents take the preceding one (next lower DyNum) as
@@ -293,8 +293,8 @@ namespace BrivoFen.UI.MIREVEX
                         EpMsgBox.ShowInformation("正文转换成功！");
                     }
 
-                    dvz = dbAttach.Select(" and ClientGuid='" + EscapeSql(ClientGuid) + "' and ClientType='" + (cFileType.ToString() == "招标文件" ? GlobalParams.SF_招标正文 : GlobalParams.SF_答疑正文) + "' ");
-                    using (frmSignature frm = new frmSignature(ClientGuid, cFileType.ToString() == "招标文件" ? GlobalParams.SF_招标正文 : GlobalParams.SF_答疑正文, 7))
+                    dvz = dbAttach.Select(" and ClientGuid='" + EscapeSql(ClientGuid) + "' and ClientType='" + (cFileType == FileType.ZBDocument ? GlobalParams.SF_招标正文 : GlobalParams.SF_答疑正文) + "' ");
+                    using (frmSignature frm = new frmSignature(ClientGuid, cFileType == FileType.ZBDocument ? GlobalParams.SF_招标正文 : GlobalParams.SF_答疑正文, 7))
                     {
                         frm.ShowDialog();
                         frm.CloseOpenPDFFile();
@@ -335,7 +335,7 @@ namespace BrivoFen.UI.MIREVEX
 
                 if (e.RowIndex == 0 && dgvConvert.Columns[e.ColumnIndex].Name == "Download")
                 {
-                    DownloadFile(ClientGuid, cFileType.ToString() == "招标文件" ? GlobalParams.SF_招标正文 : GlobalParams.SF_答疑正文);
+                    DownloadFile(ClientGuid, cFileType == FileType.ZBDocument ? GlobalParams.SF_招标正文 : GlobalParams.SF_答疑正文);
                     return;
                 }
 
@@ -350,7 +350,7 @@ namespace BrivoFen.UI.MIREVEX
                     if (GlobalCache.Instance.CurTemplate.FanBenType != "0")
                     {
                         string oldClientGuid = "";
-                        if (cFileType.ToString() == "答疑文件")
+                        if (cFileType == FileType.DYDocument)
                         {
 
                             oldClientGuid = Convert.ToString(new DBHelper().GetSingle("Select DyGuid from  ZBGL_DyList where DyNum < (Select DyNum from ZBGL_DyList where DyGuid='" + EscapeSql(ClientGuid) + "') order by DyNum desc"));
@@ -373,7 +373,7 @@ namespace BrivoFen.UI.MIREVEX
                     }
                     // For template type 0 nothing is converted; the click only confirms that a
                     // body already exists.
-                    dvz = dbAttach.Select(" and ClientGuid='" + EscapeSql(ClientGuid) + "' and ClientType='" + (cFileType.ToString() == "招标文件" ? GlobalParams.SF_招标正文 : GlobalParams.SF_答疑正文) + "'");
+                    dvz = dbAttach.Select(" and ClientGuid='" + EscapeSql(ClientGuid) + "' and ClientType='" + (cFileType == FileType.ZBDocument ? GlobalParams.SF_招标正文 : GlobalParams.SF_答疑正文) + "'");
                     if (dvz.Count == 0)
                     {
                         EpMsgBox.ShowInformation("请转到招标正文菜单制作或者重新制作招标正文！");

@@ -175,7 +175,7 @@ namespace BrivoFen.UI.MIREVEX
 							}
 						}
 					}
-					if (cFileType.ToString() == "答疑文件")
+					if (cFileType == FileType.DYDocument)
 					{
 						dataView3.RowFilter = "ClientType='" + GlobalParams.SF_答疑说明文件 + "' ";
 						// Under CheckFB a missing clarification note is a hard stop. Otherwise the
@@ -226,11 +226,11 @@ namespace BrivoFen.UI.MIREVEX
 				Application.DoEvents();
 				GlobalCache.Instance.OnProcess("导出文件", 60);
 				SCFile.Instance.DownloadAllFile(cFileType, text, ClientGuid);
-				if (cFileType.ToString() == "招标文件")
+				if (cFileType == FileType.ZBDocument)
 				{
 					SCFile.Instance.DownloadFile(text, ClientGuid, GlobalParams.SF_招标Word正文);
 				}
-				else if (cFileType.ToString() == "答疑文件")
+				else if (cFileType == FileType.DYDocument)
 				{
 					SCFile.Instance.DownloadFile(text, ClientGuid, GlobalParams.SF_答疑Word正文);
 				}
@@ -253,7 +253,7 @@ namespace BrivoFen.UI.MIREVEX
 				zHGL_AttachInfo_YeWu.RowGuid = Guid.NewGuid().ToString();
 				zHGL_AttachInfo_YeWu.AttachGuid = zHGL_AttachInfo_YeWu.RowGuid;
 				zHGL_AttachInfo_YeWu.UploadDateTime = DateTime.Now.ToString();
-				zHGL_AttachInfo_YeWu.ClientType = ((cFileType.ToString() == "招标文件") ? GlobalParams.SF_招标文件 : GlobalParams.SF_补充招标文件);
+				zHGL_AttachInfo_YeWu.ClientType = ((cFileType == FileType.ZBDocument) ? GlobalParams.SF_招标文件 : GlobalParams.SF_补充招标文件);
 				string text4 = Application.StartupPath + "\\标书备份\\" + GlobalCache.Instance.CurBiaoDuan.BiaoDuanNo;
 				if (!Directory.Exists(text4))
 				{
@@ -458,7 +458,7 @@ namespace BrivoFen.UI.MIREVEX
 			{
 				DB_ZHGL_AttachInfo_YeWu dB_ZHGL_AttachInfo_YeWu = new DB_ZHGL_AttachInfo_YeWu();
 				DataView dataView = new DataView();
-				dataView = dB_ZHGL_AttachInfo_YeWu.Select(" and ClientGuid='" + ClientGuid + "' and ClientType='" + ((ClienType.ToString() == "招标文件") ? GlobalParams.SF_招标文件 : GlobalParams.SF_补充招标文件) + "' order by UploadDateTime desc  ");
+				dataView = dB_ZHGL_AttachInfo_YeWu.Select(" and ClientGuid='" + ClientGuid + "' and ClientType='" + ((ClienType == FileType.ZBDocument) ? GlobalParams.SF_招标文件 : GlobalParams.SF_补充招标文件) + "' order by UploadDateTime desc  ");
 				if (dataView.Count > 0)
 				{
 					SaveFileDialog saveFileDialog2 = new SaveFileDialog();
@@ -514,7 +514,7 @@ namespace BrivoFen.UI.MIREVEX
 		{
 			string text = ComFunction.ReplaceFileName(GlobalCache.Instance.CurBiaoDuan.BiaoDuanNo);
 			string text2 = "." + Frame_Config.GetConfigValueFromDB("SoftWareAreaPrefix").ToUpper() + "ZF";
-			if (cFileType.ToString() == "答疑文件")
+			if (cFileType == FileType.DYDocument)
 			{
 				text2 = text2.ToUpper().Replace("ZF", "CF");
 			}
@@ -526,7 +526,7 @@ namespace BrivoFen.UI.MIREVEX
 			}
 			if (GlobalCache.Instance.CurTemplate.IsZGYS)
 			{
-				if (cFileType.ToString() == "答疑文件")
+				if (cFileType == FileType.DYDocument)
 				{
 					text2 = text2.Replace("CF", "CS");
 				}

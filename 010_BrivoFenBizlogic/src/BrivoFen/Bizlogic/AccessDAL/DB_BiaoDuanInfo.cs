@@ -34,6 +34,7 @@ namespace BrivoFen.Bizlogic.AccessDAL
                 else
                     field.SetValue(model, value.ToString());
             }
+            model.Row_ID = Convert.ToInt32(row["Row_ID"]);
             return model;
         }
 

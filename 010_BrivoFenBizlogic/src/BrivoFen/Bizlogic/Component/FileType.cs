@@ -14,9 +14,8 @@ namespace BrivoFen.Bizlogic.Component
         BYDocument = 5,
         工程量清单 = 6,
         发改委格式 = 7,
-        /// <summary>The customer variant's (004) ceiling-price and bid files. (Its other names of the tender and the
-        /// clarification point at ZBDocument and DYDocument: a second name of a value would make Mono's ToString
-        /// give either, and the pages compare kinds by name.)</summary>
+        /// <summary>The customer variant's (004) ceiling-price and bid files. (No value has a second name: Mono's
+        /// ToString would give either, and the pages compare kinds by name.)</summary>
         ZhGFFile = 8,
         TBFile = 9,
         ZB = 20,

@@ -11,7 +11,7 @@ namespace BrivoFen.Bizlogic.Model
         public DateTime? BDLastGenDate;
         public string BDLastGenSavePath = "";
         /// <summary>The row's number, by which the variant's final-file page writes the saved path (a property:
-        /// DB_BiaoDuanInfo reads and writes the fields only, and the database numbers the row itself).</summary>
+        /// DB_BiaoDuanInfo writes the fields only, and the database numbers the row itself).</summary>
         public int Row_ID { get; set; }
     }
 }

@@ -257,7 +257,7 @@ namespace BrivoFen.Bizlogic.Logic.SZ
                     Bizlogic.Logic.SCFile.Instance.DownloadMutilFile2Zip(OpPath, ClientGuid, GlobalParams.SF_清单文件);
                 }
             }
-            else if (cFileType.ToString() == FileType.答疑文件.ToString())
+            else if (cFileType.ToString() == FileType.DYDocument.ToString())
             {
                 ClientTypeStr = Bizlogic.Logic.SCFile.Instance.DownloadFile(OpPath, ClientGuid, GlobalParams.SF_答疑正文);
                 Bizlogic.Logic.SCFile.Instance.DownloadFile(OpPath, ClientGuid, GlobalParams.SF_答疑说明文件);
@@ -461,7 +461,7 @@ namespace BrivoFen.Bizlogic.Logic.SZ
             {
                 createTBFileParams["FileType"] = "21";
             }
-            else if (cFileType == FileType.答疑文件)
+            else if (cFileType == FileType.DYDocument)
             {
                 createTBFileParams["FileType"] = "31";
             }
@@ -488,7 +488,7 @@ namespace BrivoFen.Bizlogic.Logic.SZ
 
 
                 ClsEnum.文件类型 fileType = ClsEnum.文件类型.招标文件;
-                if (cFileType == FileType.答疑文件)
+                if (cFileType == FileType.DYDocument)
                 {
                     fileType = ClsEnum.文件类型.答疑文件;
                 }
