@@ -89,12 +89,7 @@ namespace Suite.Tests.BrivoFen
             Control step = Step(OpenChapter("生成招标文件"), "btnSignature");
             var grid = (DataGridView)Field(step, "dgvConvert");
             Assert.Equal(new object[] { "招标正文", "有", "无" }, new[] { "FileCategory", "IsConverted", "IsQianZhang" }.Select(c => grid.Rows[0].Cells[c].Value));
-            var shown = Drive(() => Call(step, "dgvConvert_CellContentClick", grid, new DataGridViewCellEventArgs(grid.Columns["QianZhang"].Index, 0)), f =>
-            {
-                ((ToolStrip)((FileShowCtl)Field(f, "pdfMain")).Controls["sealBar"]).Items["btnSign"].PerformClick();
-                f.Close();
-            });
-            Assert.Equal(new[] { "[frmSignature]" }, shown);
+            Assert.Equal(new[] { "[frmSignature]" }, Seal(step, 0));
             using (var pdf = UglyToad.PdfPig.PdfDocument.Open(db().GetContentByClientGuidClientType(Guid0, GlobalParams.SF_招标正文)))
                 Assert.Single(pdf.GetPage(1).GetImages());
             Assert.Equal("有", grid.Rows[0].Cells["IsQianZhang"].Value);
@@ -128,11 +123,7 @@ namespace Suite.Tests.BrivoFen
             var method = (BaseForm)ControlMethod.GetFormFromHash("frmFrame_CanShuSZ");
             method.ClientGuid = Guid0;
             Drive(() => Call(method, "SavePBBF", Guid0, FileType.ZBDocument, "ZHPG"), f => { });
-            Form bill = OpenChapter("工程量清单");
-            string xml = Write("教学楼清单.xml", string.Format(BillAndDocumentTests.Bill, "1200", "010101003001"));
-            Drive(() => Call(bill, "ImportQingDan"), f => Answer(f, xml));
-            Drive(() => Call(bill, "GenFinalQingDan"), f => { });
-            new BSTool().FileToDB(Pdf("正文.pdf", "第一章 招标公告"), GlobalParams.SF_招标正文, Guid0, ".pdf", Guid.NewGuid().ToString(), "招标正文.pdf", false);
+            ImportBillAndBody();
         }
 
         /// <summary>The checklist's row of the check, its colours set.</summary>
@@ -141,13 +132,6 @@ namespace Suite.Tests.BrivoFen
             Control list = ((Control)Field(page, "panelInfo")).Controls[0];
             Call(list, "SetCssAndLayout");
             return ((DataGridView)Field(list, "dgvFileCheck")).Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == check);
-        }
-
-        /// <summary>Clicks the page's step button and returns the step it shows.</summary>
-        static Control Step(Form page, string button)
-        {
-            Call(page, button + "_Click", Field(page, button), EventArgs.Empty);
-            return ((Control)Field(page, "panelInfo")).Controls[0];
         }
 
         /// <summary>

@@ -127,6 +127,34 @@ namespace Suite.Tests.BrivoFen
             return seen;
         }
 
+        /// <summary>The project's bill (imported on its chapter, with its PDF) and the body's PDF.</summary>
+        protected void ImportBillAndBody()
+        {
+            Form bill = OpenChapter("工程量清单");
+            string xml = Write("教学楼清单.xml", string.Format(BillAndDocumentTests.Bill, "1200", "010101003001"));
+            Drive(() => Call(bill, "ImportQingDan"), f => Answer(f, xml));
+            Drive(() => Call(bill, "GenFinalQingDan"), f => { });
+            new BSTool().FileToDB(Pdf("正文.pdf", "第一章 招标公告"), GlobalParams.SF_招标正文, GlobalCache.Instance.CurBiaoDuan.BiaoDuanGuid, ".pdf", Guid.NewGuid().ToString(), "招标正文.pdf", false);
+        }
+
+        /// <summary>Clicks the page's step button and returns the step it shows.</summary>
+        protected static Control Step(Form page, string button)
+        {
+            Call(page, button + "_Click", Field(page, button), EventArgs.Empty);
+            return ((Control)Field(page, "panelInfo")).Controls[0];
+        }
+
+        /// <summary>Seals the PDF of the convert step's row in frmSignature; returns what was shown.</summary>
+        protected static List<string> Seal(Control step, int row)
+        {
+            var grid = (DataGridView)Field(step, "dgvConvert");
+            return Drive(() => Call(step, "dgvConvert_CellContentClick", grid, new DataGridViewCellEventArgs(grid.Columns["QianZhang"].Index, row)), f =>
+            {
+                ((ToolStrip)((FileShowCtl)Field(f, "pdfMain")).Controls["sealBar"]).Items["btnSign"].PerformClick();
+                f.Close();
+            });
+        }
+
         /// <summary>A text file of the test's folder.</summary>
         protected string Write(string name, string text)
         {

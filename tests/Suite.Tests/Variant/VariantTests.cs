@@ -212,24 +212,13 @@ namespace Suite.Tests.Variant
             new DB_PingBiao_Parameter().Add(new PingBiao_Parameter { ClientGuid = guid, PingBiaoBF = "ZHPG" });
             // The technical scoring points total 100, as the variant's create step requires.
             new DBHelper().ExecuteSql("insert into PingBiao_PFD (ClientGuid, XH, D1Max, PFDType, PingFenMethod) values (@p0, '1', '60', 2, '0'), (@p0, '2', '40', 2, '0')", guid);
-            Form bill = OpenChapter("工程量清单");
-            string xml = Write("清单.xml", string.Format(BillAndDocumentTests.Bill, "1200", "010101003001"));
-            Drive(() => Call(bill, "ImportQingDan"), f => Answer(f, xml));
-            Drive(() => Call(bill, "GenFinalQingDan"), f => { });
-            new BSTool().FileToDB(Pdf("正文.pdf", "第一章 招标公告"), GlobalParams.SF_招标正文, guid, ".pdf", Guid.NewGuid().ToString(), "招标正文.pdf", false);
+            ImportBillAndBody();
             Form page = OpenChapter("生成招标文件");
-            Call(page, "btnSignature_Click", Field(page, "btnSignature"), EventArgs.Empty);
-            Control convert = ((Control)Field(page, "panelInfo")).Controls[0];
-            var grid = (DataGridView)Field(convert, "dgvConvert");
-            foreach (int row in new[] { 0, 1 })
-                Drive(() => Call(convert, "dgvConvert_CellContentClick", grid, new DataGridViewCellEventArgs(grid.Columns["QianZhang"].Index, row)), f =>
-                {
-                    ((ToolStrip)((FileShowCtl)Field(f, "pdfMain")).Controls["sealBar"]).Items["btnSign"].PerformClick();
-                    f.Close();
-                });
-            Assert.Equal(new[] { "招标正文:是", "工程量清单:是" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["FileCategory"].Value + ":" + r.Cells["IsQianZhang"].Value));
-            Call(page, "btnCreate_Click", Field(page, "btnCreate"), EventArgs.Empty);
-            Control create = ((Control)Field(page, "panelInfo")).Controls[0];
+            Control convert = Step(page, "btnSignature");
+            Seal(convert, 0);
+            Seal(convert, 1);
+            Assert.Equal(new[] { "招标正文:是", "工程量清单:是" }, ((DataGridView)Field(convert, "dgvConvert")).Rows.Cast<DataGridViewRow>().Select(r => r.Cells["FileCategory"].Value + ":" + r.Cells["IsQianZhang"].Value));
+            Control create = Step(page, "btnCreate");
             ((CheckBox)Field(create, "ckbCheckBS")).Checked = false;
             string saved = Path.Combine(dir, "招标文件.BFZF");
             Assert.Equal(new[] { "[DialogForm]", "生成招标文件成功！" }, Drive(() => Call(create, "btnFinalCreate_Click", null, EventArgs.Empty), f => Answer(f, saved), DialogResult.Yes));
