@@ -276,15 +276,6 @@ namespace TorveRex.UI.NewProject
                 // The file is split only after the lot index is set, because the index chooses
                 // which lot is separated.
                 nFormFile.SeparateZBFile();
-
-                // The progress handlers are subscribed only after the file has parsed and a lot is
-                // chosen, so an early return above leaves nothing attached. CreateFinish removes
-                // them again once the project is built.
-                TBContext.InitProcessBar += new TBContext.ProcessHandler(TBContext_InitProcessBar);
-                TBContext.DoProcess += new TBContext.ProcessHandler(TBContext_DoProcess);
-                // This resets the shared progress range to 0–100 before the build starts
-                // reporting.
-                TBContext.FireInitProcessBar("新建工程", 0, 100, TorveRex.Bizlogic.ProcessEventArgs.SowType.Process, false);
             }
             catch (Exception ex)
             {
@@ -344,6 +335,15 @@ namespace TorveRex.UI.NewProject
             {
                 TBContext.ZbFilePathName = tbProjectNew.FileName;
             }
+
+            // The progress handlers are subscribed only after every check above has passed, so an
+            // early return leaves nothing attached. CreateFinish removes them again once the
+            // project is built, DoCreateProject when the build fails.
+            TBContext.InitProcessBar += new TBContext.ProcessHandler(TBContext_InitProcessBar);
+            TBContext.DoProcess += new TBContext.ProcessHandler(TBContext_DoProcess);
+            // This resets the shared progress range to 0–100 before the build starts
+            // reporting.
+            TBContext.FireInitProcessBar("新建工程", 0, 100, TorveRex.Bizlogic.ProcessEventArgs.SowType.Process, false);
 
             thd = new Thread(new ParameterizedThreadStart(this.DoCreateProject));
             // The worker thread is STA because it reaches CreateFinish, which shows dialogs and
@@ -419,6 +419,8 @@ namespace TorveRex.UI.NewProject
             }
             catch (Exception ex)
             {
+                TBContext.InitProcessBar -= new TBContext.ProcessHandler(TBContext_InitProcessBar);
+                TBContext.DoProcess -= new TBContext.ProcessHandler(TBContext_DoProcess);
                 GetButtonState(true);
                 Golobal.Log.Error("新建工程失败", ex);
                 TBContext.ProjectFilePathName = "";

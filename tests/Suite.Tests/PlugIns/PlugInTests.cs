@@ -140,7 +140,7 @@ namespace Suite.Tests.PlugIns
         }
 
         [Fact]
-        public void NewProject_TenderFileBelowVersion2_IsRefused()
+        public void NewProject_TenderFileBelowVersion2_IsRefused_ThenAGoodOneIsMade()
         {
             var messages = NewProject(Tender("旧版.ABZF", "V1.5"), out frmNew form);
 
@@ -148,6 +148,12 @@ namespace Suite.Tests.PlugIns
             Assert.False(File.Exists(Path.Combine(dir, "旧版.ABTP")));
             Assert.False(Context.ProjectFileInfo.IsOpen);
             Assert.True(Field<EpButton>(form, "btnNew").Visible);
+
+            // The dialog cancelled and closed, then 新建工程 again with a good tender.
+            Field<EpButton>(form, "btnCancel").PerformClick();
+            form.Close();
+            Assert.Empty(NewProject(Tender("城东道路.ABZF"), out _));
+            Assert.True(File.Exists(Path.Combine(dir, "城东道路.ABTP")));
         }
 
         [Fact]

@@ -158,7 +158,9 @@ namespace Suite.Tests.Variant
             Call(page, "GetC2PContractTemplate");
             Assert.Equal(new[] { "[frmContractList]" }, Drive(() => Call(page, "DownloadC2PContractTemplate"), f =>
             {
-                ((ListBox)Field(f, "list")).SelectedIndex = 0;
+                var names = (ListBox)Field(f, "list");
+                Assert.Equal("施工总承包合同", names.GetItemText(names.Items[0]));
+                names.SelectedIndex = 0;
                 OK(f);
             }));
             Assert.Equal(new[] { "合同专用条款.txt", "施工总承包合同.zip" }, new DB_ZHGL_AttachInfo_YeWu().Select(page.ClientGuid, "招标其他文件").Cast<DataRowView>().Select(r => r["AttachFileName"].ToString()).OrderBy(n => n));

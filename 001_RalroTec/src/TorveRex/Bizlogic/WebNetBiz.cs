@@ -10,10 +10,10 @@ using System.Text;
 using System.IO;
 using AlvorioCaDotNet.TBFile;
 using System.Reflection;
-using AlvorioWeb.ServiceCore;
+using iWebNet;
 using Alvorio.ZTB.WebControls.EpDocShowCtl;
 using Nancy;
-using AlvorioCaDotNet.CABase;
+using AlvorioCaDotNet;
 using System.Threading;
 
 namespace TorveRex.Bizlogic
@@ -53,16 +53,16 @@ namespace TorveRex.Bizlogic
         {
             switch (loglevel)
             {
-                case CABase.LogLevel.Debug:
+                case CABase.LogLevel.DEBUG:
                     EpCALogger.Debug(info);
                     break;
-                case CABase.LogLevel.Info:
+                case CABase.LogLevel.INFO:
                     EpCALogger.Info(info);
                     break;
-                case CABase.LogLevel.Warn:
+                case CABase.LogLevel.WARN:
                     EpCALogger.Warn(info);
                     break;
-                case CABase.LogLevel.Error:
+                case CABase.LogLevel.ERROR:
                     EpCALogger.Error(info);
                     break;
                 default:
@@ -103,7 +103,7 @@ namespace TorveRex.Bizlogic
             {
                 case "CAType":
                     intCaType = int.Parse(request.body.qrinfo.platformcode);
-                    iWebContext.Instance.Cabase = TBContext.Instance.CAContext.cbase;
+                    iWebContext.Instance.Cabase = AlvoRioCA.GetCAInstance(intCaType);
                     EpCALogger.Info("Change CAType To:" + intCaType.ToString());
                     return;
                 case "CAInit":
@@ -288,8 +288,8 @@ namespace TorveRex.Bizlogic
                 case "CheckTempPwd":
                     try
                     {
-                        int ret1 = AlvoRioCA.EpCertInit(0, "", "");
-                        string strSN1 = AlvoRioCA.GetCertSN();
+                        int ret1 = iWebContext.Instance.Cabase.CertInit(0, "", "");
+                        string strSN1 = iWebContext.Instance.Cabase.GetCertSN();
                         if (String.IsNullOrEmpty(strSN1))
                             request.body.qrinfo.ext["res"] = "1000";
                         

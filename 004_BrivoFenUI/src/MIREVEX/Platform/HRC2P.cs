@@ -90,7 +90,7 @@ namespace BrivoFen.UI.MIREVEX
     /// <summary>A contract template of the platform: its package (downloadUrl) and attachments.</summary>
     public class Content
     {
-        public string templateName;
+        public string templateName { get; set; }
         public string templateNumber;
         public string templateUuid;
         public string downloadUrl;
