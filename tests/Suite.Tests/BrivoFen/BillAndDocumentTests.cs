@@ -60,24 +60,46 @@ namespace Suite.Tests.BrivoFen
         }
 
         [Fact]
-        public void ExcelBillRowIsReadIntoTheProject()
+        public void ExcelBillsAreImportedThroughTheImportButton()
         {
-            var book = new XSSFWorkbook();
-            var sheet = book.CreateSheet("单位工程信息表");
-            string[][] rows = { new[] { "ID", "F_Text" }, new[] { "1", "02" }, new[] { "2", "综合楼安装" }, new[] { "3", "城南小学" } };
-            for (int r = 0; r < rows.Length; r++)
-                for (int c = 0; c < 2; c++)
-                    (sheet.GetRow(r) ?? sheet.CreateRow(r)).CreateCell(c).SetCellValue(rows[r][c]);
-            string file = Path.Combine(dir, "综合楼.xlsx");
-            using (var fs = File.Create(file))
-                book.Write(fs);
+            Func<string, string, string> book = (number, name) =>
+            {
+                var workbook = new XSSFWorkbook();
+                var sheet = workbook.CreateSheet("单位工程信息表");
+                string[][] rows = { new[] { "ID", "F_Text" }, new[] { "1", number }, new[] { "2", name }, new[] { "3", "城南小学" } };
+                for (int r = 0; r < rows.Length; r++)
+                    for (int c = 0; c < 2; c++)
+                        (sheet.GetRow(r) ?? sheet.CreateRow(r)).CreateCell(c).SetCellValue(rows[r][c]);
+                string file = Path.Combine(dir, name + ".xlsx");
+                using (var fs = File.Create(file))
+                    workbook.Write(fs);
+                return "\"" + file + "\"";
+            };
             var page = (BaseForm)ControlMethod.GetFormFromHash("frmUploadMutliFileQD");
             page.ClientGuid = GlobalCache.Instance.CurBiaoDuan.BiaoDuanGuid;
             page.Show();
-            Call(page, "InsertQDFile", (object)new[] { file });
-            Call(page, "InitQDDataGrid");
+            string files = book("02", "综合楼安装") + " " + book("03", "教学楼土建");
+            Assert.Equal(new[] { "[DialogForm]" }, Drive(() => Call(page, "toolBtnOpen_Click", Field(page, "toolBtnOpen"), EventArgs.Empty), f => Answer(f, files)));
             var grid = (DataGridView)Field(page, "dgvList");
-            Assert.Equal(new object[] { "02", "综合楼安装", "城南小学" }, new[] { "单位工程编号", "单位工程名称", "工程名称" }.Select(c => grid.Rows[0].Cells[c].Value));
+            Assert.Equal(new[] { "02:综合楼安装:城南小学", "03:教学楼土建:城南小学" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["单位工程编号"].Value + ":" + r.Cells["单位工程名称"].Value + ":" + r.Cells["工程名称"].Value));
+            // The list paints its rows (the delete column's image among them).
+            grid.DrawToBitmap(new System.Drawing.Bitmap(grid.Width, grid.Height), grid.ClientRectangle);
+            page.Close();
+        }
+
+        [Fact]
+        public void AttachmentOpensSeededFromTheTemplatesDocument()
+        {
+            // The attachment kind ZBFJ_0HTGS: its template document is the template's zhgl_RepateItemData row HTGS.
+            var page = (BaseForm)ControlMethod.GetFormFromHash("frmDocCanEdit");
+            page.ClientGuid = GlobalCache.Instance.CurBiaoDuan.BiaoDuanGuid;
+            page.param = new Dictionary<string, object> { { "EType", "ZBFJ_0HTGS" }, { "Title", "合同条款及格式" } };
+            Drive(() => { page.Show(); Application.DoEvents(); }, f => { });
+            byte[] template = (byte[])GlobalCache.Instance.CurTemplate.dsTemplate.Tables["zhgl_RepateItemData"].Rows[0]["FileContent"];
+            Assert.Equal(template, new DB_ZHGL_AttachInfo_YeWu().GetContentByClientGuidClientType(page.ClientGuid, "ZBFJ_0HTGS"));
+            string export = Path.Combine(dir, "合同条款.doc");
+            Assert.Equal(new[] { "[DialogForm]", "成功导出文档，位置：" + export }, Drive(() => Call(page, "toolBtnExport_Click", null, EventArgs.Empty), f => Answer(f, export)));
+            Assert.Equal(template, File.ReadAllBytes(export));
             page.Close();
         }
 

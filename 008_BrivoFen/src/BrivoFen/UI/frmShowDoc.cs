@@ -4,7 +4,9 @@ namespace BrivoFen.UI
     using BrivoFen.Bizlogic.Component;
     using System;
     using System.ComponentModel;
+    using System.Data;
     using System.Drawing;
+    using System.IO;
     using System.Windows.Forms;
 
     public class frmShowDoc : PopupBaseForm
@@ -20,8 +22,24 @@ namespace BrivoFen.UI
             this.InitializeComponent();
         }
 
+        /// <summary>
+        /// Shows the document (Content, its extension Content_ContentType, "doc" when none) of the
+        /// row Row_ID of TableName, from a copy in the project's Temp folder, as a page shows a stored
+        /// document. A row without a document shows nothing.
+        /// </summary>
         private void frmShowDoc_Load(object sender, EventArgs e)
         {
+            DataTable rows = new DBHelper().Query_Table("select Content, Content_ContentType from " + this.tableName + " where Row_ID=@p0", Convert.ToInt32(this.row_ID));
+            byte[] content = rows.Rows.Count == 0 ? null : rows.Rows[0]["Content"] as byte[];
+            if (content == null)
+            {
+                return;
+            }
+            string type = Convert.ToString(rows.Rows[0]["Content_ContentType"]);
+            string path = Path.Combine(GlobalCache.Instance.CurBiaoDuan.WorkDir, "Temp", Guid.NewGuid().ToString() + "." + (type == "" ? "doc" : type));
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllBytes(path, content);
+            this.baseWord1.ShowFile(path, true);
         }
 
         protected override void Dispose(bool disposing)

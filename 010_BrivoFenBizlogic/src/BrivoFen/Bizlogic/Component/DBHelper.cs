@@ -160,7 +160,7 @@ namespace BrivoFen.Bizlogic.Component
         }
 
         /// <summary>The rows of the query with the values @p0, @p1… bound.</summary>
-        internal DataTable Query_Table(string sql, params object[] args)
+        public DataTable Query_Table(string sql, params object[] args)
         {
             if (IsWorkbook)
                 return QueryWorkbook(sql);

@@ -93,8 +93,7 @@ namespace BrivoFen.Bizlogic.Logic
                 string templateXml = Path.Combine(Template.TemplateFile(info.UseZBTempCode, info.FileVersionGuid), "Template.xml");
                 if (File.Exists(templateXml))
                 {
-                    DataSet template = new DataSet();
-                    template.ReadXml(templateXml);
+                    DataSet template = Template.ReadTables(templateXml);
                     foreach (DataTable table in template.Tables)
                         if (!ds.Tables.Contains(table.TableName))
                             ds.Tables.Add(table.Copy());

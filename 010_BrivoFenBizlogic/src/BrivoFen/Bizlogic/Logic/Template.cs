@@ -47,8 +47,7 @@ namespace BrivoFen.Bizlogic.Logic
                 throw new EpToolException("该模板需要" + toolVersion.InnerText.Trim() + "及以上版本的软件，当前软件版本为" + programVersion + "，请升级软件后再使用。", EpToolException.ExceptionType.User);
 
             new ZipFile().UnZipFile(file + ".jzb", file, "");
-            DataSet ds = new DataSet();
-            ds.ReadXml(Path.Combine(file, "Template.xml"));
+            DataSet ds = ReadTables(Path.Combine(file, "Template.xml"));
             GlobalCache.Instance.CurTemplate.TemplateCode = templateCode;
             GlobalCache.Instance.CurTemplate.TemplateGuid = versionGuid;
             GlobalCache.Instance.CurTemplate.dsTemplate = ds;
@@ -67,6 +66,18 @@ namespace BrivoFen.Bizlogic.Logic
             info.LoadXml(text);
             strVE = info.SelectSingleNode("Template/TemplateVersion").InnerText.Trim();
             return text;
+        }
+
+        /// <summary>
+        /// The version's tables from its Template.xml: the columns an inline schema there types (a
+        /// document's bytes) as it says, the other tables inferred as text.
+        /// </summary>
+        internal static DataSet ReadTables(string templateXml)
+        {
+            DataSet ds = new DataSet();
+            ds.ReadXmlSchema(templateXml);
+            ds.ReadXml(templateXml, XmlReadMode.InferSchema);
+            return ds;
         }
 
         /// <summary>The template version's files without their extension.</summary>
