@@ -186,7 +186,7 @@ namespace BrivoFen.UI.MIREVEX
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 string strFilePath = openFileDialog1.FileName;
-                string[] arrayFile = strFilePath.Split('\\');
+                string[] arrayFile = strFilePath.Split('\\', '/');
                 string FileName = arrayFile[arrayFile.Length - 1];
                 // The node name is the file name without its extension, passed through
                 // ComFunction.ReplaceFileName. For example, C:\a\报价.docx gives 报价 before that

@@ -96,6 +96,30 @@ namespace Suite.Tests.BrivoFen
             Assert.Equal(new[] { "营业执照:False", "安全生产许可证:False", "建造师注册证书:False", "类似项目中标通知书:False" }, names);
         }
 
+        [Fact]
+        public void OtherMaterialIsImportedAndShownInItsViewer()
+        {
+            var page = (frmTBFileNodes)OpenChapter("投标文件格式");
+            var others = ((SplitContainer)Field(page, "scTBNodes")).Panel2.Controls[0];
+            var add = (ToolStripButton)Field(others, "tsbtnAdd");
+            // A material named as one of the template's documents is refused.
+            string taken = Path.Combine(dir, "项目管理机构组成表.docx");
+            File.WriteAllBytes(taken, new byte[] { 0x50, 0x4B, 3, 4 });
+            Assert.Equal(new[] { "[DialogForm]", "文件名称已存在，请修改后重新导入" }, Drive(() => add.PerformClick(), f => Answer(f, taken)));
+
+            string doc = Write("施工机械配备表.docx", "施工机械配备表：塔吊两台");
+            Assert.Equal(new[] { "[DialogForm]", "导入成功" }, Drive(() => add.PerformClick(), f => Answer(f, doc)));
+            var grid = (DataGridView)Field(others, "dgvOtherFile");
+            int row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["NodeName"].Value == "施工机械配备表").Index;
+            // The row is picked (its delete declined), then previewed in frmShowDoc.
+            Drive(() => Call(others, "dgvOtherFile_CellClick", grid, new DataGridViewCellEventArgs(grid.Columns["DelFile"].Index, row)), f => { }, DialogResult.No);
+            Call(others, "UpItem_Click", null, EventArgs.Empty);
+            Form shown = Application.OpenForms.Cast<Form>().Last(f => f is frmShowDoc);
+            string file = ((FileShowCtl)Field(shown, "baseWord1")).FileName;
+            shown.Close();
+            Assert.Equal(File.ReadAllBytes(doc), File.ReadAllBytes(file));
+        }
+
         // The helpers take Form: a page type in a signature would load ZTBBiz.dll when the runner
         // lists the tests, before the form list loads it (two copies of its types under Mono).
 

@@ -175,7 +175,7 @@ namespace BrivoFen.UI
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 FilePathName = openFileDialog1.FileName;
-                var arr = FilePathName.Split('\\');
+                var arr = FilePathName.Split('\\', '/');
                 var fileName = arr[arr.Length - 1];
                 // The extension is cut at the last dot, so "a.b.docx" gives the name "a.b". The
                 // dialog filter ensures that a dot is present.
@@ -241,7 +241,7 @@ namespace BrivoFen.UI
                 // name. A Row_ID greater than 0 means the name is taken.
                 var level1ExMatFile = new DBHelper().GetSingle("select Row_ID from ZBGL_TBFileExMatFile where TBClientGuid = '" + clientGuid + "' and integrity = '1' and ExMatFileContent_ContentType is null and ExMatFileName = '" + name.Replace("'", "''") + "'");
                 int temp1 = 0;
-                int.TryParse(level1ExMatFile.ToString(), out temp1);
+                int.TryParse(Convert.ToString(level1ExMatFile), out temp1);
                 if (temp1 > 0)
                 {
                     //文件名称不能与一级材料相同
