@@ -20,9 +20,10 @@ using static Suite.Tests.BrivoFen.BrivoFenFixture;
 
 namespace Suite.Tests.BrivoFen
 {
-    // The main window's commands (jobs 2, 4, 5, 6 and 14), behind the licence check, on a project
-    // file the test makes: open, save, back up, compress, close, history; clarification rounds and
-    // the addendum; the bid section and its suppliers; help, about, error report, checks, settings.
+    // The main window's commands (jobs 2, 4, 6 and 14), behind the licence check, on a project
+    // file the test makes: open, save, back up, compress, close, history; the bid section and its
+    // suppliers; help, about, error report, checks, settings (rounds and the addendum:
+    // MainWindowTemplateTests).
     public class MainWindowCommandTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "mainwindow-" + Guid.NewGuid().ToString("N"));
@@ -35,7 +36,7 @@ namespace Suite.Tests.BrivoFen
         {
             Directory.CreateDirectory(dir);
             // The chapter pages the test template names, as a UI plug-in.
-            removePages = WriteUiDll(("Pages", "frmZB1", typeof(BaseForm), null), ("Pages", "frmDYPage", typeof(BaseForm), null), ("Pages", "frmBY1", typeof(BaseForm), null));
+            removePages = WriteUiDll(("Pages", "frmZB1", typeof(BaseForm), null));
             GlobalCache.Instance.Params = Frame_Config.InitParam();
             // frmFrame reads the navigation icons and the help beside the program it runs in (the runner).
             foreach (string file in new[] { "0", "1", "2", "3", "4" }.Select(n => "images/MenuZT/" + n + ".png").Concat(new[] { "help/help.pdf" }))
@@ -57,11 +58,11 @@ namespace Suite.Tests.BrivoFen
                 frame.Dispose();
             }
             removePages();
-            // A new round forgets the page shown before it (frmFrame.NewDy), which stays open.
+            // The pages the main window showed stay open.
             Application.OpenForms.OfType<BaseForm>().ToList().ForEach(f => f.Dispose());
             madeBesideRunner.ForEach(File.Delete);
             // The backups the commands made beside the program.
-            foreach (string backups in new[] { "备份文件", "backUp" }.Select(d => Path.Combine(FileOpi.GetCurrentDir(), d)).Where(Directory.Exists))
+            foreach (string backups in new[] { Path.Combine(FileOpi.GetCurrentDir(), "备份文件"), SaveThread.GetBackUpDir() }.Where(Directory.Exists))
                 foreach (string name in projects)
                     Directory.GetFiles(backups, name + "_*").ToList().ForEach(File.Delete);
             Directory.Delete(dir, true);
@@ -84,7 +85,7 @@ namespace Suite.Tests.BrivoFen
             Assert.StartsWith("压缩处理完成。压缩效率：", Run("menu_zipzipfile").Single());
             Run("closedy");
             Assert.False(GlobalCache.Instance.CurBiaoDuan.IsOpenFile());
-            Assert.NotEmpty(Directory.GetFiles(FileOpi.GetCurrentDir() + "/backUp", "道路工程_*.zbp"));
+            Assert.NotEmpty(Directory.GetFiles(SaveThread.GetBackUpDir(), "道路工程_*.zbp"));
 
             // Opened again from the history: the change is in the file.
             Assert.Equal(new[] { "[frmZBHistory]" }, Run("Open_History", f =>
@@ -107,26 +108,6 @@ namespace Suite.Tests.BrivoFen
             string backups = Path.Combine(FileOpi.GetCurrentDir(), "备份文件");
             Assert.Equal(11, Directory.GetFiles(backups, "备份工程_*.zbp").Length);
             Assert.True(File.Exists(Path.Combine(backups, "备份工程_Backup.zbp")));
-        }
-
-        [Fact]
-        public void NewClarificationRoundAndAddendum()
-        {
-            Open(MakeProject("澄清工程", "data.db"));
-            Assert.Equal(new[] { "是否确定新建答疑?" }, Run("xjdy", null, DialogResult.Yes));
-            var dy = (Control)Field(frame, "xPanelDy");
-            Assert.Equal("澄清和修改 (1)", dy.Text);
-            Assert.Equal("第 一 次招标澄清或修改", ((Control)Field(frame, "xpplDy")).Controls[0].Text);
-            Assert.Equal("frmDYPage", ((Control)Field(frame, "panelMain")).Controls[0].Tag.GetType().Name);
-
-            object round = null;
-            Assert.Equal(new[] { "[frmManaDyFile]" }, Run("dyxxgl", f => { round = ((DataGridView)Field(f, "dgvDyFile")).Rows[0].Cells["DyName"].Value; f.DialogResult = DialogResult.Cancel; }));
-            Assert.Equal("（一）文件", round);
-
-            Run("xjbd");
-            Assert.True(((Control)Field(frame, "xPanelBd")).Visible);
-            Assert.Equal(GlobalCache.Instance.CurBiaoDuan.BdClientGuid, new DB_BiaoDuanInfo().GetSingleModel().BdGuid);
-            Assert.Equal(new[] { "当前项目中已经存在补遗文件，不能重复创建。" }, Run("xjbd"));
         }
 
         [Fact]
@@ -212,8 +193,7 @@ namespace Suite.Tests.BrivoFen
 
         /// <summary>
         /// A project file in the test's folder: its database (named dbName) from the shipped schema
-        /// with a bid section and a template of a tender chapter, a clarification chapter and an
-        /// addendum chapter, and one other file.
+        /// with a bid section and a template of one tender chapter, and one other file.
         /// </summary>
         string MakeProject(string name, string dbName)
         {
@@ -229,9 +209,8 @@ namespace Suite.Tests.BrivoFen
 insert into ZBGL_BiaoDuanInfo(RowGuid,BdGuid,ProjectName,BiaoDuanName,UseZBTempCode,FileVersionGuid,FileVersionName,ZBNoticeGuid)
   values('bd-1','','示例工程','一标段','GC','ver-1','示例模板','notice-1');
 insert into dg0_ZBGL_BiaoDuanInfoEx(ExName,ExValue) values('AreaName','cqggzy');
-insert into dg0_ZBGL_TemplatePIndex values('ZB1','01','招标公告','ZB1|Menu=01-01ZB1','2','1'),
-  ('DY1','02','澄清说明','DY1|Menu=01-01DYPage','3','1'), ('DYPage','03','澄清说明','','2','1'), ('BY1','04','补遗说明','BY1|Menu=01-01BY1','5','1');
-insert into dg0_ZBGL_TemplateCIndex values('ZB1','ZB1','招标公告'), ('DYPage','DY1','澄清说明'), ('BY1','BY1','补遗说明');", conn).ExecuteNonQuery();
+insert into dg0_ZBGL_TemplatePIndex values('ZB1','01','招标公告','ZB1|Menu=01-01ZB1','2','1');
+insert into dg0_ZBGL_TemplateCIndex values('ZB1','ZB1','招标公告');", conn).ExecuteNonQuery();
             }
             SQLiteConnection.ClearAllPools();
             File.WriteAllText(Path.Combine(work, "附件.txt"), "附件");

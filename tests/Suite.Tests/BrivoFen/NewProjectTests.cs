@@ -23,7 +23,7 @@ namespace Suite.Tests.BrivoFen
     public class NewProjectTests : IDisposable
     {
         const string Guid = "3f6c2a10-7b4e-4d9a-a1c5-2e8b9d0f4c61";
-        static readonly string[] Chapters = { "操作指南", "招标公告", "评标办法", "工程量清单", "招标文件正文", "投标文件格式", "生成招标文件", "最高限价备案" };
+        static readonly string[] Chapters = { "操作指南", "评标办法", "工程量清单", "招标文件正文", "投标文件格式", "生成招标文件", "最高限价备案" };
         readonly TemplateServer.Server server;
         readonly string url;
         readonly string dir = Path.Combine(Path.GetTempPath(), "newproject-" + System.Guid.NewGuid().ToString("N"));

@@ -28,11 +28,13 @@ namespace Suite.Tests.BrivoFen
         readonly TemplateServer.Server server;
         readonly List<string> madeBesideRunner = new List<string>();
         protected readonly frmFrame frame;
+        readonly string project;
 
         /// <param name="values">The project name and number, the section name and number, the owner and the agent.</param>
         protected TemplateProjectTests(string dirPrefix, params string[] values)
         {
             dir = Path.Combine(Path.GetTempPath(), dirPrefix + Guid.NewGuid().ToString("N"));
+            project = values[0] + values[2];
             Directory.CreateDirectory(dir);
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -72,6 +74,9 @@ namespace Suite.Tests.BrivoFen
         public void Dispose()
         {
             Drive(() => frame.OpenFormByModuleCode("closedy", null), f => { });
+            // The stamped copies the closings left beside the running program (named after the new project or the file).
+            foreach (string copy in Directory.GetFiles(SaveThread.GetBackUpDir()).Where(f => new[] { project + "_", "城南小学_" }.Any(Path.GetFileName(f).StartsWith)))
+                File.Delete(copy);
             // The pages GetFormFromHash keeps are let go, so the next test (or form list) gets new ones.
             ((Dictionary<string, BaseForm>)typeof(ControlMethod).GetField("forms", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
             frame.Hide();
@@ -89,7 +94,7 @@ namespace Suite.Tests.BrivoFen
             {
                 Drive(() => frame.OpenFormByModuleCode("xjdy", null), f => { }, DialogResult.Yes);
             }
-            EpNavListBox list = round ? Descendants(frame).OfType<EpNavListBox>().Last(l => l.Items.Cast<EpListBoxItem>().Any(i => i.Text == name))
+            EpNavListBox list = round ? Descendants(frame).OfType<EpNavListBox>().Last(l => l.Visible && l.Items.Cast<EpListBoxItem>().Any(i => i.Text == name))
                 : (EpNavListBox)Field(frame, "listViewZb");
             list.SelectedItem = list.Items.Cast<EpListBoxItem>().First(i => i.Text == name);
             typeof(frmFrame).GetMethod("lv_SelectedIndexChanged", Any).Invoke(frame, new object[] { list, null });

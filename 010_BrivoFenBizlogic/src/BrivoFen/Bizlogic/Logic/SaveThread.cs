@@ -22,10 +22,10 @@ namespace BrivoFen.Bizlogic.Logic
         /// <summary>The project database's name in the project file and its working folder.</summary>
         public const string ProjectDBName = "data.db";
 
-        /// <summary>The folder of the stamped copies that BackFileList lists.</summary>
+        /// <summary>The folder of the stamped copies: backUp beside the running program, where BackFileList lists them.</summary>
         public static string GetBackUpDir()
         {
-            return Path.Combine(FileOpi.GetCurrentDir(), "backUp");
+            return Path.Combine(System.Windows.Forms.Application.StartupPath, "backUp");
         }
 
         /// <summary>The recently opened project files, oldest first.</summary>
