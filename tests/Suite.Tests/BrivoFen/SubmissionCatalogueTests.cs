@@ -103,8 +103,7 @@ namespace Suite.Tests.BrivoFen
             var others = ((SplitContainer)Field(page, "scTBNodes")).Panel2.Controls[0];
             var add = (ToolStripButton)Field(others, "tsbtnAdd");
             // A material named as one of the template's documents is refused.
-            string taken = Path.Combine(dir, "项目管理机构组成表.docx");
-            File.WriteAllBytes(taken, new byte[] { 0x50, 0x4B, 3, 4 });
+            string taken = Write("项目管理机构组成表.docx", "项目管理机构组成表");
             Assert.Equal(new[] { "[DialogForm]", "文件名称已存在，请修改后重新导入" }, Drive(() => add.PerformClick(), f => Answer(f, taken)));
 
             string doc = Write("施工机械配备表.docx", "施工机械配备表：塔吊两台");

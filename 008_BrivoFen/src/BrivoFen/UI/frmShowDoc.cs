@@ -2,11 +2,11 @@ namespace BrivoFen.UI
 {
     using Alvorio.CtlSkin;
     using BrivoFen.Bizlogic.Component;
+    using BrivoFen.Bizlogic.Logic;
     using System;
     using System.ComponentModel;
     using System.Data;
     using System.Drawing;
-    using System.IO;
     using System.Windows.Forms;
 
     public class frmShowDoc : PopupBaseForm
@@ -36,10 +36,7 @@ namespace BrivoFen.UI
                 return;
             }
             string type = Convert.ToString(rows.Rows[0]["Content_ContentType"]);
-            string path = Path.Combine(GlobalCache.Instance.CurBiaoDuan.WorkDir, "Temp", Guid.NewGuid().ToString() + "." + (type == "" ? "doc" : type));
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllBytes(path, content);
-            this.baseWord1.ShowFile(path, true);
+            PDFOper.ShowStoredFile(content, Guid.NewGuid().ToString() + "." + (type == "" ? "doc" : type), this.baseWord1);
         }
 
         protected override void Dispose(bool disposing)

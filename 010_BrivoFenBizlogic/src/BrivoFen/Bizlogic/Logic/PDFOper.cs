@@ -24,11 +24,20 @@ namespace BrivoFen.Bizlogic.Logic
                 basePdf.CloseFile();
                 return "";
             }
+            return ShowStoredFile(content, rowGuid + ".pdf", basePdf);
+        }
+
+        /// <summary>
+        /// Shows a stored document in the viewer from a copy written as name to the working
+        /// folder's Temp folder, and returns the copy's path.
+        /// </summary>
+        public static string ShowStoredFile(byte[] content, string name, FileShowCtl viewer)
+        {
             string dir = Path.Combine(GlobalCache.Instance.CurBiaoDuan.WorkDir, "Temp");
             Directory.CreateDirectory(dir);
-            string path = Path.Combine(dir, rowGuid + ".pdf");
+            string path = Path.Combine(dir, name);
             File.WriteAllBytes(path, content);
-            basePdf.ShowFile(path, true);
+            viewer.ShowFile(path, true);
             return path;
         }
     }
