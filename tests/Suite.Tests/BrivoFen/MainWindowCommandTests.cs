@@ -81,6 +81,7 @@ namespace Suite.Tests.BrivoFen
             Assert.Equal(new[] { "[frmChooseBD]" }, Run("bjbg", f => { ((Control)Field(f, "pnlMain")).Controls["txtBiaoDuanName"].Text = "二标段"; ((Button)Field(f, "btnOk")).PerformClick(); }));
             Assert.EndsWith("*", frame.Text);
             Run("saveall");
+            Assert.DoesNotMatch(@"\*$", frame.Text);
             Assert.True(File.Exists(Path.Combine(FileOpi.GetCurrentDir(), "备份文件", "道路工程_1.zbp")));
             Assert.StartsWith("压缩处理完成。压缩效率：", Run("menu_zipzipfile").Single());
             Run("closedy");

@@ -28,9 +28,18 @@ namespace Suite.Tests.BrivoFen
             Assert.Equal(new[] { "是否确定新建答疑?" }, Drive(() => frame.OpenFormByModuleCode("xjdy", null), f => { }, DialogResult.Yes));
             Assert.Equal("澄清和修改 (1)", ((Control)Field(frame, "xPanelDy")).Text);
             Assert.Equal("第 一 次招标澄清或修改", ((Control)Field(frame, "xpplDy")).Controls[0].Text);
+            // A second round, deleted in 澄清和修改管理: the first round's list is rebuilt.
+            Drive(() => frame.OpenFormByModuleCode("xjdy", null), f => { }, DialogResult.Yes);
             object round = null;
-            Assert.Equal(new[] { "[frmManaDyFile]" }, Drive(() => frame.OpenFormByModuleCode("dyxxgl", null), f => { round = ((DataGridView)Field(f, "dgvDyFile")).Rows[0].Cells["DyName"].Value; f.DialogResult = DialogResult.Cancel; }));
+            Drive(() => frame.OpenFormByModuleCode("dyxxgl", null), f =>
+            {
+                var grid = (DataGridView)Field(f, "dgvDyFile");
+                Call(f, "dgvDyFile_CellClick", grid, new DataGridViewCellEventArgs(grid.Columns["删除文件"].Index, 1));
+                round = grid.Rows[0].Cells["DyName"].Value;
+                f.DialogResult = DialogResult.Cancel;
+            }, DialogResult.Yes);
             Assert.Equal("（一）文件", round);
+            Assert.Equal("澄清和修改 (1)", ((Control)Field(frame, "xPanelDy")).Text);
 
             // The addendum's panel lists the template's addendum chapter and shows its page.
             Assert.Empty(Drive(() => frame.OpenFormByModuleCode("xjbd", null), f => { }));

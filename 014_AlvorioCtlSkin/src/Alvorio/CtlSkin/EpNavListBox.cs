@@ -52,6 +52,16 @@ namespace Alvorio.CtlSkin
             Invalidate();
         }
 
+        /// <summary>
+        /// Keeps the rows area at least one row high. Mono's ListBox scrolls a row it selects into
+        /// view; with no room for a row (the list of a collapsed panel) that puts its top row past
+        /// the last one, and the selection throws.
+        /// </summary>
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            base.SetBoundsCore(x, y, width, Math.Max(height, ItemHeight + Height - ClientSize.Height), specified);
+        }
+
         protected override void OnDrawItem(DrawItemEventArgs e)
         {
             if (e.Index < 0 || e.Index >= Items.Count)

@@ -147,6 +147,8 @@ namespace BrivoFen.Bizlogic.Logic
             new FastZip().CreateZip(tmp, workDir, true, null);
             File.Copy(tmp, target, true);
             File.Delete(tmp);
+            // The file now holds every change: a notice with NeedSave false clears the title's unsaved mark.
+            GlobalCache.Instance.OnChange(this, new EpNoticeEventArgs(false, ""));
             if (isClose)
             {
                 // Each closing keeps a stamped copy, <name>_yyyyMMdd_HHmmss.zbp, in backUp.
