@@ -200,7 +200,7 @@ namespace RalroTec
                 File.Copy(tmpPath + @"\ZB\答疑文件正文.doc", tmpZBFile + @"\答疑文件正文.doc");
             }
             string zbzbwj = tmpPath + @"\ZB\招标文件正文.doc";
-            if (File.Exists(zbzbwj))
+            if (!File.Exists(zbwbzw) && File.Exists(zbzbwj))
             {
                 File.Copy(tmpPath + @"\ZB\招标文件正文.doc", tmpZBFile + @"\答疑文件正文.doc");
             }

@@ -134,6 +134,13 @@ namespace Suite.Tests.Viewer
             Assert.StartsWith("<JingJiBiao Version=\"4.0\">", bill);
             Assert.DoesNotContain("KBInfo", bill);
             Assert.StartsWith("招标文件解开成功!", messages.Single());
+            form.Close();
+
+            // A clarification file with both bodies exports its own body as 答疑文件正文.doc.
+            Open(ViewerFiles.Write(dir, "答疑.ABCF", "DYFileContent", Zip("PBZB.xml", Pbzb(code: "GCLZB", files: ""), "答疑文件正文.doc", "dy", "招标文件正文.doc", "zb")));
+            string dyOut = Path.Combine(dir, "dyout");
+            Export(dyOut);
+            Assert.Equal("dy", File.ReadAllText(Path.Combine(Directory.GetDirectories(Directory.GetDirectories(dyOut).Single()).Single(), "答疑文件正文.doc")));
         }
 
         [Fact]
