@@ -719,7 +719,8 @@ namespace RalroTec
                     // 如果有带附件的3级目录，修改Tag，便于右击菜单功能的执行
                     if (dvTBFileTender.Count > 0)
                     {
-                        lv2Node.Tag = lv2Node.Tag.ToString().Replace("ZbFiles", "TeachMuLu");
+                        if (lv2Node.Tag != null)
+                            lv2Node.Tag = lv2Node.Tag.ToString().Replace("ZbFiles", "TeachMuLu");
                         lblInfo.Visible = false;
                     }
                     else
@@ -735,7 +736,8 @@ namespace RalroTec
                 else if (curFileCatalog.Split('.').Length == 4)
                 {
                     // 修改3级目录的Tag，便于右击菜单功能的执行
-                    lv3Node.Tag = lv3Node.Tag.ToString().Replace("ZbFiles", "TeachMuLu");
+                    if (lv3Node.Tag != null)
+                        lv3Node.Tag = lv3Node.Tag.ToString().Replace("ZbFiles", "TeachMuLu");
                     // 4级目录/文件要加入，因为是3级的下面的节点
                     lv3Node.Nodes.Add(newNode);
                 }

@@ -115,6 +115,14 @@ namespace Suite.Tests.Viewer
             Assert.Contains("某建筑公司", Text(Select("投标文件基本信息")));
             Assert.Contains("Bid letter", Text(Select("投标函")));
             Assert.Equal("法定代表人授权书", Text(Select("授权书")));
+            form.Close();
+
+            // Folders at levels 2 and 3 with a document beneath (level 4) still open.
+            Open(ViewerFiles.Write(dir, "目录.nABTF", "TBFileContent", Zip("TBInfo.xml", "<TouBiaoInfo BiaoDuanBM=\"BD-01\"><TBFileTender>" +
+                "<TBFile FileCatalog=\"1\" FileName=\"商务标\" TBFileLx=\"-1\" FileLx=\"-1\"/><TBFile FileCatalog=\"1.1\" FileName=\"资信\" TBFileLx=\"-1\" FileLx=\"-1\"/>" +
+                "<TBFile FileCatalog=\"1.1.1\" FileName=\"业绩\" TBFileLx=\"-1\" FileLx=\"-1\"/>" +
+                "<TBFile FileCatalog=\"1.1.1.1\" FileName=\"合同\" TenderName=\"合同.txt\" TBFileLx=\"1\" FileLx=\"1\" SignatureType=\"0\"/></TBFileTender></TouBiaoInfo>")));
+            Assert.Equal("投标文件(投标文件基本信息,商务标(资信(业绩(合同))))", Tree(TreeView.Nodes));
         }
 
         [Fact]
