@@ -164,6 +164,10 @@ namespace TorveRex.Bizlogic
                     }
                     return;
                 case "Encrypt":
+                    if (request.body.qrinfo.certobject == null)
+                    {
+                        request.body.qrinfo.certobject = new CertObject();
+                    }
                     request.body.qrinfo.certobject.decryptcert = iWebContext.Instance.Cabase.GetCertEncrypt();
                     for (int i = 0; i < request.body.qrinfo.decryptobjects.Count; i++)
                     {
