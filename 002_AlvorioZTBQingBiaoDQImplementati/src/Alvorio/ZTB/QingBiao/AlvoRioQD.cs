@@ -190,7 +190,7 @@ namespace Alvorio.ZTB.QingBiao
             {
                 string zbqdpath;
                 new Common.QDCommonImp().GetQDVersion(ZBQDPath, out zbqdpath, Common.TBContext.Econ.ZB);
-                infor.IsHaveNode = Common.ComFunction.GetQDIsHaveNode(zbqdpath);
+                infor.IsHaveNode = Common.ComFunction.GetQDIsHaveNode(string.IsNullOrEmpty(zbqdpath) ? Common.ComFunction.GetEconTBFile(ZBQDPath, Common.TBContext.Econ.ZB) : zbqdpath);
                 Common.ComFunction.GetDWGCInfo(ZBQDPath);
                 Common.ComFunction.GetXsdCode();
             }
