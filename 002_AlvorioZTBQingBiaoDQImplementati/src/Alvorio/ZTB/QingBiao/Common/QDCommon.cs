@@ -1184,7 +1184,7 @@ namespace Alvorio.ZTB.QingBiao.Common
                     {
                         // Output keys drop the leading "项目信息" prefix, for example "项目信息名称" becomes
                         // "名称". A trailing separator after the prefix would remain.
-                        outMap.Add(items.Key.Substring(3), pair.Value);
+                        outMap.Add(items.Key.Substring(4), pair.Value);
                     }
                 }
             }
