@@ -32,7 +32,7 @@ namespace Alvorio.ZTB.QingBiao.Common
             // Any nr.docx left from an earlier run is removed so the File.Exists check below
             // reflects this extraction only. File.Delete does not throw for a missing file.
             File.Delete(tempPath + @"\nr.docx");
-            UnZipFile(tempPath + "\\temp.zip", tempPath, "OfflineServices.txt", "");
+            UnZipFile(tempPath + "\\temp.zip", tempPath, "nr.docx", "");
             tempPath += @"\nr.docx";
             outPath += @"\nr.docx";
             //如果临时文件存在，则复制到输出路径
@@ -82,11 +82,11 @@ namespace Alvorio.ZTB.QingBiao.Common
             //判断是否为临时解压缩的文件包，如果不是则直接解压，获取文件存放位置
             //如果是则对文件进行裁剪在进行解压
             bool isNotEncrypted = !IsZipFileEncrypted(filePath, out List<string> fileNameList);
-            // Unencrypted packages are extracted directly, keeping only .txt and .docx entries.
+            // Unencrypted packages are extracted directly, keeping only .txt, .docx and .xml entries.
             // The inner package is OfflineServices.txt if listed, else OfflineServices.xml.
             if (isNotEncrypted)
             {
-                new ZipFile().UnZipFile(filePath, outPath, new string[] { "*.txt", "*.docx" }, "");
+                new ZipFile().UnZipFile(filePath, outPath, new string[] { "*.txt", "*.docx", "*.xml" }, "");
                 string xmlOrTt;
                 if (fileNameList.Contains("OfflineServices.txt"))
                 {
@@ -153,7 +153,7 @@ namespace Alvorio.ZTB.QingBiao.Common
                 }
             }
             //对.zip文件进行解压获取包中的内容
-            new ZipFile().UnZipFile(outTempFile, tempPath, "OfflineServices.xml");
+            new ZipFile().UnZipFile(outTempFile, outFile, "OfflineServices.xml");
             // The caller's outPath now points at the TempDocuments folder.
             tempPath = Path.Combine(tempPath, "TempDocuments");
         }
