@@ -414,9 +414,9 @@ namespace Alvorio.ZTB.QingBiao.Common
                     // entry to int.MaxValue bytes.
                     byte[] databuf = new byte[(int)dwUncompressedSize];
                     Marshal.Copy(pbUncompressedData, databuf, 0, (int)dwUncompressedSize);
-                    // Append mode keeps any existing file content. Running twice into the same
-                    // folder doubles the file.
-                    using (FileStream writer = new FileStream(targetFile, FileMode.Append))
+                    // Create mode replaces any existing file content. Running twice into the same
+                    // folder yields the same file.
+                    using (FileStream writer = new FileStream(targetFile, FileMode.Create))
                     {
                         writer.Write(databuf, 0, databuf.Length);
                     }
@@ -433,7 +433,7 @@ namespace Alvorio.ZTB.QingBiao.Common
                     {
                         byte[] databuf = new byte[(int)dwUncompressedSize];
                         Marshal.Copy(pbUncompressedData, databuf, 0, (int)dwUncompressedSize);
-                        using (FileStream writer = new FileStream(targetFile, FileMode.Append))
+                        using (FileStream writer = new FileStream(targetFile, FileMode.Create))
                         {
                             writer.Write(databuf, 0, databuf.Length);
                         }
