@@ -204,7 +204,7 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._117
 						// positioned at its end.
 						stream2 = new MemoryStream(File.ReadAllBytes(fileName));
 						// GetListFilePath throws for names that leave the unpacked folder. The
-						// catch below then skips that file silently, with no message.
+						// catch below then adds a message for that file.
 						list2 = this.XsdCheck(GarmeRio117lmp.GetListFilePath(text2, text3), stream2);
 						bool flag3 = list2.Count > 0;
 						if (flag3)
@@ -219,8 +219,9 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._117
 							}
 						}
 					}
-					catch (Exception)
+					catch (Exception ex)
 					{
+						text = text + text3 + "，原因：" + ex.Message + "<br/>";
 					}
 					finally
 					{
@@ -257,8 +258,9 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._117
 							}
 						}
 					}
-					catch (Exception)
+					catch (Exception ex)
 					{
+						text = text + text4 + "，原因：" + ex.Message + "<br/>";
 					}
 					finally
 					{
@@ -380,8 +382,9 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._117
 							}
 						}
 					}
-					catch (Exception)
+					catch (Exception ex)
 					{
+						text = text + text5 + "，原因：" + ex.Message + "<br/>";
 					}
 					finally
 					{
