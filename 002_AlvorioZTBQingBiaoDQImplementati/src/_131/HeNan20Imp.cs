@@ -160,8 +160,8 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._131
                                 FileOpi.Delete(czHNEncryptIDGC1JsonPath);
 
                                 // A missing attribute and a blank attribute are logged separately,
-                                // but both end the whole import check with an empty string, which
-                                // is the same value returned on success.
+                                // and both abandon only the consistency check, so the remaining
+                                // import checks still run.
                                 if (reader.GetAttribute("EncryptID_SG") == null || reader.GetAttribute("EncryptID_JL") == null)
                                 {
                                     //删除文件
@@ -170,7 +170,7 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._131
                                     FileOpi.Delete(czHNEncryptIDGC1JsonPath);
 
                                     Golobal.Log.Error("标段加密ID不存在,加密ID一致性检测失败");
-                                    return "";
+                                    continue;
                                 }
                                 else
                                 {
@@ -182,7 +182,7 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._131
                                         FileOpi.Delete(czHNEncryptIDGC1JsonPath);
 
                                         Golobal.Log.Error("标段加密ID为空,加密ID一致性检测失败");
-                                        return "";
+                                        continue;
                                     }
 
                                     try
