@@ -36,8 +36,8 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._159
                     if (reader.NodeType == XmlNodeType.Element && reader.Name == "File")
                     {
                         // Only the first File element is read. If it has no Checksum attribute,
-                        // GetAttribute returns null and the ToString call throws.
-                        ChecksumStr = reader.GetAttribute("Checksum").ToString();
+                        // the missing value is treated as empty and rejected below.
+                        ChecksumStr = reader.GetAttribute("Checksum") ?? string.Empty;
                         if (ChecksumStr != string.Empty) { break; }
                         else return "投标文件格式与不正确，请致电（400-818-511）咨询";
                     }
