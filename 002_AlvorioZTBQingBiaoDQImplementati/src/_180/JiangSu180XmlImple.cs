@@ -36,7 +36,7 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._180
                 string[] strArray = ECONGCInfo.Split('|');
 
                 jsonstr = "{\"" + dt.TableName + "\": " + Environment.NewLine;
-                json1 = "]" + Environment.NewLine + "}";
+                json1 = Environment.NewLine + "}";
                 int k1 = 0;
                 XmlDocument xmlDoc = new XmlDocument();
                 xmlDoc.XmlResolver = null;
@@ -64,9 +64,9 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._180
                 }
 
 
-                // Output is the table-name header, ",", the closing "]" and "}", ",", then the
-                // serialized table, in that order.
-                return jsonstr + "," + Environment.NewLine + json1 + "," + Environment.NewLine + JSONHelper.JsonSerializer(dt);
+                // Output is the table-name header, the serialized table (an array), then the
+                // closing "}", in that order.
+                return jsonstr + JSONHelper.JsonSerializer(dt) + json1;
             }
         }
     }

@@ -94,6 +94,10 @@ namespace Suite.Tests.QingBiao
             Init("DQGuangDong", "108", "1");
             Assert.Equal("qingbiao||title||[{\"序号\":\"1\",\"文件名称\":\"01\",\"项目名称\":\"土建工程\"},"
                 + "{\"序号\":\"2\",\"文件名称\":\"02\",\"项目名称\":\"安装工程\"}]", AlvoRioQD.GenDQTable("", Bill("tb.xml", GdBid)));
+
+            // The Jiangsu handler (180) gives its units as the JSON object {"General": [...]}.
+            Init("DQGuangDong", "180", "1");
+            Assert.Equal("01", (string)Newtonsoft.Json.Linq.JObject.Parse(AlvoRioQD.GenDQTable("", Bill("js.xml", "<UnitProject Code=\"01\" Name=\"土建工程\" />")))["General"][0]["ID"]);
         }
 
         [Fact]
