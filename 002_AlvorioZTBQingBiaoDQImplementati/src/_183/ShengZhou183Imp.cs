@@ -52,9 +52,10 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._183
                         {
                             try
                             {
-                                // If reading the first namespace key throws, the alternate key is
-                                // tried.
-                                strQDVersion = reader.GetAttribute(AlvorioKey.xmlns.ToString());
+                                // If the first namespace key is missing or reading it throws, the
+                                // alternate key is tried.
+                                strQDVersion = reader.GetAttribute(AlvorioKey.xmlns.ToString())
+                                    ?? reader.GetAttribute(AlvorioKey.xmlns_.ToString());
                             }
                             catch
                             {
