@@ -91,6 +91,7 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._210
                     Array.Copy(HArawData, 0, DataBuffer, 0, HArawData.Length - 128);
                     Array.Copy(HArawData, DataBuffer.Length, HashBuffer, 0, 128);
                     //重写不含128个字节摘要的文件
+                    file = Path.Combine(System.IO.Path.GetTempPath(), "H.zlib");
                     WriteByteToFile(DataBuffer, file);
                 }
 
@@ -171,7 +172,7 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._210
             FileStream writefs = null;
             try
             {
-                writefs = new FileStream(fileName, FileMode.OpenOrCreate);
+                writefs = new FileStream(fileName, FileMode.Create);
                 writefs.Write(pReadByte, 0, pReadByte.Length);
 
             }
