@@ -59,6 +59,7 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._204
                 if (method != null)
                 {
                     method.Invoke(obj, new object[] {context.AreaPath, XMLPath, SMPDFFile, CoverPDFFile, OutPDF, XMType, BiaoDuanType, AreaName, "91000000MA00000000" });
+                    return;
                 }
             }
             else if (AreaName=="DQChaoHuSLForBiaoKai" || AreaName == "DQChaoHuSLForHuiZhen"

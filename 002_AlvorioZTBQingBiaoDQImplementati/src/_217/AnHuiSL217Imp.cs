@@ -66,6 +66,7 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._217
                 {
                     method.Invoke(obj, new object[] { "Controller", XMLPath, SMPDFFile, CoverPDFFile, OutPDF, XMType, BiaoDuanType, AreaName, "Java" });
                 }
+                return;
             }
             else if (AreaName == "320199")
             {
