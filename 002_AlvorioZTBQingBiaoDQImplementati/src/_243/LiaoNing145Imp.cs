@@ -297,12 +297,12 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._243
                     return String.Format(@"导出清单数据中有不是以分部或单位为单位的数据，请核实导出数据");
                 }
             }
-            XmlNodeList xmlNodeList1 = xmldoc.SelectNodes("MID_EVA_PRJSUMRY");
+            XmlNodeList xmlNodeList1 = xmldoc.SelectNodes("Mid_Eva_PrjSumry");
             string[] strArray = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O" };
             for (int n = 0; n < xmlNodeList1.Count; n++)
             {
                 string innerText1 = xmlNodeList1.Item(n).Attributes.GetNamedItem("BdUid").Value;
-                XmlNodeList prjNodeList = xmldoc.SelectNodes("MID_EVA_Bsc[@UId='" + innerText1 + "']/MID_Eva_BillPrj[@ChType='0503']");
+                XmlNodeList prjNodeList = xmldoc.SelectNodes("Mid_Eva_Bsc[@Uid='" + innerText1 + "']/Mid_Eva_BillPrj[@ChType='0503']");
                 for (int i = 0; i < prjNodeList.Count; i++)
                 {
                     innerText1 = prjNodeList.Item(i).Attributes.GetNamedItem("Uid").Value;
@@ -442,7 +442,7 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._243
                 // The omitted-item amount is tPriceL minus ChProvisionalPrice minus
                 // ChProjectDayWorkFee. For example, 1000 − 200 − 50 gives 750. All three keys must
                 // have been read, or the indexer throws.
-                string leakCountMoney = (decimal.Parse(hashJLtable["tPriceL"]) - decimal.Parse(hashJLtable["ChProvisionalPrice"]) - decimal.Parse(hashJLtable["ChProjectDayWorkFee"])).ToString();
+                string leakCountMoney = (decimal.Parse(outMap["tPriceL"]) - decimal.Parse(outMap["ChProvisionalPrice"]) - decimal.Parse(outMap["ChProjectDayWorkFee"])).ToString();
                 outMap.Add("ChLeakCountMoney", leakCountMoney);
                 // A zero total is written as an empty string rather than "0".
                 outMap.Add("PropIsParentNumberALLPrice", isParentNumberAll == decimal.Zero ? "" : isParentNumberAll.ToString());
