@@ -492,7 +492,7 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._243
                                 {
                                     // The pieces between operators are the operands. For example,
                                     // "TE+5" splits into "TE" and "5" and becomes "0+5".
-                                    string[] arr1 = value.Split('+', '-', '*', '/', '(', ')');//取出公式中只包含公式字符的公式
+                                    string[] arr1 = value.Split('+', '-', '*', '/', '(', ')').OrderByDescending(s => s.Length).ToArray();//取出公式中只包含公式字符的公式
                                     for (int k = 0; k < arr1.Length; k++)
                                     {
                                         if (Array.IndexOf(TEB, arr1[k]) != -1)//判断是否是非500分投标报价
