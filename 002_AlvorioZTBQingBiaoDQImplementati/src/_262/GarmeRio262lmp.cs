@@ -169,8 +169,9 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._262
 						}
 					}
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
+					text = text + ex.Message + ZS.Decode.qZdWvqGMnV(4414);
 				}
 				finally
 				{
