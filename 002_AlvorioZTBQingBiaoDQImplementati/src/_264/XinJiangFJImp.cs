@@ -30,9 +30,9 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._264
             string result = "";
             XmlDocument doc = new XmlDocument();
             doc.Load(XMLPath);
-            // A missing node or attribute throws a NullReferenceException here, since nothing
-            // catches it in this method.
-            string zbwjJobid = doc.SelectSingleNode(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(5250)).Attributes[l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(4686)].Value.ToString();//频道、标段
+            // A missing node or attribute yields a null value, which falls to the else branch
+            // below.
+            string zbwjJobid = doc.SelectSingleNode(l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(5250))?.Attributes?[l2vD8Fitdl8qSVEp19.mEqmoE9UxRmX9ogcto.qZdWvqGMnV(4686)]?.Value?.ToString();//频道、标段
             if (!string.IsNullOrEmpty(zbwjJobid))
             {
                 // The native call returns an ANSI string pointer, which is copied into a managed

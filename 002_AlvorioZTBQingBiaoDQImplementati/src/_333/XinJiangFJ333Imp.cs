@@ -19,7 +19,7 @@ class XinJiangFJ333Imp : QDCommon
         XmlDocument xml = new XmlDocument();
         xml.XmlResolver = null;
         xml.Load(XMLPath);
-        string mark = xml.SelectSingleNode("UNREADABLE_5250").Attributes["UNREADABLE_4686"].Value.ToString();
+        string mark = xml.SelectSingleNode("UNREADABLE_5250")?.Attributes?["UNREADABLE_4686"]?.Value?.ToString();
         if (!string.IsNullOrEmpty(mark))
         {
             mark = Marshal.PtrToStringAnsi(StringSet(mark));//调用C++DLL转换方法返回字符串
