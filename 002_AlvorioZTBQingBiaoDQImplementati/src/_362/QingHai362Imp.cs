@@ -25,7 +25,7 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._362
                 // Value[1] is the attribute name and Value[0] the element name.
                 if (item.Key.StartsWith("005"))
                 {
-                    if (item.Value[0].Contains("\\"))
+                    if (item.Value[0].Contains("/"))
                     {
                         // Add throws if two "005" entries share an attribute name.
                         dictionary2.Add(item.Value[1], item.Value[0].Split('/')[item.Value[0].Split('/').Length - 1]);
