@@ -76,7 +76,7 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._40
                     // region markers are searched in that text.
                     string Data = Marshal.PtrToStringAnsi(AnHuiFJ40Imp.StringSet(STR));
                     bool isHasLuxfdmApply = false;
-                    string[] arr = null;
+                    string[] arr = new string[0];
 
                     // Which marker list applies depends on the project's area name; a
                     // province-level project accepts the provincial platform and three Hefei
