@@ -473,7 +473,7 @@ namespace TorveRex.UI.NewProject
                 // is stored, file type 911 is tried, then 99, and each of these also sets name.
                 DataView dvQDNeedState = TBContext.ProjectFileInfo.ExecuteDataView("select BinFile,RealName from TBFiles where FileType=12 and RealName ='" + name + "' order by ZBDYTimes desc");
                 DataView dv = TBContext.ProjectFileInfo.ExecuteDataView("select * from TBFileForm where DisplayType=3");
-                if (dvQDNeedState.Count != 0 && dvQDNeedState[0]["BinFile"] != null)
+                if (dvQDNeedState.Count != 0 && dvQDNeedState[0]["BinFile"] != null && !(dvQDNeedState[0]["BinFile"] is DBNull))
                 {
                     fileValue = dvQDNeedState[0]["BinFile"] as byte[];
                 }

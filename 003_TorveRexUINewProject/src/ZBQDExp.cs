@@ -30,7 +30,7 @@ namespace TorveRex.UI.NewProject
             // A stored "工程量清单.zip" of FileType 12 takes priority over rebuilding the file; with
             // several rows, the one with the highest ZBDYTimes is used.
             DataView dv = this.TBContext.ProjectFileInfo.ExecuteDataView("select BinFile,FileName from TBFiles where FileType=12 and FileName ='" + fileName + "' order by ZBDYTimes desc");
-            if(dv.Count == 0 || dv[0]["BinFile"] == null)
+            if(dv.Count == 0 || dv[0]["BinFile"] == null || dv[0]["BinFile"] is DBNull)
             {
                 //导出清单
                 byte[] data = this.TBContext.ProjectFileInfo.GetFileByFileType("99", out qdmc);
@@ -96,7 +96,7 @@ namespace TorveRex.UI.NewProject
                             if (MsgBox.ShowQuestionOKCancel("目录下存在同名文件，是否覆盖？"))
                                 File.WriteAllBytes(dlg.SelectedPath + "\\" + qdmc, fileCotent);
                             else
-                                File.WriteAllBytes(dlg.SelectedPath + "\\" + Guid.NewGuid().ToString() + qdmc, fileCotent);
+                                File.WriteAllBytes(dlg.SelectedPath + "\\" + (qdmc = Guid.NewGuid().ToString() + qdmc), fileCotent);
                         }
                         else
                             File.WriteAllBytes(dlg.SelectedPath + "\\" + qdmc, fileCotent);
@@ -119,7 +119,7 @@ namespace TorveRex.UI.NewProject
                         if (MsgBox.ShowQuestionOKCancel("目录下存在同名文件，是否覆盖？"))
                             File.WriteAllBytes(dlg.SelectedPath + "\\" + qdmc, data);
                         else
-                            File.WriteAllBytes(dlg.SelectedPath + "\\" + Guid.NewGuid().ToString() + qdmc, data);
+                            File.WriteAllBytes(dlg.SelectedPath + "\\" + (qdmc = Guid.NewGuid().ToString() + qdmc), data);
                     }
                     else
                         File.WriteAllBytes(dlg.SelectedPath + "\\" + qdmc, data);

@@ -160,6 +160,8 @@ namespace Suite.Tests.PlugIns
         public void ExportBill_WritesTheBillAloneCompressedWithZlib()
         {
             NewProject(Tender("城东道路.ABZF"), out _);
+            // A stored bill row whose file was never written is passed over.
+            Context.ProjectFileInfo.ExecuteNonQuery("insert into TBFiles (RealName, FileName, FileType) values ('工程量清单.zip', '工程量清单.zip', '12')");
             string outDir = Path.Combine(dir, "out");
             Directory.CreateDirectory(outDir);
 
