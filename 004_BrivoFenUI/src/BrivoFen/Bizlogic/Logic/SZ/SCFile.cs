@@ -748,7 +748,7 @@ namespace BrivoFen.Bizlogic.Logic.SZ
                     string qdInner = @"<JingJiBiao ";
                     foreach (XmlAttribute item in qdNode.Attributes)
                     {
-                        qdInner = qdInner + item.Name + "=\"" + item.Value + "\" ";
+                        qdInner = qdInner + item.Name + "=\"" + System.Security.SecurityElement.Escape(item.Value) + "\" ";
                     }
                     qdInner = qdInner + ">" + qdNode.InnerXml + this.GetKBInfoXmlString(ClientGuid) + "</JingJiBiao>";
                     File.WriteAllText(FileName, qdInner);
@@ -777,7 +777,7 @@ namespace BrivoFen.Bizlogic.Logic.SZ
                         string qdInner = @"<JingJiBiao ";
                         foreach (XmlAttribute item in qdNode.Attributes)
                         {
-                            qdInner = qdInner + item.Name + "=\"" + item.Value + "\" ";
+                            qdInner = qdInner + item.Name + "=\"" + System.Security.SecurityElement.Escape(item.Value) + "\" ";
                         }
                         qdInner = qdInner + ">" + qdNode.InnerXml + this.GetKBInfoXmlString(ClientGuid) + "</JingJiBiao>";
                         File.WriteAllText(FileName, qdInner);
