@@ -117,6 +117,9 @@ namespace BrivoFen.Bizlogic.守正
                         GlobalCache.Instance.OnProcess("废标条款复制中", 25);
                         // 废标条款
                         new DB_PingBiao_ZB_FBTK().Copy(strLastBiaoDuanGuid, strCurBiaDuanGuid);
+                        // The unkeyed rule set is shared by all sections, so it is copied once.
+                        if (!isNeedBD)
+                            break;
                     }
                 }
                 GlobalCache.Instance.OnProcess("投标文件组成复制中", 45);
@@ -164,6 +167,8 @@ namespace BrivoFen.Bizlogic.守正
                             strCurBiaDuanGuid = strCurBiaDuanGuid + "_" + (i + 1);
                         }
                         new DB_KBInfoSet().Copy(strLastBiaoDuanGuid, strCurBiaDuanGuid);
+                        if (!isNeedBD)
+                            break;
                     }
                 }
                 else
