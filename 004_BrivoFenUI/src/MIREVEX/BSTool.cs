@@ -335,7 +335,7 @@ namespace BrivoFen.UI.MIREVEX
             dtDoc.Rows.Add(rNew7);
             // Logs every bid-composition node name, so the writer's output can be matched against
             // what was supplied.
-            for (int i = 0; i < dtTbzc.Rows.Count; i++)
+            for (int i = 0; dtTbzc != null && i < dtTbzc.Rows.Count; i++)
             {
                 GlobalCache.Instance.Log.Info("投标组成节点：" + dtTbzc.Rows[i]["NodeName"]?.ToString());
             }
@@ -1532,7 +1532,7 @@ namespace BrivoFen.UI.MIREVEX
                     tempPath = tempPath + "\\" + dv[0]["RowGuid"].ToString() + ".pdf";
                     if (!File.Exists(tempPath))
                     {
-                        byte[] btFile = (byte[])((DataView)dv)[0]["Content"];
+                        byte[] btFile = ((DataView)dv)[0]["Content"] as byte[];
                         if (btFile == null || btFile.Length == 0)
                         {
                             new DB_ZHGL_AttachInfo_YeWu().Delete("and AttachGuid = '" + AttachGuid + "'");
@@ -1559,7 +1559,7 @@ namespace BrivoFen.UI.MIREVEX
                     tempPath = tempPath + "\\" + dv[0]["RowGuid"].ToString() + ".pdf";
                     if (!File.Exists(tempPath))
                     {
-                        byte[] btFile = (byte[])((DataView)dv)[0]["Content"];
+                        byte[] btFile = ((DataView)dv)[0]["Content"] as byte[];
                         if (btFile == null || btFile.Length == 0)
                         { 
                             new DB_ZHGL_AttachInfo_YeWu().Delete("and RowGuid = '" + RowGuid + "'");
