@@ -195,9 +195,9 @@ namespace BrivoFen.UI.MIREVEX
             if (dv.Count > 0)
             {
                 Byte[] itemContent = dv[0]["Content"] as Byte[];
-                // Content is read with "as", so a DBNull or non-byte value gives null here and the
-                // Length check throws.
-                if (itemContent.Length != 0)
+                // Content is read with "as", so a DBNull or non-byte value gives null here and is
+                // treated like empty content.
+                if (itemContent != null && itemContent.Length != 0)
                 {
                     string filepath = GlobalCache.Instance.CurBiaoDuan.WorkDir + "\\Temp\\" + Guid.NewGuid().ToString() + ".htm";
                     File.WriteAllBytes(filepath, itemContent);
@@ -401,7 +401,7 @@ namespace BrivoFen.UI.MIREVEX
         {
             // FileMode.Open throws if the file is missing, before the try block, so that case
             // comes out as the raw IO exception and not the wrapped MD5 message.
-            FileStream file = new FileStream(fileName, FileMode.Open);
+            FileStream file = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             try
             {
                 MD5CryptoServiceProvider md5 = new MD5CryptoServiceProvider();

@@ -524,7 +524,7 @@ namespace BrivoFen.UI.MIREVEX
             {
                 // The stream is not closed if ComputeHash throws; the error is rethrown with only
                 // its message.
-                FileStream file = new FileStream(fileName, FileMode.Open);
+                FileStream file = new FileStream(fileName, FileMode.Open, FileAccess.Read);
                 System.Security.Cryptography.MD5 md5 = new System.Security.Cryptography.MD5CryptoServiceProvider();
                 byte[] retVal = md5.ComputeHash(file);
                 file.Close();
