@@ -214,9 +214,12 @@ namespace BrivoFen.UI.MIREVEX
                         dr["DJMC"] = sput[i].Substring(0, sput[i].IndexOf('('));
                         // Entries of the form "Name(min~max)" fill the range columns: "优(8~10)"
                         // gives DJMC "优", D1Min "8", D1Max "10". An entry with "(" but no "~" or
-                        // ")" makes Substring throw.
-                        dr["D1Min"] = sput[i].Substring(sput[i].IndexOf('('), sput[i].IndexOf('~') - sput[i].IndexOf('(')).TrimStart('(');
-                        dr["D1Max"] = sput[i].Substring(sput[i].IndexOf('~'), sput[i].IndexOf(')') - sput[i].IndexOf('~')).TrimStart('~');
+                        // ")" after it keeps its name and leaves the range empty.
+                        if (sput[i].IndexOf('~') > sput[i].IndexOf('(') && sput[i].IndexOf(')') > sput[i].IndexOf('~'))
+                        {
+                            dr["D1Min"] = sput[i].Substring(sput[i].IndexOf('('), sput[i].IndexOf('~') - sput[i].IndexOf('(')).TrimStart('(');
+                            dr["D1Max"] = sput[i].Substring(sput[i].IndexOf('~'), sput[i].IndexOf(')') - sput[i].IndexOf('~')).TrimStart('~');
+                        }
                     }
                     else
                     {

@@ -765,10 +765,13 @@ namespace BrivoFen.UI
                     if (arrSP[j].IndexOf('(') > -1)
                     {
                         row["DJMC"] = arrSP[j].Substring(0, arrSP[j].IndexOf('('));
-                        row["D1Min"] = arrSP[j].Substring(arrSP[j].IndexOf('('), arrSP[j].IndexOf('~') - arrSP[j].IndexOf('(')).
-                            TrimStart('(');
-                        row["D1Max"] = arrSP[j].Substring(arrSP[j].IndexOf('~'), arrSP[j].IndexOf(')') - arrSP[j].IndexOf('~')).
-                            TrimStart('~');
+                        if (arrSP[j].IndexOf('~') > arrSP[j].IndexOf('(') && arrSP[j].IndexOf(')') > arrSP[j].IndexOf('~'))
+                        {
+                            row["D1Min"] = arrSP[j].Substring(arrSP[j].IndexOf('('), arrSP[j].IndexOf('~') - arrSP[j].IndexOf('(')).
+                                TrimStart('(');
+                            row["D1Max"] = arrSP[j].Substring(arrSP[j].IndexOf('~'), arrSP[j].IndexOf(')') - arrSP[j].IndexOf('~')).
+                                TrimStart('~');
+                        }
                     }
                     else
                     {
