@@ -71,6 +71,10 @@ namespace BrivoFen.UI.MIREVEX
                 try
                 {
                     dt_ret.ReadXml(stream);
+                    XmlDocument xmlList = new XmlDocument();
+                    xmlList.LoadXml(strV);
+                    xmlList.Save(Application.StartupPath + "\\jsbpfdMB\\BiaoDuanInfo.xml");
+                    saveBiaoDuanInfo(Application.StartupPath + "\\jsbpfdMB\\BiaoDuanInfo.xml", "BiaoDuanInfo");
                 }
                 catch (Exception Err)
                 {
@@ -153,12 +157,12 @@ namespace BrivoFen.UI.MIREVEX
                 // it is used to build file names.
                 if (new QUAROVOExpandMenthod().CheckFB())
                 {
-                    Component.GlobalCache.Instance.CurBiaoDuan.WorkProName = Bizlogic.Common.ComFunction.ReplaceFileName(BSTool.ToDBC(selDataRowView["BiaoDuanName"].ToString() + selDataRowView["BiaoDuanName"].ToString()));
+                    Component.GlobalCache.Instance.CurBiaoDuan.WorkProName = Bizlogic.Common.ComFunction.ReplaceFileName(BSTool.ToDBC(selDataRowView["ProjectName"].ToString() + selDataRowView["BiaoDuanName"].ToString()));
 
                 }
                 else
                 {
-                    Component.GlobalCache.Instance.CurBiaoDuan.WorkProName = BSTool.ToDBC(selDataRowView["BiaoDuanName"].ToString() + selDataRowView["BiaoDuanName"].ToString());
+                    Component.GlobalCache.Instance.CurBiaoDuan.WorkProName = BSTool.ToDBC(selDataRowView["ProjectName"].ToString() + selDataRowView["BiaoDuanName"].ToString());
                 }
 
                 
