@@ -719,7 +719,8 @@ namespace BrivoFen.UI.MIREVEX
 			tsbtnMBOut.Visible = false;
 			tsbtnMBIn.Visible = false;
 			TabCtlXxPSArgs.SuspendLayout();
-
+			try
+			{
 			if (TabCtlXxPSArgs.SelectedTab == this.tabPageEco)
 			{
 				ShowEcon();
@@ -891,6 +892,11 @@ namespace BrivoFen.UI.MIREVEX
 				basePdf1.ShowFile(outPdfFileFulleName, false);
 				this.TabPageXXPS.Controls.Add(basePdf1);
 			}
+			}
+			finally
+			{
+				TabCtlXxPSArgs.ResumeLayout();
+			}
 		}
 
 		private void SelectPFD_Click(object sender, EventArgs e)
@@ -900,12 +906,12 @@ namespace BrivoFen.UI.MIREVEX
 			{
 				return;
 			}
-			var sb = new StringBuilder();
-			sb.Append("delete from PingBiao_PFD where PFDType = 2");
-			new DBHelper().ExecuteSql(sb.ToString());
 			string strFilePath = Application.StartupPath + "\\Tech.xml";
 			var doc = new XmlDocument();
 			doc.Load(strFilePath);
+			var sb = new StringBuilder();
+			sb.Append("delete from PingBiao_PFD where PFDType = 2 and ClientGuid = @p0");
+			new DBHelper().ExecuteSql(sb.ToString(), ClientGuid);
 			foreach (XmlNode node in doc.SelectNodes("TechPFD/FPFD[@FPFDName='" + frmComAdd.TechpbbfName + "']/PFDMx"))
 			{
 				var pfd = new PingBiao_PFD();
@@ -944,10 +950,6 @@ namespace BrivoFen.UI.MIREVEX
 			{
 				return;
 			}
-			StringBuilder sb = new StringBuilder();
-			sb.Append("delete from PingBiao_PFD ");
-			sb.Append("where PFDType = 2 and ClientGuid = '" + ClientGuid + "'");
-			new DBHelper().ExecuteSql(sb.ToString());
 			string f = opfileDialog.FileName.Substring(opfileDialog.FileName.LastIndexOf("."));
 			string strFilePath = GlobalCache.Instance.CurBiaoDuan.WorkDir + "\\Temp\\" + Guid.NewGuid().ToString() + f;
 			File.Copy(opfileDialog.FileName, strFilePath, true);
@@ -956,6 +958,10 @@ namespace BrivoFen.UI.MIREVEX
 
 				var helper = new NPOIHelper();
 				DataTable dt1 = helper.ImportExcel(strFilePath, "技术标评分点");
+				StringBuilder sb = new StringBuilder();
+				sb.Append("delete from PingBiao_PFD ");
+				sb.Append("where PFDType = 2 and ClientGuid = '" + ClientGuid + "'");
+				new DBHelper().ExecuteSql(sb.ToString());
 				int index = 0;
 				string strDes = "";
 
@@ -1847,7 +1853,7 @@ namespace BrivoFen.UI.MIREVEX
 			{
 				GetPFDModel(econNode, out econModel);
 				econModel.PFDType = 1;
-				if (econNode.Attributes["PFDDangCi"].Value != null)
+				if (econNode.Attributes["PFDDangCi"] != null)
 				{
 					econModel.PFDDangCi = econNode.Attributes["PFDDangCi"].Value;
 				}
@@ -1868,7 +1874,7 @@ namespace BrivoFen.UI.MIREVEX
 			foreach (XmlNode techNode in doc.GetElementsByTagName("TechCS"))
 			{
 				GetPFDModel(techNode, out techModel);
-				if (techNode.Attributes["PFDDangCi"].Value != null)
+				if (techNode.Attributes["PFDDangCi"] != null)
 				{
 					techModel.PFDDangCi = techNode.Attributes["PFDDangCi"].Value;
 				}
@@ -1887,7 +1893,7 @@ namespace BrivoFen.UI.MIREVEX
 			{
 				GetPFDModel(zhNode, out zhModel);
 				zhModel.PFDType = 3;
-				if (zhNode.Attributes["PFDDangCi"].Value != null)
+				if (zhNode.Attributes["PFDDangCi"] != null)
 				{
 					zhModel.PFDDangCi = zhNode.Attributes["PFDDangCi"].Value;
 				}
@@ -1909,7 +1915,7 @@ namespace BrivoFen.UI.MIREVEX
 			{
 				GetPFDModel(qtNode, out qtModel);
 				qtModel.PFDType = 9;
-				if (qtNode.Attributes["PFDDangCi"].Value != null)
+				if (qtNode.Attributes["PFDDangCi"] != null)
 				{
 					qtModel.PFDDangCi = qtNode.Attributes["PFDDangCi"].Value;
 				}

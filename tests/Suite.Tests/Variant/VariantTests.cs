@@ -142,6 +142,21 @@ namespace Suite.Tests.Variant
             Form shown = OpenChapter("评标办法");
             Assert.Equal("BrivoFen.UI.MIREVEX.frmFrame_CanShuSZ", shown.GetType().FullName);
             Assert.Equal(new[] { "60", "30", "10", "0" }, new[] { "txtEco_Heavyweights", "txtTech_Heavyweights", "txtZhongHe_Heavyweights", "txtQiTa_Heavyweights" }.Select(w => ((TextBox)Field(shown, w)).Text));
+            // A method file whose scoring point has no grades (PFDDangCi) is imported.
+            string method = Write("评标办法.xml", "<r><PBBFSet PBBFCode=\"ZHPG\" IsAllowZGYS=\"0\" TechAB=\"0\" TechPFLX=\"1\"/><TechCS PFDN=\"1\" ItemName=\"施工组织设计\" Fc_Max=\"60\"/></r>");
+            Call(shown, "SetPFMethod", method);
+            Assert.Equal("施工组织设计", new DB_PingBiao_PFD().Select("ClientGuid='" + GlobalCache.Instance.CurBiaoDuan.BiaoDuanGuid + "' and PFDType=2")[0]["PFDName"]);
+            // A file that is no workbook changes no technical point.
+            Directory.CreateDirectory(Path.Combine(GlobalCache.Instance.CurBiaoDuan.WorkDir, "Temp"));
+            Assert.Equal(new[] { "[DialogForm]", "导入模板不正确，请导入正确文件！" }, Drive(() => Call(shown, "MBIn_Click", null, EventArgs.Empty), f => Answer(f, Write("技术标.xls", "x"))));
+            Assert.Equal(1, new DB_PingBiao_PFD().Select("ClientGuid='" + GlobalCache.Instance.CurBiaoDuan.BiaoDuanGuid + "' and PFDType=2").Count);
+            // A grade with "(" but no range keeps its name.
+            using (var pfd = (Form)Activator.CreateInstance(shown.GetType().Assembly.GetType("BrivoFen.UI.MIREVEX.frmAddPFD"), "ZHPG", 2, -1, "", "", GlobalCache.Instance.CurBiaoDuan.BiaoDuanGuid, "ZHPG"))
+            {
+                ((Control)Field(pfd, "txtPFDDangCiString")).Text = "优(8;良(6~8)";
+                Call(pfd, "btnDangCiOK_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "优", "", "良", "6" }, ((DataTable)((DataGridView)Field(pfd, "dgvGrade")).DataSource).Rows.Cast<DataRow>().SelectMany(r => new[] { r["DJMC"], r["D1Min"] }).Select(v => v.ToString()));
+            }
         }
 
         [Fact]

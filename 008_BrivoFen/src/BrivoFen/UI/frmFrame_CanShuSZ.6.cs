@@ -664,6 +664,8 @@ namespace BrivoFen.UI
 
             }
             TabCtlXxPSArgs.SuspendLayout();
+            try
+            {
             if (TabCtlXxPSArgs.SelectedTab == tabPageEco)
             {
                 ShowEcon();
@@ -683,6 +685,11 @@ namespace BrivoFen.UI
             {
                 ShowQiTa();
                 return;
+            }
+            }
+            finally
+            {
+                TabCtlXxPSArgs.ResumeLayout();
             }
         }
 
