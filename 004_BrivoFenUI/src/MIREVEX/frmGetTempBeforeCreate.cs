@@ -157,9 +157,9 @@ namespace BrivoFen.UI.MIREVEX
         private void frmGetTempBeforeCreate_Shown(object sender, EventArgs e)
         {
             DialogResult = DialogResult.Cancel;
-            // Reads the name from param before the Count check below, so an empty param fails
-            // here.
-            this.Text = "获取模板--" + param["UseZbTempName"].ToString();
+            // Reads the name from param only when param has values.
+            if (this.param.Count != 0)
+                this.Text = "获取模板--" + param["UseZbTempName"].ToString();
             Application.DoEvents();
 
             // Values in param override the ones passed to the constructor.
@@ -210,9 +210,13 @@ namespace BrivoFen.UI.MIREVEX
 
                 //服务器版本比本地版本低
                 string str_VersionNO = new DBHelper(0).GetSingle("Select [Version] From ZBGL_ZtbFileVersion Where FileVersionGuid='" + VersionGuid.Replace("'", "''") + "' ").ToString();
-                // An ordinal string comparison, not a numeric one. For example, "10" sorts before
-                // "9", so a server version of "10" against a local "9" is rejected.
-                if (string.Compare(this.lblTempVersion.Text, str_VersionNO) < 0)
+                // Versions are compared numerically when both parse ("9" is read as "9.0"); otherwise
+                // as strings.
+                Version srvVer, locVer;
+                if (Version.TryParse(this.lblTempVersion.Text.Contains(".") ? this.lblTempVersion.Text : this.lblTempVersion.Text + ".0", out srvVer)
+                    && Version.TryParse(str_VersionNO.Contains(".") ? str_VersionNO : str_VersionNO + ".0", out locVer)
+                    ? srvVer < locVer
+                    : string.Compare(this.lblTempVersion.Text, str_VersionNO) < 0)
                     throw new EpToolException("服务器版本配置异常，请联系系统管理员！", EpToolException.ExceptionType.NormalException);
 
                 if (UpdateTemp())
