@@ -337,11 +337,15 @@ namespace BrivoFen . UI
                 {
                     if (File.Exists(sfd.FileName.ToString()))
                     {
-                        // Answering No leaves the existing file in place, but its path is still
-                        // used for saving.
+                        // Answering No leaves the existing file in place and cancels the form.
                         if (Bizlogic.EpMsgBox.ShowQuestionYesNo("文件已存在，是否覆盖？"))
                         {
                             File.Delete(sfd.FileName);
+                        }
+                        else
+                        {
+                            this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                            return;
                         }
                     }
                     Bizlogic.Component.GlobalCache.Instance.CurBiaoDuan.SaveProFilePath = sfd.FileName.ToString();

@@ -194,9 +194,12 @@ namespace BrivoFen.UI.MIREVEX
             GlobalCache.Instance.CurTemplate.TemplateName = preMDL.FileVersionName;
 
             string currentVersion = Frame_Config.GetConfigValue("Version");
-            // This is an ordinal string comparison, so version strings only order correctly when
-            // they share one format; for example "1.10" sorts before "1.9".
-            if (string.Compare(preMDL.ToolVersion, currentVersion) < 0)
+            // Versions are compared numerically when both parse; otherwise an ordinal string
+            // comparison is used.
+            Version preToolVersion, curToolVersion;
+            if (Version.TryParse(preMDL.ToolVersion, out preToolVersion) && Version.TryParse(currentVersion, out curToolVersion)
+                ? preToolVersion < curToolVersion
+                : string.Compare(preMDL.ToolVersion, currentVersion) < 0)
             {
                 SaveThread.UpdateSqlVersion(preMDL.ToolVersion, currentVersion);
             }
@@ -351,13 +354,18 @@ namespace BrivoFen.UI.MIREVEX
                 #region 用户指定另存为
                 if (navFileDialog.ShowDialog() == DialogResult.OK)
                 {
-                    // If the user declines to overwrite, the existing path is still kept as the
-                    // save target.
+                    // If the user declines to overwrite, the dialog is marked as cancelled and
+                    // nothing is saved.
                     if (File.Exists(navFileDialog.FileName.ToString()))
                     {
                         if (EpMsgBox.ShowQuestionYesNo("该工程文件已存在，是否覆盖？"))
                         {
                             File.Delete(navFileDialog.FileName);
+                        }
+                        else
+                        {
+                            ((Form)this).DialogResult = DialogResult.Cancel;
+                            return;
                         }
                     }
                     GlobalCache.Instance.CurBiaoDuan.SaveProFilePath = navFileDialog.FileName.ToString();
@@ -755,10 +763,11 @@ namespace BrivoFen.UI.MIREVEX
 
             else if (type == "0") //第一行
             {
-                // This filter stays on sbudt's default view after the call.
+                // This filter is applied to sbudt's default view only while the table is taken.
                 sbudt.DefaultView.RowFilter = "SUBType='" + sbutype + "'";
 
                 dt = sbudt.DefaultView.ToTable();
+                sbudt.DefaultView.RowFilter = "";
             }
             else
             {
