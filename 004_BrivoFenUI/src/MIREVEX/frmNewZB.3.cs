@@ -588,7 +588,7 @@ namespace BrivoFen.UI.MIREVEX
 
         /// <summary>
         /// Returns false only when the user refuses the replacement or the cleaned value is empty
-        /// or only dots; agent fields are always accepted even when empty.
+        /// or only dots; agent fields are accepted even when empty.
         /// </summary>
         public static bool CheckIllegal(string oldContent, out string newContent, string labelName)
         {
@@ -609,11 +609,11 @@ namespace BrivoFen.UI.MIREVEX
                     flag = false;
                 }
             }
-            // Agent-type labels return true here, before the empty check, which makes these fields
+            // Agent-type labels return here, before the empty check, which makes these fields
             // optional.
             if (labelName.Contains("招标代理") || labelName.Contains("执行机构") || labelName.Contains("招标（采购）代理机构"))
             {
-                return true;
+                return flag;
             }
             if (string.IsNullOrEmpty(newContent.Trim('.')))
             {

@@ -91,6 +91,7 @@ namespace BrivoFen.UI.MIREVEX
                 }
 
                 this.sbudt.DefaultView.RowFilter = "";
+                dvUseTemplates.RowFilter = "";
                 this.dgTemplates.AutoGenerateColumns = false;
                 this.dgTemplates.DataSource = dtnew;
                 this.dgvTemplate_Url.AutoGenerateColumns = false;
@@ -262,7 +263,7 @@ namespace BrivoFen.UI.MIREVEX
         /// </summary>
         public void InitComboxNew(string jsonContent)
         {
-            var t1 = Task.Run(() =>
+            var t1 = new Task(() =>
             {
                 DataView dataView1 = QUAROVOExpandMenthod.SBUToTable(jsonContent, "0").DefaultView;
                 // Business units are sorted by value, so SelectedIndex 0 is the lowest value.
@@ -274,14 +275,14 @@ namespace BrivoFen.UI.MIREVEX
                 cBoxSBU.SelectedIndex = 0;
             });
 
-            var t2 = Task.Run(() =>
+            var t2 = new Task(() =>
             {
                 this.cBoxZBType.DataSource = QUAROVOExpandMenthod.SBUToTable(jsonContent, "1");
                 this.cBoxZBType.DisplayMember = "ItemText";
                 this.cBoxZBType.ValueMember = "ItemValue";
                 this.cBoxZBType.SelectedIndex = 0;
             });
-            var t3 = Task.Run(() =>
+            var t3 = new Task(() =>
             {
                 this.pbbfdv = QUAROVOExpandMenthod.SBUToTable(jsonContent, "2").DefaultView;
                 DataView dvaaa = QUAROVOExpandMenthod.GetPBBFDataView(pbbfdv, "");
@@ -290,7 +291,7 @@ namespace BrivoFen.UI.MIREVEX
                 this.cBoxPBBF.ValueMember = "ItemValue";
                 this.cBoxPBBF.SelectedIndex = 0;
             });
-            var t4 = Task.Run(() =>
+            var t4 = new Task(() =>
             {
                 this.cBoxZBSituation.DataSource = QUAROVOExpandMenthod.SBUToTable(jsonContent, "3");
                 this.cBoxZBSituation.DisplayMember = "ItemText";
@@ -298,7 +299,7 @@ namespace BrivoFen.UI.MIREVEX
                 this.cBoxZBSituation.SelectedIndex = 0;
             });
 
-            var t5 = Task.Run(() =>
+            var t5 = new Task(() =>
             {
                 DataView dvasd = QUAROVOExpandMenthod.GetZDRegion("5", "", "", "", "");
                 this.cBoxRegion.DataSource = new SearchTermsService().GetZDRegion(dvasd);
@@ -307,6 +308,11 @@ namespace BrivoFen.UI.MIREVEX
                 this.cBoxRegion.SelectedIndex = 0;
             });
             // The method returns only after all five dropdowns are filled.
+            t3.RunSynchronously();
+            t1.RunSynchronously();
+            t2.RunSynchronously();
+            t4.RunSynchronously();
+            t5.RunSynchronously();
             Task.WaitAll(new List<Task> { t1, t2, t3, t4, t5 }.ToArray());
         }
 
