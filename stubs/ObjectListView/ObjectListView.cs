@@ -5,8 +5,8 @@
 // (OLVColumn.AspectGetter, else the property or field named by AspectName). It draws the cells itself
 // (check-box cells, mapped images, alternating and hot rows), raises CellClick, toggles check-box cells
 // and edits text cells through the columns (AspectPutter, else the named property), and puts the rows
-// into groups by a column (BuildGroups). Rows keep the order of the objects given to SetObjects, so an
-// item's Index is the object's index in that list (the callers look their objects up that way).
+// into groups by a column (BuildGroups). Rows keep the order of the objects given to SetObjects; a
+// click hands the clicked row's object on (CellClickEventArgs.Model).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -268,7 +268,7 @@ namespace BrightIdeasSoftware
             OLVColumn column = Columns[columnIndex] as OLVColumn;
             if (CellClick != null)
             {
-                CellClick(this, new CellClickEventArgs(item.Index, columnIndex, column));
+                CellClick(this, new CellClickEventArgs(item.Index, columnIndex, column, item.RowObject));
             }
             if (column == null || item.ListView != this)
             {

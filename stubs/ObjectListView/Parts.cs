@@ -67,11 +67,12 @@ namespace BrightIdeasSoftware
 
     public partial class CellClickEventArgs : EventArgs
     {
-        public CellClickEventArgs(int rowIndex, int columnIndex, OLVColumn column)
+        public CellClickEventArgs(int rowIndex, int columnIndex, OLVColumn column, object model)
         {
             RowIndex = rowIndex;
             ColumnIndex = columnIndex;
             Column = column;
+            Model = model;
         }
 
         /// <summary>Index of the clicked row in Items (the object's index in the list given).</summary>
@@ -81,6 +82,9 @@ namespace BrightIdeasSoftware
         public int ColumnIndex { get; private set; }
 
         public OLVColumn Column { get; private set; }
+
+        /// <summary>The object shown in the clicked row.</summary>
+        public object Model { get; private set; }
     }
 
     /// <summary>Colours of the row under the mouse.</summary>

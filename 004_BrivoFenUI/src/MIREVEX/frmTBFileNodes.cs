@@ -618,13 +618,13 @@ namespace BrivoFen.UI.MIREVEX
             }
             if (tbNode.DisplayType.Equals("24") && tbNode.IsMustReq != "必选")
             {
-                int xuhao = Convert.ToInt32(tbNode.XuHao);
+                int xuhao = (int)tbNode.XuHao;
 
                 if ((bool)newValue)
                 {
                     foreach (TBFileNode node in list)
                     {
-                        if (Convert.ToInt32(node.XuHao) == Convert.ToInt32(tbNode.XuHao))
+                        if ((int)node.XuHao == (int)tbNode.XuHao)
                         {
                             if (!Convert.ToString(node.XuHao).Contains("."))
                             {
@@ -641,11 +641,11 @@ namespace BrivoFen.UI.MIREVEX
                     foreach (TBFileNode node in list)
                     {
                         string catalog = Convert.ToString(node.XuHao);
-                        if (!catalog.Contains(".") && Convert.ToInt32(node.XuHao) == xuhao)
+                        if (!catalog.Contains(".") && (int)node.XuHao == xuhao)
                         {
                             tNode = node;
                         }
-                        else if (catalog.Contains(".") && Convert.ToInt32(node.XuHao) == xuhao && node.XuHao != tbNode.XuHao)
+                        else if (catalog.Contains(".") && (int)node.XuHao == xuhao && node.XuHao != tbNode.XuHao)
                         {
                             if (node.IsNeed == true)
                             {
@@ -837,7 +837,7 @@ namespace BrivoFen.UI.MIREVEX
                     if (dvNodeTBDoc.Count > 0)
                     {
                         byte[] oByteWordTemplateContent = dvNodeTBDoc[0]["WordContent"] as byte[];
-                        if (oByteWordTemplateContent.Length != 0)
+                        if (oByteWordTemplateContent != null && oByteWordTemplateContent.Length != 0)
                         {
                             oByte = oByteWordTemplateContent;
                         }
@@ -943,7 +943,7 @@ namespace BrivoFen.UI.MIREVEX
             StringBuilder strSql = new StringBuilder();
             strSql.Append("update ZBGL_TBFileNodes set ");
             //此处不保留备份的原因是下载的时候载入内容。
-            strSql.Append(" UpContent='" + Content + "'");
+            strSql.Append(" UpContent=@p0 ");
             strSql.Append(" where 1=1 " + Condition);
             //增加文件保留
             string sourceFilePath = GlobalCache.Instance.CurBiaoDuan.WorkDir + @"\saveData"
@@ -956,7 +956,7 @@ namespace BrivoFen.UI.MIREVEX
             byte[] saveByte = Content;
             File.WriteAllBytes(filePath, saveByte);
 
-            new DBHelper().ExecuteSql(strSql.ToString());
+            new DBHelper().ExecuteSql(strSql.ToString(), Content);
         }
         public static void CreateTemplateFile(TBFileNode node, string strFilePath, string UseFieldName)
         {
@@ -1015,11 +1015,11 @@ namespace BrivoFen.UI.MIREVEX
                 string Disptype = this.olvTBFileNodes.Items[e.RowIndex].SubItems[e.ColumnIndex].Text;
                 if (Disptype == "html" || Disptype == "word")
                 {
-                    ShowFile(tbFileNodesList[e.RowIndex], Disptype);
+                    ShowFile((TBFileNode)e.Model, Disptype);
                 }
                 else if (Disptype == "upword")
                 {
-                    ShowUpFile(tbFileNodesList[e.RowIndex]);
+                    ShowUpFile((TBFileNode)e.Model);
                 }
                 else if (Disptype == "show")
                 {
@@ -1039,7 +1039,7 @@ namespace BrivoFen.UI.MIREVEX
             {
                 if (this.olvTBFileNodes.Items[e.RowIndex].SubItems[e.ColumnIndex].Text == "True")
                 {
-                    ShowDisplay(tbFileNodesList[e.RowIndex]);
+                    ShowDisplay((TBFileNode)e.Model);
                 }
             }
         }
@@ -1644,9 +1644,9 @@ namespace BrivoFen.UI.MIREVEX
             }
             else
             {
-                strSql.Append(" UpContent='" + Content + "'");
+                strSql.Append(" UpContent=@p0 ");
                 strSql.Append(" where 1=1 " + Condition);
-                new DBHelper().ExecuteSql(strSql.ToString());
+                new DBHelper().ExecuteSql(strSql.ToString(), Content);
             }
 
         }

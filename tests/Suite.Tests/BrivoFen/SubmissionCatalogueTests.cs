@@ -139,9 +139,10 @@ namespace Suite.Tests.BrivoFen
         static void Click(Form page, string part, string column)
         {
             var list = (ObjectListView)Field(page, "olvTBFileNodes");
-            int row = ((frmTBFileNodes)page).tbFileNodesList.FindIndex(n => n.NodeName == part);
+            var nodes = ((frmTBFileNodes)page).tbFileNodesList;
+            int row = nodes.FindIndex(n => n.NodeName == part);
             var col = (OLVColumn)Field(page, column);
-            Call(page, "olvTBFileNodes_CellClick", list, new CellClickEventArgs(row, col.Index, col));
+            Call(page, "olvTBFileNodes_CellClick", list, new CellClickEventArgs(row, col.Index, col, nodes[row]));
         }
     }
 }

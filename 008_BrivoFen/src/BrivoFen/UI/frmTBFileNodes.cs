@@ -591,13 +591,13 @@ namespace BrivoFen.UI
             {
                 // The XuHao is converted to an integer to find the parent that shares the same
                 // whole-number part.
-                int intXuHao = Convert.ToInt32(row.XuHao);
+                int intXuHao = (int)row.XuHao;
 
                 if ((bool)newValue == true)
                 {
                     foreach (TBFileNode model in list)
                     {
-                        if (Convert.ToInt32(model.XuHao) == Convert.ToInt32(row.XuHao) && !Convert.ToString(model.XuHao).Contains('.'))
+                        if ((int)model.XuHao == (int)row.XuHao && !Convert.ToString(model.XuHao).Contains('.'))
                         {
                             model.IsNeed = true;
                             break;
@@ -613,11 +613,11 @@ namespace BrivoFen.UI
                     {
                         string strXuHao = Convert.ToString(model.XuHao);
 
-                        if (!strXuHao.Contains('.') && Convert.ToInt32(model.XuHao) == intXuHao)
+                        if (!strXuHao.Contains('.') && (int)model.XuHao == intXuHao)
                         {
                             zbodel = model;
                         }
-                        else if (strXuHao.Contains('.') && Convert.ToInt32(model.XuHao) == intXuHao && model.XuHao != row.XuHao && model.IsNeed == true)
+                        else if (strXuHao.Contains('.') && (int)model.XuHao == intXuHao && model.XuHao != row.XuHao && model.IsNeed == true)
                         {
                             IsExistsSelected = true;
                             break;
@@ -988,11 +988,11 @@ namespace BrivoFen.UI
                 string filetype = this.olvTBFileNodes.Items[e.RowIndex].SubItems[e.ColumnIndex].Text;
                 if (filetype == "显隐" || filetype == "记事本")
                 {
-                    ShowFile(this.tbFileNodesList[e.RowIndex], filetype);
+                    ShowFile((TBFileNode)e.Model, filetype);
                 }
                 else if (filetype == "切换")
                 {
-                    ShowUpFile(this.tbFileNodesList[e.RowIndex]);
+                    ShowUpFile((TBFileNode)e.Model);
                 }
             }
             #endregion
@@ -1002,7 +1002,7 @@ namespace BrivoFen.UI
             {
                 if (this.olvTBFileNodes.Items[e.RowIndex].SubItems[e.ColumnIndex].Text == "True")
                 {
-                    ShowDisplay(this.tbFileNodesList[e.RowIndex]);
+                    ShowDisplay((TBFileNode)e.Model);
                 }
             }
             #endregion
