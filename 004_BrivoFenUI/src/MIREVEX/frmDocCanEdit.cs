@@ -573,6 +573,7 @@ namespace BrivoFen.UI.MIREVEX
                 if (File.Exists(attachmentPath) && Convert.ToDecimal(new FileInfo(attachmentPath).Length / 1024) > 10240)
                 {
                     MsgBox.ShowInformation("导入文件的文件大小最高为10M！");
+                    return;
                 }
                 string fileName = Path.GetFileName(attachmentPath);
                 // Names of 50 characters or more, extension included, are rejected.

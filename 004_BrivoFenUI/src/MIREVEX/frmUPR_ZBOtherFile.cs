@@ -202,12 +202,12 @@ namespace BrivoFen.UI.MIREVEX
                     GlobalCache.Instance.OnProcess("转换中", 30);
 
                     // A non-empty return from ConvertFile2PDF counts as a failed conversion. The
-                    // method then returns without writing a database row, and the caller still
-                    // reports success.
+                    // method then throws without writing a database row, so the caller does not
+                    // report success.
                     if (!string.IsNullOrEmpty(new ZtbFileExternalProxy().ConvertFile2PDF(filePath, saveFilePath, true)))
                     {
                         GlobalCache.Instance.OnInitProcessBar("", "", 0, 0, ProcessEventArgs.SowType.OnlyText);
-                        return;
+                        throw new EpToolException("文件转换失败！", EpToolException.ExceptionType.Lvl1W);
                     }
                     else
                     {
@@ -591,9 +591,10 @@ namespace BrivoFen.UI.MIREVEX
         {
             try
             {
-                if (Convert.ToDecimal(attachmentPath.Length / 1024) > 10 * 1024)
+                if (Convert.ToDecimal(new FileInfo(attachmentPath).Length / 1024) > 10 * 1024)
                 {
                     MsgBox.ShowInformation("导入文件的文件大小最高为10M！");
+                    return;
                 }
 
                 // This limit counts the file name with its extension, unlike the manual import,
