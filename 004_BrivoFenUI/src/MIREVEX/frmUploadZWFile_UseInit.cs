@@ -80,6 +80,7 @@ namespace BrivoFen.UI.MIREVEX
                                 // The PDF name is fixed, so each conversion overwrites the
                                 // previous output in the same folder.
                                 string tempFilePath2 = tempFolder + "\\招标正文.pdf";
+                                File.Delete(tempFilePath2);
                                 // 添加进度条
                                 GlobalCache.Instance.OnInitProcessBar("文件转换中", "初始化", 100, 0, ProcessEventArgs.SowType.正常结束);
                                 GlobalCache.Instance.OnProcess("初始化", 10);
