@@ -463,18 +463,20 @@ namespace BrivoFen.UI.MIREVEX
                         EpMsgBox.ShowError("请选择删除项");
                         break;
                     }
-                    // The template-default check is made on the first selected row only. Once the
+                    // The template-default check is made on every selected row. Once the
                     // user confirms, every selected row is deleted.
                     intRow_ID = Convert.ToInt32(dgvOtherFile.SelectedRows[0].Cells["Row_ID"].EditedFormattedValue);
                     DB_ZBGL_TBFileOtherNodes ofn = new DB_ZBGL_TBFileOtherNodes();
-                    ZBGL_TBFileOtherNodes model = ofn.GetModel(Convert.ToInt32(intRow_ID));
+                    foreach (DataGridViewRow selRow in dgvOtherFile.SelectedRows)
+                    {
+                    ZBGL_TBFileOtherNodes model = ofn.GetModel(Convert.ToInt32(selRow.Cells["Row_ID"].EditedFormattedValue));
                     //如果该内容为空则不允许删除
                     if (string.IsNullOrEmpty(Convert.ToString(model.Content)))
                     {
                         MsgBox.ShowInformation("该节点为模板默认节点，不允许被删除！");
-                        // Returning here, unlike break, skips the BSTool call at the end of this
-                        // method.
+                        // Returning here leaves the generated files untouched.
                         return;
+                    }
                     }
                     if (EpMsgBox.ShowQuestionYesNo("确认删除该文件？"))
                     {
@@ -484,14 +486,14 @@ namespace BrivoFen.UI.MIREVEX
                             DB_ZBGL_TBFileOtherNodes ofd = new DB_ZBGL_TBFileOtherNodes();
                             ofd.Delete(" and Row_ID=" + delItem);
                         }
+                        //文件相关数据删除
+                        BSTool.DeleteZhengWenAndFinalFile(cfiletype, clientGuid);
                         ShowOtherFile();
                     }
                     break;
                 default:
                     break;
             }
-            //文件相关数据删除
-            BSTool.DeleteZhengWenAndFinalFile(cfiletype, clientGuid);
         }
 
         //双击编辑节点名称
@@ -501,6 +503,7 @@ namespace BrivoFen.UI.MIREVEX
             {
                 // Keeps the rest of the column read-only so that only the double-clicked cell
                 // enters edit mode.
+                dgvOtherFile.ReadOnly = false;
                 dgvOtherFile.Columns["NodeName"].ReadOnly = true;
                 dgvOtherFile.Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly = false;
                 dgvOtherFile.BeginEdit(true);

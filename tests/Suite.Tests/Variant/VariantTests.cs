@@ -252,6 +252,19 @@ namespace Suite.Tests.Variant
             Assert.Equal("BrivoFen.UI.MIREVEX.frmTBFileNodes", page.GetType().FullName);
             var parts = ((ListView)Field(page, "olvTBFileNodes")).Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text + ":" + i.SubItems[5].Text);
             Assert.Equal(new[] { "投标函及投标函附录:必选", "法定代表人身份证明:必选", "授权委托书:可选", "投标保证金:必选", "已标价工程量清单:必选", "施工组织设计:可选", "资格审查资料:可选", "类似项目业绩表:可选" }, parts);
+
+            // A template's own material chosen for deletion beside an imported one stays, and so does the import.
+            var others = ((SplitContainer)Field(page, "scTBNodes")).Panel2.Controls[0];
+            string doc = Write("施工机械配备表.docx", "施工机械配备表");
+            Assert.Equal(new[] { "[DialogForm]", "文件新增成功！" }, Drive(() => Call(others, "AddFile_Click", null, EventArgs.Empty), f => Answer(f, doc)));
+            var grid = (DataGridView)Field(others, "dgvOtherFile");
+            Func<DataGridViewRow, string> name = r => Convert.ToString(r.Cells["NodeName"].Value);
+            grid.ClearSelection();
+            grid.Rows.Cast<DataGridViewRow>().First(r => name(r) != "施工机械配备表").Selected = true;
+            grid.Rows.Cast<DataGridViewRow>().Single(r => name(r) == "施工机械配备表").Selected = true;
+            var menu = (ContextMenuStrip)Field(others, "cmsAddNode");
+            Assert.Equal(new[] { "该节点为模板默认节点，不允许被删除！" }, Drive(() => Call(others, "cmsAddNode_ItemClicked", menu, new ToolStripItemClickedEventArgs(menu.Items[1])), f => { }, DialogResult.Yes));
+            Assert.Equal(3, grid.Rows.Count);
         }
 
         static void OK(Form dialog)

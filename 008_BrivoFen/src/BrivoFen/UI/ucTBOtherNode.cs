@@ -459,13 +459,16 @@ namespace BrivoFen.UI
                     }
                     else
                     {
-                        // The system-created check only looks at the first selected row. The loop
+                        // The system-created check is made on every selected row. The loop
                         // below then deletes every selected row.
                         this.intRow_ID = Convert.ToInt32(this.dgvOtherFile.SelectedRows[0].Cells["Row_ID"].EditedFormattedValue);
-                        if (string.IsNullOrEmpty(Convert.ToString(new DB_ZBGL_TBFileOtherNodes().GetModel(Convert.ToInt32(this.intRow_ID)).Content)))
+                        foreach (DataGridViewRow selRow in this.dgvOtherFile.SelectedRows)
                         {
-                            MsgBox.ShowInformation("当前节点名称为系统创建，无需删除");
-                            return;
+                            if (string.IsNullOrEmpty(Convert.ToString(new DB_ZBGL_TBFileOtherNodes().GetModel(Convert.ToInt32(selRow.Cells["Row_ID"].EditedFormattedValue)).Content)))
+                            {
+                                MsgBox.ShowInformation("当前节点名称为系统创建，无需删除");
+                                return;
+                            }
                         }
                         if (EpMsgBox.ShowQuestionYesNo("是否确认删除当前文件？"))
                         {
@@ -475,16 +478,15 @@ namespace BrivoFen.UI
                                 var db = new DB_ZBGL_TBFileOtherNodes();
                                 db.Delete("where Row_ID=" + rowId);
                             }
+                            #region 删除正文
+                            BSTool.DeleteZhengWenAndFinalFile(this.cfiletype, this.clientGuid);
+                            #endregion
                             this.ShowOtherFile();
                         }
 
                     }
                     break;
             }
-            #region 删除正文
-            // This runs after every context-menu click, including a cancelled or refused deletion.
-            BSTool.DeleteZhengWenAndFinalFile(this.cfiletype, this.clientGuid);
-            #endregion
         }
         /// <summary>
         /// Resolves name under baseDir and returns null when the result would lie outside it (for
@@ -515,6 +517,7 @@ namespace BrivoFen.UI
             {
                 // The column stays read-only and only the double-clicked cell is opened, so
                 // editing is limited to that one name.
+                this.dgvOtherFile.ReadOnly = false;
                 this.dgvOtherFile.Columns["NodeName"].ReadOnly = true;
                 this.dgvOtherFile.Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly = false;
                 this.dgvOtherFile.BeginEdit(true);
