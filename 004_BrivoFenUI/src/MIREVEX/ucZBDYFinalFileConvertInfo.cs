@@ -287,7 +287,10 @@ namespace BrivoFen.UI.MIREVEX
                             }
                         }
 
-                        ConvertZWandSave(cFileType, ClientGuid, oldClientGuid);
+                        if (!ConvertZWandSave(cFileType, ClientGuid, oldClientGuid))
+                        {
+                            return;
+                        }
                         BindConvertData();
                         SetCssAndLayout();
                         EpMsgBox.ShowInformation("正文转换成功！");
@@ -490,7 +493,10 @@ namespace BrivoFen.UI.MIREVEX
                         {
                             // An existing temp folder is emptied so that old files do not end up
                             // in the zip.
-                            Delete(DirPath);
+                            foreach (string oldFile in Directory.GetFiles(DirPath))
+                            {
+                                Delete(oldFile);
+                            }
                         }
                         else
                         {
@@ -548,8 +554,8 @@ namespace BrivoFen.UI.MIREVEX
         /// <param name="TmpPath">物理路径</param>
         public void Delete(string TmpPath)
         {
-            // Only removes a single file path; called on a directory, as in DownloadFile, it does
-            // nothing because File.Exists is false.
+            // Only removes a single file path; called on a directory it does nothing because
+            // File.Exists is false.
             if (File.Exists(TmpPath))
             {
                 int n = 0;

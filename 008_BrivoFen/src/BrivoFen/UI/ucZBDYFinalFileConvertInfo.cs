@@ -321,7 +321,11 @@ namespace BrivoFen.UI
                                 }
                             }
 
-                            ConvertZWandSave(cFileType, ClientGuid, OldBDguid);
+                            if (!ConvertZWandSave(cFileType, ClientGuid, OldBDguid))
+                            {
+                                EpMsgBox.ShowError("生成PDF失败，请再重试");
+                                return;
+                            }
                             BindConvertData();
                             SetCssAndLayout();
                             EpMsgBox.ShowInformation("报表格式文件生成成功！");
@@ -394,7 +398,11 @@ namespace BrivoFen.UI
                             }
                         }
 
-                        ConvertZWandSave(cFileType, ClientGuid, OldBDguid);
+                        if (!ConvertZWandSave(cFileType, ClientGuid, OldBDguid))
+                        {
+                            EpMsgBox.ShowError("生成PDF失败，请再重试");
+                            return;
+                        }
                         BindConvertData();
                         SetCssAndLayout();
                         EpMsgBox.ShowInformation("报表格式文件生成成功！");
