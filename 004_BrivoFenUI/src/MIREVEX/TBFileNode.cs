@@ -524,9 +524,9 @@ namespace BrivoFen.UI.MIREVEX
             }
             else
             {
-                sql.Append(" UpContent='" + Content + "'");
+                sql.Append(" UpContent=@p0 ");
                 sql.Append(" where 1=1 " + Condition);
-                new Bizlogic.Component.DBHelper().ExecuteSql(sql.ToString());
+                new Bizlogic.Component.DBHelper().ExecuteSql(sql.ToString(), Content);
             }
         }
 
@@ -593,9 +593,9 @@ namespace BrivoFen.UI.MIREVEX
                 }
                 else
                 {
-                    sql.Append(" UpContent='" + Content + "'");
+                    sql.Append(" UpContent=@p0 ");
                     sql.Append(" where 1=1 " + Condition);
-                    new Bizlogic.Component.DBHelper().ExecuteSql(sql.ToString());
+                    new Bizlogic.Component.DBHelper().ExecuteSql(sql.ToString(), Content);
                 }
             }
         }

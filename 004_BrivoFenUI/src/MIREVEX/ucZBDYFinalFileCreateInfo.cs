@@ -1242,9 +1242,9 @@ namespace BrivoFen.UI.MIREVEX
 			}
 			else
 			{
-				stringBuilder.Append(" UpContent='" + Content + "'");
+				stringBuilder.Append(" UpContent=@p0 ");
 				stringBuilder.Append(" where 1=1 " + Condition);
-				new DBHelper().ExecuteSql(stringBuilder.ToString());
+				new DBHelper().ExecuteSql(stringBuilder.ToString(), Content);
 			}
 		}
 	}
