@@ -201,7 +201,7 @@ namespace BrivoFen.UI
             ((CCWin.SkinControl.SkinButton)(this.btnAdd)).BorderColor = System.Drawing.Color.Transparent;
             ((CCWin.SkinControl.SkinButton)(this.btnAdd)).ControlState = CCWin.SkinClass.ControlState.Default;
             this.btnAdd.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.btnAdd.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnAdd.DialogResult = System.Windows.Forms.DialogResult.None;
             ((CCWin.SkinControl.SkinButton)(this.btnAdd)).DownBack = null;
             ((CCWin.SkinControl.SkinButton)(this.btnAdd)).DownBaseColor = System.Drawing.Color.FromArgb(((int)(((byte)(240)))), ((int)(((byte)(153)))), ((int)(((byte)(75)))));
             ((CCWin.SkinControl.SkinButton)(this.btnAdd)).FadeGlow = false;

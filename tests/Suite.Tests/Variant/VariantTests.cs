@@ -267,6 +267,23 @@ namespace Suite.Tests.Variant
             Assert.Equal(3, grid.Rows.Count);
         }
 
+        [Fact]
+        public void BidOpeningItemLeftEmptyKeepsItsDialogOpen()
+        {
+            var page = ControlMethod.GetFormFromHash("frmKBInfoSet");
+            page.ClientGuid = GlobalCache.Instance.CurBiaoDuan.BiaoDuanGuid;
+            var kept = new List<DialogResult>();
+            Assert.Equal(new[] { "[frmKBInfoSetInSet]", "填写项必填！！！", "新增成功！" }, Drive(() => Call(page, "tsbtnAdd_Click", null, EventArgs.Empty), f =>
+            {
+                var add = (Button)Field(f, "btnAdd");
+                add.PerformClick();
+                kept.Add(f.DialogResult);
+                ((Control)Field(f, "txtItem")).Text = "投标报价";
+                add.PerformClick();
+            }));
+            Assert.Equal(DialogResult.None, kept.Single());
+        }
+
         static void OK(Form dialog)
         {
             ((Button)Descendants(dialog).Single(c => c.Name == "btnOK")).PerformClick();
