@@ -70,7 +70,7 @@ namespace Alvorio.Data
             set
             {
                 m_KeyField = value;
-                UpdateValue(m_KeyField.FieldName, value);
+                UpdateValue(m_KeyField.FieldName, value.FieldValue);
             }
         }
 
@@ -728,7 +728,7 @@ namespace Alvorio.Data
                 {
                     m_AllFields.Add(column.ColumnName, new DataField(column.ColumnName, column.DataType));
                 }
-                if (dataTable.Rows.Count > 0)
+                if (dataTable.Rows.Count > 0 && m_KeyField.FieldValue != null)
                 {
                     m_HasFilled = true;
                     foreach (DataColumn column2 in dataTable.Columns)

@@ -66,6 +66,7 @@ namespace Suite.Tests.AlvorioData
         [Fact]
         public void RowInsertsAndSelectsBack()
         {
+            Assert.False(Row(null).R_HasFilled);
             CommonDataRow row = Row("g3");
             Assert.False(row.R_HasFilled);
             row["Name"] = "steel";
