@@ -149,7 +149,8 @@ namespace Alvorio.Data
             int num;
             try
             {
-                num = Convert.ToInt32(new System.Data.OleDb.OleDbCommand(strSql, this._AccessClient).ExecuteScalar());
+                object obj = new System.Data.OleDb.OleDbCommand(strSql, this._AccessClient).ExecuteScalar();
+                num = obj == DBNull.Value ? 0 : Convert.ToInt32(obj);
             }
             catch (System.Data.OleDb.OleDbException oleDbException)
             {
@@ -161,7 +162,8 @@ namespace Alvorio.Data
 
         internal int OracleExecuteToInt(string strSql)
         {
-            return Convert.ToInt32(new System.Data.OracleClient.OracleCommand(strSql, this._OracleClient).ExecuteScalar());
+            object obj = new System.Data.OracleClient.OracleCommand(strSql, this._OracleClient).ExecuteScalar();
+            return obj == DBNull.Value ? 0 : Convert.ToInt32(obj);
         }
 
         internal string OracleExecuteToString(string strSql)
@@ -218,7 +220,8 @@ namespace Alvorio.Data
 
         internal int SqlExecuteToInt(string strSql)
         {
-            return Convert.ToInt32(new System.Data.SqlClient.SqlCommand(strSql, this._SQLServerClient).ExecuteScalar());
+            object obj = new System.Data.SqlClient.SqlCommand(strSql, this._SQLServerClient).ExecuteScalar();
+            return obj == DBNull.Value ? 0 : Convert.ToInt32(obj);
         }
 
         internal string SqlExecuteToString(string strSql)
@@ -249,7 +252,8 @@ namespace Alvorio.Data
 
         internal int SQLiteExecuteToInt(string strSql)
         {
-            return Convert.ToInt32(new System.Data.SQLite.SQLiteCommand(strSql, this._SQLiteClient).ExecuteScalar());
+            object obj = new System.Data.SQLite.SQLiteCommand(strSql, this._SQLiteClient).ExecuteScalar();
+            return obj == DBNull.Value ? 0 : Convert.ToInt32(obj);
         }
 
         internal string SQLiteExecuteToString(string strSql)
@@ -397,6 +401,10 @@ namespace Alvorio.Data
                     throw new ArgumentException("Invalid owner name.", "OWNER");
                 }
                 text = text + "  " + OWNER + ".all_tab_columns a ";
+            }
+            else
+            {
+                text += "  all_tab_columns a ";
             }
             text += "  left join   ";
             text += "  all_col_comments b on upper(a.owner)= upper(b.owner) and a.table_name=b.table_name and a.column_name= b.column_name  ";
