@@ -58,13 +58,18 @@ namespace Alvorio.Data
             {
                 T model = System.Activator.CreateInstance<T>();
 
-                // Columns are matched by name against properties; unlike the field conversion, no
-                // long-to-int narrowing is done here.
+                // Columns are matched by name against properties; as in the field conversion, a
+                // long is narrowed for int properties.
                 for (int j = 0; j < dvSource.Table.Columns.Count; j++)
                 {
                     PropertyInfo propertyInfo = type.GetProperty(dvSource.Table.Columns[j].ColumnName);
                     if (propertyInfo != null)
-                        propertyInfo.SetValue(model, DataTypeConverter.CheckDBNull(dvSource[i][j]), null);
+                    {
+                        object value = DataTypeConverter.CheckDBNull(dvSource[i][j]);
+                        if (value != null && propertyInfo.PropertyType == typeof(int) && value.GetType() == typeof(long))
+                            value = int.Parse(value.ToString());
+                        propertyInfo.SetValue(model, value, null);
+                    }
                 }
 
                 entitylist.Add(model);
