@@ -49,6 +49,8 @@ namespace BrivoFen
 		{
 			// Any type other than "ACCESS" or "sqlite" runs nothing and goes straight to Finish,
 			// so the dialog just closes.
+			try
+			{
 			if (DependType == "ACCESS")
 			{
 				Process process = new Process();
@@ -73,7 +75,15 @@ namespace BrivoFen
 				process2.Close();
 				process2.Dispose();
 			}
-			((Control)this).BeginInvoke((Delegate)new MethodInvoker(Finish));
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message);
+			}
+			finally
+			{
+				((Control)this).BeginInvoke((Delegate)new MethodInvoker(Finish));
+			}
 		}
 
 		private void Finish()
