@@ -443,6 +443,10 @@ namespace BrivoFen
                 System.IO.MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(obj.ToString()));
                 DataSet ds = new DataSet();
                 ds.ReadXml(stream);
+                if (ds.Tables.Count == 0)
+                {
+                    continue;
+                }
                 DataTable sys_table = ds.Tables[0];
                 string sys_id = "";
                 for (int j = 0; j < sys_table.Rows.Count; j++)
@@ -645,7 +649,7 @@ namespace BrivoFen
                     }
                 }
 
-                if (dsOrder.Tables[0].DefaultView.Count > 0)
+                if (dsOrder.Tables.Count > 0 && dsOrder.Tables[0].DefaultView.Count > 0)
                 {
                     foreach (DataRow row in dsOrder.Tables[0].Rows)
                     {
