@@ -55,7 +55,7 @@ namespace BrivoFen.UI
                     string source = f.Substring(OriginalPath.Length + 1);
                     //去掉后缀
                     if (source.EndsWith(".pro"))
-                        source = source.Substring(0, source.Length - 5);
+                        source = source.Substring(0, source.Length - 4);
                     // Removing the "_8 digits_6 digits" stamp collapses every backup copy of one
                     // project into a single name for the chooser.
                     source = new Regex("_\\d{8}_\\d{6}").Replace(source, "");
