@@ -94,6 +94,17 @@ namespace Suite.Tests.BrivoFen
                 f.Close();
             });
             Assert.Equal(new[] { "营业执照:False", "安全生产许可证:False", "建造师注册证书:False", "类似项目中标通知书:False" }, names);
+            // A choice is kept when the window closes, and so is its undoing.
+            var picks = new List<bool?>();
+            foreach (bool pick in new[] { true, false, false })
+                Drive(() => Click(page, "资格审查资料", "olvColumnIsNeedScanFile"), f =>
+                {
+                    NetMaterial first = ((ObjectListView)Field(f, "olvNetMaterial")).Objects.Cast<NetMaterial>().First();
+                    picks.Add(first.IsSelect);
+                    first.IsSelect = pick;
+                    f.Close();
+                });
+            Assert.Equal(new bool?[] { false, true, false }, picks);
         }
 
         [Fact]

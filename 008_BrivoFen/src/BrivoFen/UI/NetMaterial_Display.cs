@@ -426,8 +426,7 @@ namespace BrivoFen.UI
             foreach (object @object in olvNetMaterial.Objects)
             {
                 NetMaterial netMaterial = @object as NetMaterial;
-                dataView.RowFilter = "ScanFileCode='" + netMaterial.ScanFileCode + "' and netType='" + _netType +
-                                     "'";
+                dataView.RowFilter = "ScanFileCode='" + netMaterial.ScanFileCode + "' and netType='0' and IsSelect='1'";
                 if (netMaterial.IsSelect == true)
                 {
                     if (dataView.Count != 0)
@@ -484,6 +483,8 @@ namespace BrivoFen.UI
             foreach (object object2 in olvNetMaterial.Objects)
             {
                 NetMaterial netMaterial2 = object2 as NetMaterial;
+                // Rows written here carry no TemplateRowBH, so the deletes above do not reach them.
+                new DBHelper().ExecuteSql("delete from ZBGL_ZtbScanFile where ClientGuid=@p0 and ScanFileCode=@p1 and netType='0'", ClientGuid, netMaterial2.ScanFileCode);
                 if (netMaterial2.IsSelect == true)
                 {
                     dB_ZBGL_ZtbScanFile2 = new ZBGL_ZtbScanFile();
@@ -494,9 +495,8 @@ namespace BrivoFen.UI
                     dB_ZBGL_ZtbScanFile2.RowGuid = Guid.NewGuid().ToString();
                     dB_ZBGL_ZtbScanFile2.ScanFileName = netMaterial2.ScanFileName;
                     dB_ZBGL_ZtbScanFile2.ScanFileCode = netMaterial2.ScanFileCode;
-                    // NetType holds the display name. GetNetTypeFromName turns it back into the
-                    // stored type, and a name it does not list becomes an empty string.
-                    dB_ZBGL_ZtbScanFile2.netType = GetNetTypeFromName(netMaterial2.NetType);
+                    // Rows are stored with type '0', the type every query in this class reads.
+                    dB_ZBGL_ZtbScanFile2.netType = "0";
                     dB_ZBGL_ZtbScanFile2.IsSelect = "1";
                     dB_ZBGL_ZtbScanFile2.Remark = netMaterial2.Remark;
                     dB_ZBGL_ZtbScanFile.Add(dB_ZBGL_ZtbScanFile2);
