@@ -83,9 +83,9 @@ namespace BrivoFen.UI
                 {
                     dvMubanName = dsTemplate.Tables["tbl_Style"].DefaultView;
                 }
-                // dvMubanName stays null when the template has no tbl_Style table, so this line
-                // throws in that case. It also needs at least one row in tbl_Style.
-                string MubanName = dvMubanName[0][ClientConstName.DY_TemplateName].ToString();
+                // dvMubanName stays null when the template has no tbl_Style table, and the name is
+                // then empty. It also needs at least one row in tbl_Style.
+                string MubanName = dvMubanName == null ? "" : dvMubanName[0][ClientConstName.DY_TemplateName].ToString();
                 DataView dvBuChong = new DataView();
                 if (GlobalCache.Instance.CurTemplate.FanBenType == ClientConstName.sFT_ZhaoBao)
                 {
