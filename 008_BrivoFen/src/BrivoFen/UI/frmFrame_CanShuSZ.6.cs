@@ -37,7 +37,7 @@ namespace BrivoFen.UI
             // Empty stored values fall back to defaults: "投标无效" for veto handling, "打分" for
             // scoring, and 60.00 for both pass marks.
             this.paraSet.PWS = (string.IsNullOrEmpty(Convert.ToString(dv[0]["AllowPWS"]))) ? "投标无效" : Convert.ToString(dv[0]["AllowPWS"]);
-            this.paraSet.PingFenMethod = (string.IsNullOrEmpty(Convert.ToString(dv[0]["xxpslr"]))) ? "打分" : Convert.ToString(dv[0]["xxpslr"]);
+            this.paraSet.PingFenMethod = (string.IsNullOrEmpty(Convert.ToString(dv[0]["PingFenMethod"]))) ? "打分" : Convert.ToString(dv[0]["PingFenMethod"]);
             this.paraSet.PassPoint = (string.IsNullOrEmpty(Convert.ToString(dv[0]["DefaultPassPoint"]))) ? "60.00" : Convert.ToString(dv[0]["DefaultPassPoint"]);
             this.paraSet.LastPassPoint = (string.IsNullOrEmpty(Convert.ToString(dv[0]["LastPassPoint"]))) ? "60.00" : Convert.ToString(dv[0]["LastPassPoint"]);
             this.paraSet.ResetCtls();
@@ -95,13 +95,13 @@ namespace BrivoFen.UI
 
                 {
 
-                    new DBHelper().ExecuteSql("Update BrivoFen_PingBiao_PFD set DaFenColumn='0',PaiXuColumn='1' where PingFenGuid in(select PingFenGuid from BrivoFen_PingBiao_Evaluation where ClientGuid ='" + ClientGuid + "' and LXGuid='" + TabPageTitle);
+                    new DBHelper().ExecuteSql("Update BrivoFen_PingBiao_PFD set DaFenColumn='0',PaiXuColumn='1' where PingFenGuid in(select PingFenGuid from BrivoFen_PingBiao_Evaluation where ClientGuid ='" + ClientGuid + "' and LXGuid='" + TabPageTitle + "')");
 
                     if (this.paraSet.PWS == "不允许" || this.paraSet.PWS == "投标无效")
 
                     {
 
-                        new DBHelper().ExecuteSql("Update BrivoFen_PingBiao_PFD set PWSColumn='1' where PingFenGuid in(select PingFenGuid from BrivoFen_PingBiao_Evaluation where ClientGuid ='" + ClientGuid + "' and LXGuid='" + TabPageTitle);
+                        new DBHelper().ExecuteSql("Update BrivoFen_PingBiao_PFD set PWSColumn='1' where PingFenGuid in(select PingFenGuid from BrivoFen_PingBiao_Evaluation where ClientGuid ='" + ClientGuid + "' and LXGuid='" + TabPageTitle + "')");
 
                     }
 
@@ -125,7 +125,7 @@ namespace BrivoFen.UI
 
                     {
 
-                        new DBHelper().ExecuteSql("Update BrivoFen_PingBiao_PFD set PWSColumn='1' where PingFenGuid in(select PingFenGuid from BrivoFen_PingBiao_Evaluation where ClientGuid ='" + ClientGuid + "' and LXGuid='" + TabPageTitle);
+                        new DBHelper().ExecuteSql("Update BrivoFen_PingBiao_PFD set PWSColumn='1' where PingFenGuid in(select PingFenGuid from BrivoFen_PingBiao_Evaluation where ClientGuid ='" + ClientGuid + "' and LXGuid='" + TabPageTitle + "')");
 
                     }
 
