@@ -103,9 +103,10 @@ namespace BrivoFen.UI
                 if (MsgBox.ShowQuestionYesNo("需先按总得分（由高至低）确定排名，再按报价分（由高至低）确定最终名次，您确定要改变该操作吗？") == false)
                 {
                     e.Cancel = true;
+                    return;
                 }
-                // This runs even when the user answers No and the change is cancelled, so the
-                // documents are cleared either way.
+                // This runs only when the user confirms the change, so the documents are kept if
+                // it is cancelled.
                 BSTool.DeleteZhengWenAndFinalFile(this.cFileType, this.ClientGuid);
                 return;
             }
@@ -114,6 +115,7 @@ namespace BrivoFen.UI
                 if (MsgBox.ShowQuestionYesNo("需先按报价得分排名，并以此为依据确定总得分，您确定要改变该操作吗？") == false)
                 {
                     e.Cancel = true;
+                    return;
                 }
                 BSTool.DeleteZhengWenAndFinalFile(this.cFileType, this.ClientGuid);
                 return;
@@ -123,12 +125,13 @@ namespace BrivoFen.UI
         private void paraSet_radPWSBeforeChecked(object sender, EpRadioButtonList.CanCelEventArgs e)
         {
             // The radPWS handler follows the same pattern: ask, cancel on No, and clear the
-            // documents in every case.
+            // documents.
             if (this.paraSet.radPWS.Value == "2")  //系统自动排序
             {
                 if (MsgBox.ShowQuestionYesNo("如果系统自动排序，在评审过程中如出现打分雷同时，系统将自动取报价较低者为排序第一名。您确定要此要求吗？") == false)
                 {
                     e.Cancel = true;
+                    return;
                 }
                 BSTool.DeleteZhengWenAndFinalFile(this.cFileType, this.ClientGuid);
                 return;
@@ -138,6 +141,7 @@ namespace BrivoFen.UI
                 if (MsgBox.ShowQuestionYesNo("如果由人工来排序，在评审过程中要出现打分雷同时，系统将显示提示信息。由人工来确定排序结果。您确定吗？") == false)
                 {
                     e.Cancel = true;
+                    return;
                 }
                 BSTool.DeleteZhengWenAndFinalFile(this.cFileType, this.ClientGuid);
                 return;
@@ -147,6 +151,7 @@ namespace BrivoFen.UI
                 if (MsgBox.ShowQuestionYesNo("分值需要经过人工干预的原则，在评审过程中需要将所有投标方打分结果呈现给评委组，由评委组进行人为干预，调整分值后确定排序结果。您确定吗？") == false)
                 {
                     e.Cancel = true;
+                    return;
                 }
                 BSTool.DeleteZhengWenAndFinalFile(this.cFileType, this.ClientGuid);
                 return;
@@ -209,15 +214,18 @@ namespace BrivoFen.UI
             else
             {
                 // Turning the weights off clears all four stored weights at once and rebuilds the
-                // documents. Unlike the Yes branch, the model is not checked for null before use.
+                // documents. As in the Yes branch, the model is checked for null before use.
                 flowLayoutPanel1.Visible = false;
                 DB_PingBiao_Parameter db = new DB_PingBiao_Parameter();
                 PingBiao_Parameter model = db.GetModel(ClientGuid);
-                model.Eco_Heavyweights = null;
-                model.Tech_Heavyweights = null;
-                model.ZhongHe_Heavyweights = null;
-                model.QiTa_Heavyweights = null;
-                db.Update(model);
+                if (model != null)
+                {
+                    model.Eco_Heavyweights = null;
+                    model.Tech_Heavyweights = null;
+                    model.ZhongHe_Heavyweights = null;
+                    model.QiTa_Heavyweights = null;
+                    db.Update(model);
+                }
                 BSTool.DeleteZhengWenAndFinalFile(this.cFileType, this.ClientGuid);
             }
 
