@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace BrivoFen.UI
 {
@@ -13,7 +14,7 @@ namespace BrivoFen.UI
                 tempDs.ReadXml(strFilePath);
 
                 //Part1:参数
-                new BrivoFen.Bizlogic.AccessDAL.DB_PingBiao_Parameter().Delete(ClientGuid);
+                List<BrivoFen.Bizlogic.Model.PingBiao_Parameter> parameterList = new List<BrivoFen.Bizlogic.Model.PingBiao_Parameter>();
                 foreach (System.Data.DataRow row in tempDs.Tables[DbTableName.PingBiao_Parameter].Rows)
                 {
                     BrivoFen.Bizlogic.Model.PingBiao_Parameter model = new BrivoFen.Bizlogic.Model.PingBiao_Parameter();
@@ -222,11 +223,11 @@ namespace BrivoFen.UI
                     model.QTPWS = row["QTPWS"].ToString();
                     
                     model.ClientGuid = ClientGuid;
-                    new BrivoFen.Bizlogic.AccessDAL.DB_PingBiao_Parameter().Add(model);
+                    parameterList.Add(model);
                 }
 
                 //Part2:评审打分模板
-                new BrivoFen.Bizlogic.AccessDAL.DB_PingBiao_PFD().DeleteByGuid(ClientGuid);
+                List<BrivoFen.Bizlogic.Model.PingBiao_PFD> pfdList = new List<BrivoFen.Bizlogic.Model.PingBiao_PFD>();
                 foreach (System.Data.DataRow row in tempDs.Tables[DbTableName.PingBiao_PFD].Rows)
                 {
                     BrivoFen.Bizlogic.Model.PingBiao_PFD model = new BrivoFen.Bizlogic.Model.PingBiao_PFD();
@@ -319,11 +320,11 @@ namespace BrivoFen.UI
                     model.PFDMapType = row["PFDMapType"].ToString();
                     model.PFDMapDesp = row["PFDMapDesp"].ToString();
                     model.ClientGuid = ClientGuid;
-                    new BrivoFen.Bizlogic.AccessDAL.DB_PingBiao_PFD().Add(model);
+                    pfdList.Add(model);
                 }
 
                 //Part3:废标条款
-                new BrivoFen.Bizlogic.AccessDAL.DB_PingBiao_ZB_FBTK().DeleteByGuid(ClientGuid);
+                List<BrivoFen.Bizlogic.Model.PingBiao_ZB_FBTK> fbtkList = new List<BrivoFen.Bizlogic.Model.PingBiao_ZB_FBTK>();
                 foreach (System.Data.DataRow row in tempDs.Tables[DbTableName.PingBiao_ZB_FBTK].Rows)
                 {
                     BrivoFen.Bizlogic.Model.PingBiao_ZB_FBTK model = new BrivoFen.Bizlogic.Model.PingBiao_ZB_FBTK();
@@ -339,6 +340,23 @@ namespace BrivoFen.UI
                     }
                     model.FeiBiaoReason = row["FeiBiaoReason"].ToString();
                     model.ClientGuid = ClientGuid;
+                    fbtkList.Add(model);
+                }
+
+                //2、保存数据
+                new BrivoFen.Bizlogic.AccessDAL.DB_PingBiao_Parameter().Delete(ClientGuid);
+                foreach (BrivoFen.Bizlogic.Model.PingBiao_Parameter model in parameterList)
+                {
+                    new BrivoFen.Bizlogic.AccessDAL.DB_PingBiao_Parameter().Add(model);
+                }
+                new BrivoFen.Bizlogic.AccessDAL.DB_PingBiao_PFD().DeleteByGuid(ClientGuid);
+                foreach (BrivoFen.Bizlogic.Model.PingBiao_PFD model in pfdList)
+                {
+                    new BrivoFen.Bizlogic.AccessDAL.DB_PingBiao_PFD().Add(model);
+                }
+                new BrivoFen.Bizlogic.AccessDAL.DB_PingBiao_ZB_FBTK().DeleteByGuid(ClientGuid);
+                foreach (BrivoFen.Bizlogic.Model.PingBiao_ZB_FBTK model in fbtkList)
+                {
                     new BrivoFen.Bizlogic.AccessDAL.DB_PingBiao_ZB_FBTK().Add(model);
                 }
                 return true;
