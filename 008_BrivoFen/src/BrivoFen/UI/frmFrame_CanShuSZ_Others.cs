@@ -169,7 +169,7 @@ namespace BrivoFen.UI
                 string pfdType = "2";
                 // Unlike the economic save, this text also records the 暗标评审 mode held in
                 // MingAnBiao.
-                new DBHelper().ExecuteSql("Update ZBTool_DB.Tb_PingBiao_Parameters set CredEnablePWS = 1,CredPWSType = '" + ToSqlText(paraSet.PWS) + "',CredPWSParameters = '评分方式：" + ToSqlText(paraSet.PingFenMethod)
+                new DBHelper().ExecuteSql("Update ZBTool_DB.Tb_PingBiao_Parameters set TechEnablePWS = 1,TechPWSType = '" + ToSqlText(paraSet.PWS) + "',TechPWSParameters = '评分方式：" + ToSqlText(paraSet.PingFenMethod)
                     + ";暗标评审方式：" + ToSqlText(paraSet.MingAnBiao) + ";剔除最高分最低分个数：" + ToSqlText(paraSet.PassPoint) + ";剔除最后一家得分个数：" + ToSqlText(paraSet.LastPassPoint)
                     + "' WHERE TreeGuid = '" + ClientGuid + "'");
 
