@@ -139,9 +139,8 @@ namespace BrivoFen.UI
             // Cancel is the default result; only a successful lookup, version check and download
             // set OK below.
             this.DialogResult = DialogResult.Cancel;
-            // This reads param before the Count check below, so param must already hold
-            // "TemplateName" when the dialog is shown.
-            this.TitleText = "查找模板 " + base.param["TemplateName"].ToString();
+            // "TemplateName" is read from param only when param holds entries.
+            this.TitleText = "查找模板 " + (base.param.Count != 0 ? base.param["TemplateName"].ToString() : "");
             Application.DoEvents();
             // With an empty param the codes passed to the constructor are kept.
             if (base.param.Count != 0)
