@@ -57,7 +57,7 @@ namespace BrivoFen.UI
                 // Merges the stored template code with the latest definition data. The database is
                 // only touched when the merged result differs from OldFileCode.
                 string sNewCode = Template.UpdateTemplate(drv["TemplateCode"].ToString(), newFileCode, ref strVE);
-                if (drv["OldFileCode"].ToString() != sNewCode)
+                if (drv["OldFileCode"].ToString() != sNewCode.Replace("<?xml version=\"1.0\" encoding=\"utf-8\"?>", ""))
                 {
                     // Strips the XML declaration before storing the new code, and marks the
                     // definition valid again with InValid='0'.
