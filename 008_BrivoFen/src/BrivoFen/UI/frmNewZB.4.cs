@@ -68,7 +68,7 @@ namespace BrivoFen.UI
 			// value is accepted, even a cleared one.
 			if (labelName.Contains("招标代理") || labelName.Contains("联合体成员名称") || labelName.Contains("供应商名称"))
 			{
-				return true;
+				return isSave;
 			}
 			// A name made only of dots, or left empty, is rejected here even if the user accepted
 			// the special characters above.
