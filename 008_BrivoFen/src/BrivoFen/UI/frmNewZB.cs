@@ -182,7 +182,7 @@ namespace BrivoFen.UI
                     // quotes are doubled first. For example, O'x becomes O''x and stays inside the
                     // literal. This branch also restricts rows to tempPropts = 0, which the
                     // unfiltered query does not.
-                    strSql = "select templyname,templyid,areaname,areacode,usezbtemppath,usezbtempcode,baidding,TemplyType,noticeprintpath,jpstempcode,jpsnoticeprintpath,FileVersionGuid,UseZbTempCode_Url,0 as colRefresh,1 as dgvLoad from dicttemply where isEnable = 1 and areaname ='" + ComBoxArea.SelectedValue.ToString().Replace("'", "''") + "' and  tempPropts = 0 order by showOrder asc";
+                    strSql = "select templyname,templyid,areaname,areacode,usezbtemppath,usezbtempcode,baidding,TemplyType,noticeprintpath,jpstempcode,jpsnoticeprintpath,FileVersionGuid,UseZbTempCode_Url,0 as colRefresh,1 as dgvLoad from dicttemply where isEnable = 1 and areacode ='" + ComBoxArea.SelectedValue.ToString().Replace("'", "''") + "' and  tempPropts = 0 order by showOrder asc";
                 }
             }
             DataView dvTemplate = new DBHelper(0).Query_Table(strSql).DefaultView;

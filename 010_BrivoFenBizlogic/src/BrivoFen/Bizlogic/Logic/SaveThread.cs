@@ -197,10 +197,11 @@ namespace BrivoFen.Bizlogic.Logic
             string dir = Path.Combine(FileOpi.GetCurrentDir(), "Data", "UpdateSql");
             if (!Directory.Exists(dir))
                 return;
-            foreach (string script in Directory.GetFiles(dir, "*.sql").OrderBy(f => Path.GetFileNameWithoutExtension(f), StringComparer.Ordinal))
+            Func<string, Version> ver = s => { Version v; return Version.TryParse(s, out v) ? v : new Version(0, 0); };
+            foreach (string script in Directory.GetFiles(dir, "*.sql").OrderBy(f => ver(Path.GetFileNameWithoutExtension(f))))
             {
-                string version = Path.GetFileNameWithoutExtension(script);
-                if (string.CompareOrdinal(version, oldVersion) > 0 && string.CompareOrdinal(version, newVersion) <= 0)
+                Version version = ver(Path.GetFileNameWithoutExtension(script));
+                if (version > ver(oldVersion) && version <= ver(newVersion))
                     new DBHelper().ExecuteSql(File.ReadAllText(script));
             }
         }
