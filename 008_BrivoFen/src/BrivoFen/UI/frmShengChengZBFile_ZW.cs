@@ -63,7 +63,7 @@ namespace BrivoFen.UI
                 autoid = GlobalParams.SF_招标正文;
                 dvFile = new DBHelper().Query_Table("select Guid from ZHGL_AttachInfo where ParentGuid ='" + EscapeSql(ClientGuid) + "' and IsDelete = 0 and AutoID =" + GlobalParams.SF_招标正文 + "").DefaultView;
             }
-            else if (cFileType.ToString() == "答疑正文")
+            else if (cFileType.ToString() == "答疑文件")
             {
                 autoid = GlobalParams.SF_答疑正文;
                 dvFile = new DBHelper().Query_Table("select Guid from ZHGL_AttachInfo where ParentGuid ='" + EscapeSql(ClientGuid) + "' and IsDelete = 0 and AutoID =" + GlobalParams.SF_答疑正文 + "").DefaultView;
@@ -142,7 +142,7 @@ namespace BrivoFen.UI
             // "专家版" is used.
             strTag = strTag.Contains("<") ? strTag.Substring(strTag.IndexOf("<") + 1) : "专家版";
             strfilename += strTag;
-            if (cFileType.ToString() == "答疑正文")
+            if (cFileType.ToString() == "答疑文件")
             {
                 // ToUpper runs on the whole name before the replace, so Latin letters in the
                 // formatted name change case too.
