@@ -108,7 +108,7 @@ namespace BrivoFen.UI
 									string text = row_column["DATA_TYPE"].ToString();
 									if (text == "130")
 									{
-										columnItem += "(";
+										columnItem = columnItem + "(" + row_column["COLUMN_SIZE"].ToString() + ")";
 									}
 									else if (text == "129")
 									{
