@@ -135,7 +135,11 @@ namespace BrivoFen.UI
             {
                 try
                 {
-                    this.ToDB(openFileDialogSelectQD.FileName, GlobalParams.SF_清单文件Excel);
+                    if(!this.ToDB(openFileDialogSelectQD.FileName, GlobalParams.SF_清单文件Excel))
+                    {
+                        MsgBox.ShowError("无法打开清单文件");
+                        return;
+                    }
 
                     EpMsgBox.ShowInformation("清单上传成功");
 
@@ -189,7 +193,11 @@ namespace BrivoFen.UI
             {
                 try
                 {
-                    ToDB(openFileDialogSelectSM.FileName, GlobalParams.SF_清单说明文件);
+                    if(!ToDB(openFileDialogSelectSM.FileName, GlobalParams.SF_清单说明文件))
+                    {
+                        MsgBox.ShowError("导入清单说明文件失败");
+                        return;
+                    }
                     EpMsgBox.ShowInformation("导入清单说明文件成功");
 
                     QDZongSMPath = PDFOper.OpenPDFOnBasePDF(ClientGuid, GlobalParams.SF_清单说明文件, basePdfSM, false);
@@ -215,7 +223,11 @@ namespace BrivoFen.UI
             {
                 try
                 {
-                    ToDB(openFileDialogSelectSM.FileName, GlobalParams.SF_清单封面);
+                    if(!ToDB(openFileDialogSelectSM.FileName, GlobalParams.SF_清单封面))
+                    {
+                        MsgBox.ShowError("导入清单封面文件失败");
+                        return;
+                    }
                     EpMsgBox.ShowInformation("导入清单封面文件成功");
 
                     QDCoverPath = PDFOper.OpenPDFOnBasePDF(ClientGuid, GlobalParams.SF_清单封面, basePdfCover, false);

@@ -466,7 +466,11 @@ namespace BrivoFen.UI
             {
                 try
                 {
-                    this.ToDB(openFileDialogSelectSM.FileName, GlobalParams.SF_清单说明文件);
+                    if (!this.ToDB(openFileDialogSelectSM.FileName, GlobalParams.SF_清单说明文件))
+                    {
+                        MsgBox.ShowError("清单说明文件上传失败！");
+                        return;
+                    }
                     EpMsgBox.ShowInformation("清单说明文件上传成功");
                     // After upload, the viewer reopens from the stored copy, and the path it
                     // returns is what the final build uses.
@@ -491,7 +495,11 @@ namespace BrivoFen.UI
             {
                 try
                 {
-                    this.ToDB(openFileDialogSelectSM.FileName, GlobalParams.SF_清单封面);
+                    if (!this.ToDB(openFileDialogSelectSM.FileName, GlobalParams.SF_清单封面))
+                    {
+                        MsgBox.ShowError("清单封面文件上传失败！");
+                        return;
+                    }
                     EpMsgBox.ShowInformation("清单封面文件上传成功");
                     // Same as for the explanation: the returned path feeds the cover into the
                     // final build.
