@@ -46,6 +46,13 @@ namespace Suite.Tests.BrivoFen
             string pdf = PDFOper.OpenPDFOnBasePDF(page.ClientGuid, GlobalParams.SF_清单文件PDF, new FileShowCtl(), false);
             using (var doc = UglyToad.PdfPig.PdfDocument.Open(pdf))
                 Assert.Contains("挖基础土方", string.Concat(doc.GetPages().Select(p => p.Text)));
+            // Refusing to delete the bill keeps its final PDF.
+            Drive(() => Call(page, "DeleteQDFileByClick", false), f => { }, DialogResult.Cancel);
+            Assert.NotEqual("", new DB_ZHGL_AttachInfo_YeWu().GetRowGuid(page.ClientGuid, GlobalParams.SF_清单文件PDF));
+            // A description the converter cannot turn into a PDF is refused and keeps it too.
+            string doc2 = Write("说明.docx", "说明");
+            Assert.Equal(new[] { "[DialogForm]", "生成清单说明失败" }, Drive(() => Call(page, "ImportSMFile"), f => Answer(f, doc2)));
+            Assert.NotEqual("", new DB_ZHGL_AttachInfo_YeWu().GetRowGuid(page.ClientGuid, GlobalParams.SF_清单文件PDF));
         }
 
         [Fact]

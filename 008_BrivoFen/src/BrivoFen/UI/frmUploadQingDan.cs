@@ -360,9 +360,9 @@ namespace BrivoFen.UI
 				new DB_ZHGL_AttachInfo_YeWu().Delete("ClientGuid='" + ClientGuid + "' and ClientType='" + GlobalParams.SF_清单文件XML + "'");
 				new DB_ZHGL_AttachInfo_YeWu().Delete("ClientGuid='" + ClientGuid + "' and ClientType='" + GlobalParams.SF_清单文件XML + "经济标'");
 				MsgBox.ShowInformation("删除成功！");
+				QDorSMChanged();
+				InitQDDataGrid("");
 			}
-			QDorSMChanged();
-			InitQDDataGrid("");
 		}
 
 		private void contextMenuStrip1_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
@@ -389,7 +389,11 @@ namespace BrivoFen.UI
 			{
 				try
 				{
-					ToDB(openFileDialogSelectSM.FileName, GlobalParams.SF_清单说明文件);
+					if (!ToDB(openFileDialogSelectSM.FileName, GlobalParams.SF_清单说明文件))
+					{
+						MsgBox.ShowError("生成清单说明失败");
+						return;
+					}
 					MsgBox.ShowInformation("生成清单说明成功！");
 					QDZongSMPath = PDFOper.OpenPDFOnBasePDF(ClientGuid, GlobalParams.SF_清单说明文件, basePdfSM, false);
 					QDorSMChanged();
@@ -428,7 +432,11 @@ namespace BrivoFen.UI
 							return;
 						}
 					}
-					ToDB(openFileDialogSelectSM.FileName, GlobalParams.SF_清单封面);
+					if (!ToDB(openFileDialogSelectSM.FileName, GlobalParams.SF_清单封面))
+					{
+						MsgBox.ShowError("添加封面失败！");
+						return;
+					}
 					MsgBox.ShowInformation("添加封面成功！");
 					QDCoverPath = PDFOper.OpenPDFOnBasePDF(ClientGuid, GlobalParams.SF_清单封面, basePdfCover, false);
 					QDorSMChanged();
