@@ -74,9 +74,9 @@ CREATE TABLE ZHGL_AttachInfo_YeWu (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, Row
 -- (ContentSign) and whether sealed (IsQianZhang), ContentHash (the name of a shown copy) and the
 -- source's kind (FileType, "1" made by the program); AttachType and AttachName: the kind and the
 -- file name again, under the names the final-file page reads them by. app_T_QDGF: the bill's
--- items with their quantities (dblQuantity, numbered XH) of an owner (C2_469446_12253), checked
+-- items (Guid) with their quantities (dblQuantity, numbered XH) of an owner (C2_469446_12253), checked
 -- before the final file.
-CREATE TABLE app_T_QDGF (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, C2_469446_12253 TEXT, XH TEXT,
+CREATE TABLE app_T_QDGF (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, Guid TEXT, C2_469446_12253 TEXT, XH TEXT,
   dblQuantity NUMERIC);
 -- The goods list of a goods tender (frmHWQingDan2j_Add), and the suppliers a clarification names.
 CREATE TABLE ZHGL_5_HWQD2jQD (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, HWQD2jQD_ID INTEGER,

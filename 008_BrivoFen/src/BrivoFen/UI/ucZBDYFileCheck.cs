@@ -61,7 +61,15 @@ namespace BrivoFen.UI
 
                         //获取超出当前清单文件 所关联的 附件
                         DataView dv_QDFJ = dsTemplate.Tables["QDFJ"].DefaultView;
-                        dv_QDFJ.RowFilter = "Guid not in ( select Guid from app_T_QDGF )";
+                        string strQDGFGuids = "";
+                        foreach (DataRowView drvQDGF in new DBHelper().Query_Table(" select Guid from app_T_QDGF ").DefaultView)
+                        {
+                            strQDGFGuids += (strQDGFGuids.Length > 0 ? "," : "") + "'" + Convert.ToString(drvQDGF["Guid"]).Replace("'", "''") + "'";
+                        }
+                        if (strQDGFGuids.Length > 0)
+                        {
+                            dv_QDFJ.RowFilter = "Guid not in (" + strQDGFGuids + ")";
+                        }
 
                         //从C3中获取 清单文件所对应的附件 Byte[]
                         DB_ZHGL_AttachInfo_YeWu bllZHGLAttachInfoYeWu = new DB_ZHGL_AttachInfo_YeWu();
