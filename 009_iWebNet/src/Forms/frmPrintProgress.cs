@@ -173,6 +173,10 @@ namespace iWebNet.Forms
             // of 3".
             foreach(KeyValuePair<String,String> pair in PrintFiles)
             {
+                  if (isCancelPrint)
+                  {
+                      break;
+                  }
                   index_PDF++;
                   idx_PrintPage = 0;
 
@@ -258,6 +262,7 @@ namespace iWebNet.Forms
                       MessageBox.Show("打印失败!","打印提示！");
                       isPrinting = false;
                       this.Close();
+                      return;
                   }
                   finally
                   {
@@ -304,6 +309,7 @@ namespace iWebNet.Forms
                     if (MessageBox.Show("确认将立刻停止打印工作？", "停止打印", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         isCancelPrint = true;
+                        e.Cancel = true;
                         return;
                     }
                 }
