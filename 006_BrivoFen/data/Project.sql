@@ -46,7 +46,7 @@ CREATE TABLE ZBGL_TBFileNodes2 (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, RowGui
 -- The items recorded at the bid opening (the customer variant's frmKBInfoSet): ItemStyle 0 a number, 1 a text.
 CREATE TABLE KBInfoSet (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, RowGuid TEXT, ClientGuid TEXT, Item TEXT,
   ItemStyle TEXT, DanWei TEXT, Remark TEXT, FileVersionGuid TEXT, IsTempRow TEXT);
--- The submission catalogue's other parts (issue 8): the other materials bidders submit (ucTBOtherNode;
+-- The submission catalogue's other parts: the other materials bidders submit (ucTBOtherNode;
 -- TBClientGuid the owner, integrity '1' while in use), the materials shared by all owners
 -- (ZBGL_TBFileExMatFile), the network materials chosen (ZBGL_ZtbScanFile, NetMaterial_Display;
 -- TemplateRowName, TemplateRowBH, TemplateRow their place in the template's zbgl_templaterow) and the
@@ -60,7 +60,7 @@ CREATE TABLE ZBGL_ZtbScanFile (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, RowGuid
   TemplateRowName TEXT, TemplateRowBH TEXT, TemplateRow TEXT);
 CREATE TABLE ZBGL_TBStandardMaterial (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, RowGuid TEXT, TBFileNodeName TEXT,
   MaterialName TEXT);
--- The project's attachments (issue 7): each file (AttachFileName, Content) of an owner (ClientGuid:
+-- The project's attachments: each file (AttachFileName, Content) of an owner (ClientGuid:
 -- the tender, a clarification round, a bid section) and of a kind (ClientType, GlobalParams.SF_*):
 -- bills, covers, descriptions, bodies, reply documents; attach_Id is the id the bill list uses.
 CREATE TABLE ZHGL_AttachInfo_YeWu (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, RowGuid TEXT, AttachGuid TEXT,
@@ -68,7 +68,7 @@ CREATE TABLE ZHGL_AttachInfo_YeWu (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, Row
   AttachLength INTEGER, Content BLOB, ContentType TEXT, OwnerUnitCode TEXT, Attach_ConnectionStringName TEXT,
   UploadDateTime TEXT, AttachOrder INTEGER DEFAULT 1, FILE_DELETED INTEGER DEFAULT 0, ContentSign TEXT,
   ContentHash TEXT, IsQianZhang TEXT, FileType TEXT, AttachType TEXT, AttachName TEXT);
--- The final files (issue 8): LastGen*/BDLastGen* when and where the tender's, a round's and the
+-- The final files: LastGen*/BDLastGen* when and where the tender's, a round's and the
 -- ceiling-price filing's final file was last saved; of the attachments, AttachOrder (the body
 -- and the bill's PDF come first; files keep order 1 unless set), FILE_DELETED, the seal kind
 -- (ContentSign) and whether sealed (IsQianZhang), ContentHash (the name of a shown copy) and the
@@ -84,7 +84,7 @@ CREATE TABLE ZHGL_5_HWQD2jQD (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, HWQD2jQD
   HWQD2jQD_Count TEXT, HWQD2jQD_GuiGe TEXT, HWQD2jQD_ChanDi TEXT, HWQD2jQD_YSzj TEXT, HWQD2jQD_NO TEXT,
   HWQD2jQD_Sid TEXT, HWQD2jQD_BeiZhu TEXT, SYS_GUID TEXT);
 CREATE TABLE db_zhgl_supplier (Row_ID INTEGER PRIMARY KEY AUTOINCREMENT, gys_clientguid TEXT, zhgl_clientguid TEXT);
--- The evaluation method of each owner (ClientGuid: the tender, a clarification round), issue 6:
+-- The evaluation method of each owner (ClientGuid: the tender, a clarification round):
 -- its parameters (one row), scoring points and disqualification clauses, as frmFrame_CanShuSZ and
 -- frmAddPFD keep them and the method file (export/import) carries them. PWS, PWSType, PassPoint and
 -- LowerValue are the detailed review's economic settings the page reads; isOriginalFB, IsYuWeiFile
