@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 
-// The completion arguments that the web-service delegates of Reference*.cs name (their services are
+// The completion arguments that the web-service delegates of Reference.cs and Reference.<call>.cs name (their services are
 // not in the repo, so nothing raises them): each is the outcome of one finished asynchronous call.
 
 /// <summary>Outcome of a finished GetExternBiaoDuanInfo call.</summary>
