@@ -469,14 +469,14 @@ namespace BrivoFen.UI.MIREVEX
                     DB_ZBGL_TBFileOtherNodes ofn = new DB_ZBGL_TBFileOtherNodes();
                     foreach (DataGridViewRow selRow in dgvOtherFile.SelectedRows)
                     {
-                    ZBGL_TBFileOtherNodes model = ofn.GetModel(Convert.ToInt32(selRow.Cells["Row_ID"].EditedFormattedValue));
-                    //如果该内容为空则不允许删除
-                    if (string.IsNullOrEmpty(Convert.ToString(model.Content)))
-                    {
-                        MsgBox.ShowInformation("该节点为模板默认节点，不允许被删除！");
-                        // Returning here leaves the generated files untouched.
-                        return;
-                    }
+                        ZBGL_TBFileOtherNodes model = ofn.GetModel(Convert.ToInt32(selRow.Cells["Row_ID"].EditedFormattedValue));
+                        //如果该内容为空则不允许删除
+                        if (string.IsNullOrEmpty(Convert.ToString(model.Content)))
+                        {
+                            MsgBox.ShowInformation("该节点为模板默认节点，不允许被删除！");
+                            // Returning here leaves the generated files untouched.
+                            return;
+                        }
                     }
                     if (EpMsgBox.ShowQuestionYesNo("确认删除该文件？"))
                     {
