@@ -210,13 +210,7 @@ namespace BrivoFen.UI.MIREVEX
 
                 //服务器版本比本地版本低
                 string str_VersionNO = new DBHelper(0).GetSingle("Select [Version] From ZBGL_ZtbFileVersion Where FileVersionGuid='" + VersionGuid.Replace("'", "''") + "' ").ToString();
-                // Versions are compared numerically when both parse ("9" is read as "9.0"); otherwise
-                // as strings.
-                Version srvVer, locVer;
-                if (Version.TryParse(this.lblTempVersion.Text.Contains(".") ? this.lblTempVersion.Text : this.lblTempVersion.Text + ".0", out srvVer)
-                    && Version.TryParse(str_VersionNO.Contains(".") ? str_VersionNO : str_VersionNO + ".0", out locVer)
-                    ? srvVer < locVer
-                    : string.Compare(this.lblTempVersion.Text, str_VersionNO) < 0)
+                if (ComFunction.CompareVersion(this.lblTempVersion.Text, str_VersionNO) < 0)
                     throw new EpToolException("服务器版本配置异常，请联系系统管理员！", EpToolException.ExceptionType.NormalException);
 
                 if (UpdateTemp())

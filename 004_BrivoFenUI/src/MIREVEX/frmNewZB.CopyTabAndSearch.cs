@@ -194,12 +194,7 @@ namespace BrivoFen.UI.MIREVEX
             GlobalCache.Instance.CurTemplate.TemplateName = preMDL.FileVersionName;
 
             string currentVersion = Frame_Config.GetConfigValue("Version");
-            // Versions are compared numerically when both parse; otherwise an ordinal string
-            // comparison is used.
-            Version preToolVersion, curToolVersion;
-            if (Version.TryParse(preMDL.ToolVersion, out preToolVersion) && Version.TryParse(currentVersion, out curToolVersion)
-                ? preToolVersion < curToolVersion
-                : string.Compare(preMDL.ToolVersion, currentVersion) < 0)
+            if (ComFunction.CompareVersion(preMDL.ToolVersion, currentVersion) < 0)
             {
                 SaveThread.UpdateSqlVersion(preMDL.ToolVersion, currentVersion);
             }

@@ -188,13 +188,7 @@ namespace BrivoFen.UI
                     // Single quotes in the GUID are doubled so it stays a single SQL string
                     // literal.
                     string newVersion = new DBHelper(0).GetSingle("SELECT TOP 1 TemplateVersion FROM CFG_TemplateBaseInfo WHERE TemplateVersionGUID = '" + (this.VersionGuid ?? "").Replace("'", "''") + "'").ToString();
-                    // Versions are compared numerically when both parse ("9" is read as "9.0"); otherwise
-                    // as strings.
-                    Version srvVer, locVer;
-                    if (Version.TryParse(this.lblTempVersion.Text.Contains(".") ? this.lblTempVersion.Text : this.lblTempVersion.Text + ".0", out srvVer)
-                        && Version.TryParse(newVersion.Contains(".") ? newVersion : newVersion + ".0", out locVer)
-                        ? srvVer < locVer
-                        : string.Compare(this.lblTempVersion.Text, newVersion) < 0)
+                    if (ComFunction.CompareVersion(this.lblTempVersion.Text, newVersion) < 0)
                     {
                         throw new EpToolException("当前软件版本过低，请与管理员联系。", EpToolException.ExceptionType.ERROR);
                     }

@@ -180,7 +180,7 @@ namespace BrivoFen . UI
             string curToolVer = Bizlogic.Common.Frame_Config . GetConfigValue("CurToolVersion");
             // The SQL upgrade runs only when the stored tool version is older than the configured
             // current version, compared part by part numerically.
-            if (CompareToolVersion(bModel.ToolVersion, curToolVer) < 0)
+            if (Bizlogic.Common.ComFunction.CompareVersion(bModel.ToolVersion, curToolVer) < 0)
             {
                 Bizlogic.Logic.SaveThread.UpdateSqlVersion(bModel.ToolVersion, curToolVer);
             }
@@ -368,21 +368,6 @@ namespace BrivoFen . UI
 
             this.DialogResult = System.Windows.Forms.DialogResult.OK;
             return;
-        }
-        private static int CompareToolVersion(string a, string b)
-        {
-            string[] pa = (a ?? "").Split('.');
-            string[] pb = (b ?? "").Split('.');
-            int n = Math.Max(pa.Length, pb.Length);
-            for (int i = 0; i < n; i++)
-            {
-                string sa = i < pa.Length ? pa[i] : "0";
-                string sb = i < pb.Length ? pb[i] : "0";
-                int ia, ib;
-                int c = (int.TryParse(sa, out ia) && int.TryParse(sb, out ib)) ? ia.CompareTo(ib) : string.Compare(sa, sb);
-                if (c != 0) return c;
-            }
-            return 0;
         }
         /// <summary>
         /// Patches the 'BM' attribute in the tender attachment XML using the template's VIP

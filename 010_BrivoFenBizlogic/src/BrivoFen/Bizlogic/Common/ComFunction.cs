@@ -7,9 +7,29 @@ using System.Windows.Forms;
 
 namespace BrivoFen.Bizlogic.Common
 {
-    /// <summary>Shared helpers: calling a SOAP web service by name, Chinese numerals.</summary>
+    /// <summary>Shared helpers: calling a SOAP web service by name, Chinese numerals, version numbers.</summary>
     public static partial class ComFunction
     {
+        /// <summary>
+        /// Compares two versions part by part ('.'-separated, a missing part counting as 0): numerically
+        /// where both parts are whole numbers, else as text. Less than 0 when a is older than b.
+        /// </summary>
+        public static int CompareVersion(string a, string b)
+        {
+            string[] pa = (a ?? "").Split('.');
+            string[] pb = (b ?? "").Split('.');
+            int n = Math.Max(pa.Length, pb.Length);
+            for (int i = 0; i < n; i++)
+            {
+                string sa = i < pa.Length ? pa[i] : "0";
+                string sb = i < pb.Length ? pb[i] : "0";
+                int ia, ib;
+                int c = (int.TryParse(sa, out ia) && int.TryParse(sb, out ib)) ? ia.CompareTo(ib) : string.Compare(sa, sb);
+                if (c != 0) return c;
+            }
+            return 0;
+        }
+
         private const string WsdlNs = "http://schemas.xmlsoap.org/wsdl/";
         private const string SoapNs = "http://schemas.xmlsoap.org/wsdl/soap/";
         private const string XsdNs = "http://www.w3.org/2001/XMLSchema";

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -197,11 +198,10 @@ namespace BrivoFen.Bizlogic.Logic
             string dir = Path.Combine(FileOpi.GetCurrentDir(), "Data", "UpdateSql");
             if (!Directory.Exists(dir))
                 return;
-            Func<string, Version> ver = s => { Version v; return Version.TryParse(s, out v) ? v : new Version(0, 0); };
-            foreach (string script in Directory.GetFiles(dir, "*.sql").OrderBy(f => ver(Path.GetFileNameWithoutExtension(f))))
+            foreach (string script in Directory.GetFiles(dir, "*.sql").OrderBy(f => Path.GetFileNameWithoutExtension(f), Comparer<string>.Create(ComFunction.CompareVersion)))
             {
-                Version version = ver(Path.GetFileNameWithoutExtension(script));
-                if (version > ver(oldVersion) && version <= ver(newVersion))
+                string version = Path.GetFileNameWithoutExtension(script);
+                if (ComFunction.CompareVersion(version, oldVersion) > 0 && ComFunction.CompareVersion(version, newVersion) <= 0)
                     new DBHelper().ExecuteSql(File.ReadAllText(script));
             }
         }
