@@ -68,22 +68,20 @@ namespace BrivoFen.UI.MIREVEX
                 strV = oj as string;
                 MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(strV));
                 /******标段名称有空格报错从xml取数据********************/
+                XmlDocument xml = new XmlDocument();
                 try
                 {
                     dt_ret.ReadXml(stream);
-                    XmlDocument xmlList = new XmlDocument();
-                    xmlList.LoadXml(strV);
-                    xmlList.Save(Application.StartupPath + "\\jsbpfdMB\\BiaoDuanInfo.xml");
-                    saveBiaoDuanInfo(Application.StartupPath + "\\jsbpfdMB\\BiaoDuanInfo.xml", "BiaoDuanInfo");
+                    xml.LoadXml(strV);
                 }
                 catch (Exception Err)
                 {
-                    XmlDocument xml = new XmlDocument();
                     xml.LoadXml(strV);
-                    xml.Save(Application.StartupPath + "\\jsbpfdMB\\BiaoDuanInfo.xml");
                     dt_ret = CreateBiaoduanTable(xml);
-                    saveBiaoDuanInfo(Application.StartupPath + "\\jsbpfdMB\\BiaoDuanInfo.xml", "BiaoDuanInfo");
                 }
+                // Either way the reply is kept as the section list that GetZBDInfo reads.
+                xml.Save(Application.StartupPath + "\\jsbpfdMB\\BiaoDuanInfo.xml");
+                saveBiaoDuanInfo(Application.StartupPath + "\\jsbpfdMB\\BiaoDuanInfo.xml", "BiaoDuanInfo");
             }
             catch (Exception ex)
             {
