@@ -527,29 +527,6 @@ namespace BrivoFen.UI
             return empty;
         }
 
-        /// <summary>
-        /// This is the inverse of GetNameFromNetType. An unknown name maps to an empty string.
-        /// </summary>
-        private string GetNetTypeFromName(string Name)
-        {
-            string empty = string.Empty;
-            string text = Name;
-            switch (text)
-            {
-                case "标书类型":
-                    empty = "待提取";
-                    break;
-                case "投标文件":
-                    empty = "投标";
-                    break;
-                case "响应文件":
-                    empty = "磋商";
-                    break;
-            }
-
-            return empty;
-        }
-
         private void NetMaterial_Display_SizeChanged(object sender, EventArgs e)
         {
             // The fractions add up to 0.95 of the form width, which leaves room for borders and
