@@ -27,6 +27,13 @@ namespace iWebNet
             "::", //新增IPV6地址
             "::1"};
 
+        /// <summary>
+        /// The origins of the browser pages that may call the service (setting ALLOW_ORIGIN, comma-separated).
+        /// A request that a page of any other site sends is refused, and only these origins are named
+        /// in the answer's Access-Control-Allow-Origin.
+        /// </summary>
+        private static string[] ALLOW_ORIGIN = (ConfigurationManager.AppSettings["ALLOW_ORIGIN"] ?? "").Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+
         static int port = 21345;
         static int[] PORT_POOL = new int[] { port, port + 3 };
         HttpListener listeren = new HttpListener();
@@ -153,7 +160,10 @@ namespace iWebNet
                     else
                     {
                         scope.Response.StatusCode = 200;
-                        scope.Response.Headers.Add("Access-Control-Allow-Origin","*");//允许所有的域"*"，也可以指定跨域域名
+                        if (ALLOW_ORIGIN.Contains(scope.Request.Headers["Origin"]))
+                        {
+                            scope.Response.Headers.Add("Access-Control-Allow-Origin", scope.Request.Headers["Origin"]);//只允许ALLOW_ORIGIN中的域
+                        }
                         scope.Response.Headers.Add("Access-Control-Allow-Credentials", "true");//默认不允许携带cookies，需要携带的话设为：true
                         scope.Response.Headers.Add("Access-Control-Allow-Methods", "*");//允许跨域的方法，GET,POST都可以使用
                         scope.Response.Headers.Add("Access-Control-Allow-Headers", "*");//允许跨域的标题头
@@ -184,6 +194,11 @@ namespace iWebNet
             if (!valid)
             {
                 throw new Exception("访问服务器非本机地址，请求被驳回");
+            }
+            string origin = request.Request.Headers["Origin"];
+            if (origin != null && !ALLOW_ORIGIN.Contains(origin))
+            {
+                throw new Exception("访问来源网站未被允许，请求被驳回");
             }
         }
         private void ReqRel()
@@ -594,7 +609,10 @@ namespace iWebNet
         public void Writer(string str, HttpListenerContext request)
         {
             request.Response.StatusCode = 200;
-            request.Response.Headers.Add("Access-Control-Allow-Origin", "*");
+            if (ALLOW_ORIGIN.Contains(request.Request.Headers["Origin"]))
+            {
+                request.Response.Headers.Add("Access-Control-Allow-Origin", request.Request.Headers["Origin"]);
+            }
             request.Response.ContentType = "text/html;charset=UTF-8";
             request.Response.ContentEncoding = Encoding.UTF8;
             byte[] buffer = Encoding.UTF8.GetBytes(str);

@@ -74,6 +74,8 @@ namespace Suite.Tests.iWebNet
         {
             Assert.Contains("Object reference", service.PostRaw("{\"body\":{\"qrinfo\":{\"qrcodetype\":\"NotKnown\"}}}"));
             Assert.Contains("Unexpected character", service.PostRaw("not json"));
+            // A page of another site open in the user's browser is refused.
+            Assert.Equal("访问来源网站未被允许，请求被驳回", ServiceProcess.Send(service.Port, "POST", "", "{\"body\":{\"qrinfo\":{\"qrcodetype\":\"State\"}}}", "Origin: http://pages.example\r\n"));
         }
 
         [Fact]

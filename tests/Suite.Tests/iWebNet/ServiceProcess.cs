@@ -52,7 +52,7 @@ namespace Suite.Tests.iWebNet
         /// One HTTP exchange over a plain socket, ended with a reset: the service's port then keeps no
         /// TIME_WAIT entry, which Mono lists as a port in use and so would shrink the service's pool.
         /// </summary>
-        public static string Send(int port, string method, string query, string body)
+        public static string Send(int port, string method, string query, string body, string headers = "")
         {
             byte[] data = Encoding.UTF8.GetBytes(body ?? "");
             var client = new TcpClient("127.0.0.1", port);
@@ -60,7 +60,7 @@ namespace Suite.Tests.iWebNet
             {
                 NetworkStream stream = client.GetStream();
                 byte[] head = Encoding.ASCII.GetBytes(method + " /" + query + " HTTP/1.1\r\nHost: 127.0.0.1:" + port
-                    + "\r\nContent-Length: " + data.Length + "\r\n\r\n");
+                    + "\r\n" + headers + "Content-Length: " + data.Length + "\r\n\r\n");
                 stream.Write(head, 0, head.Length);
                 stream.Write(data, 0, data.Length);
                 var answer = new List<byte>();

@@ -437,6 +437,13 @@ namespace TorveRex.Bizlogic
                     break;
                 }
             }
+            // A request that a browser page of another site sends (its Origin not in the setting ALLOW_ORIGIN) is refused too.
+            string origin = request.Headers["Origin"].FirstOrDefault();
+            string allowOrigin;
+            if (origin != null && !(iWebContext.Instance.Dic_Param.TryGetValue("ALLOW_ORIGIN", out allowOrigin) && allowOrigin.Split(',').Contains(origin)))
+            {
+                flag = false;
+            }
 
             if (!flag)
             {
