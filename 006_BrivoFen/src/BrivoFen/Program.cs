@@ -445,7 +445,6 @@ namespace BrivoFen
 
         private static void Install()
         {
-            SetFipsValue();
             SetAppDPI();
             string _wordversion = BrivoFen.Bizlogic.Common.Reg.GetInstallWordVersion();
             if (_wordversion == "11.0" || _wordversion == "8.0")
@@ -460,25 +459,24 @@ namespace BrivoFen
 
             string appRoute = Frame_Config.GetConfigValueFromDB("AppIniRoute");
             string appRegRouteName = ">" + Frame_Config.GetConfigValueFromDB("AppRegRouteName");
-            string appFileIconRouteName = Application.StartupPath + @"\OrgClientDLL\fileIcon.ico";
             // The third argument is written as the DefaultIcon value and the fourth as the open
             // command. The number after the comma picks the icon index inside the exe: 0 for
             // project files, 1 for backups, 2 for quotation files.
-            RegFile(appRegRouteName + ".zbp", appRoute + @"工程文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,0", appFileIconRouteName);
-            RegFile(appRegRouteName + ".ZBP", appRoute + @"工程文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,0", appFileIconRouteName);
-            RegFile(appRegRouteName + ".ZBQ", appRoute + @"工程备份文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,1", appFileIconRouteName);
-            RegFile(appRegRouteName + ".ZBQ", appRoute + @"工程备份文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,1", appFileIconRouteName);
-            RegFile(appRegRouteName + ".zbb", appRoute + @"报价文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,2", appFileIconRouteName);
-            RegFile(appRegRouteName + ".ZBB", appRoute + @"报价文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,0", appFileIconRouteName);
+            RegFile(appRegRouteName + ".zbp", appRoute + @"工程文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,0", Application.ExecutablePath);
+            RegFile(appRegRouteName + ".ZBP", appRoute + @"工程文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,0", Application.ExecutablePath);
+            RegFile(appRegRouteName + ".ZBQ", appRoute + @"工程备份文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,1", Application.ExecutablePath);
+            RegFile(appRegRouteName + ".ZBQ", appRoute + @"工程备份文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,1", Application.ExecutablePath);
+            RegFile(appRegRouteName + ".zbb", appRoute + @"报价文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,2", Application.ExecutablePath);
+            RegFile(appRegRouteName + ".ZBB", appRoute + @"报价文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,0", Application.ExecutablePath);
             // This one call writes under HKEY_CLASSES_ROOT using an App Paths style name, not an
             // extension key.
             RegFile(@"Software\Microsoft\Windows\CurrentVersion\App Paths\BrivoFen.exe", appRoute + ".zbp", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,0", Application.ExecutablePath);
             if (appRegRouteName == ">Alvorio")
             {
-                RegFile(appRegRouteName + ".clq", appRoute + @"工程备份文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,1", appFileIconRouteName);
-                RegFile(appRegRouteName + ".Clq", appRoute + @"报价文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,2", appFileIconRouteName);
-                RegFile(appRegRouteName + ".clp", appRoute + @"工程文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,0", appFileIconRouteName);
-                RegFile(appRegRouteName + ".Clp", appRoute + @"工程文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,0", appFileIconRouteName);
+                RegFile(appRegRouteName + ".clq", appRoute + @"工程备份文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,1", Application.ExecutablePath);
+                RegFile(appRegRouteName + ".Clq", appRoute + @"报价文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,2", Application.ExecutablePath);
+                RegFile(appRegRouteName + ".clp", appRoute + @"工程文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,0", Application.ExecutablePath);
+                RegFile(appRegRouteName + ".Clp", appRoute + @"工程文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,0", Application.ExecutablePath);
             }
             RegLocPath();
             // 0x08000000 announces that file associations changed and 0x1000 flushes the notice at
@@ -564,12 +562,12 @@ namespace BrivoFen
 
             string appRoute = Frame_Config.GetConfigValueFromDB("AppIniRoute");
             string appRegRouteName = ">" + Frame_Config.GetConfigValueFromDB("AppRegRouteName");
-            RegFile(appRegRouteName + ".zbp", appRoute + @"工程文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,0", Application.StartupPath + @"/OrgClientDLL/fileIcon.ico");
-            RegFile(appRegRouteName + ".ZBP", appRoute + @"工程文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,0", Application.StartupPath + @"/OrgClientDLL/fileIcon.ico");
-            RegFile(appRegRouteName + ".ZBQ", appRoute + @"工程备份文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,1", Application.StartupPath + @"/OrgClientDLL/fileIcon.ico");
-            RegFile(appRegRouteName + ".ZBQ", appRoute + @"工程备份文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,1", Application.StartupPath + @"/OrgClientDLL/fileIcon.ico");
-            RegFile(appRegRouteName + ".zbb", appRoute + @"报价文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,2", Application.StartupPath + @"/OrgClientDLL/fileIcon.ico");
-            RegFile(appRegRouteName + ".ZBB", appRoute + @"报价文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,0", Application.StartupPath + @"/OrgClientDLL/fileIcon.ico");
+            RegFile(appRegRouteName + ".zbp", appRoute + @"工程文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,0", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe");
+            RegFile(appRegRouteName + ".ZBP", appRoute + @"工程文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,0", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe");
+            RegFile(appRegRouteName + ".ZBQ", appRoute + @"工程备份文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,1", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe");
+            RegFile(appRegRouteName + ".ZBQ", appRoute + @"工程备份文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,1", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe");
+            RegFile(appRegRouteName + ".zbb", appRoute + @"报价文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,2", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe");
+            RegFile(appRegRouteName + ".ZBB", appRoute + @"报价文件", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,0", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe");
             RegFile(@"Software\Microsoft\Windows\CurrentVersion\App Paths\BrivoFen.exe", appRoute + ".zbp", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe,0", Application.StartupPath + @"/OrgClientDLL/BrivoFen.exe");
             SHChangeNotify(0x08000000, 0x1000, IntPtr.Zero, IntPtr.Zero);
 
@@ -669,30 +667,12 @@ namespace BrivoFen
         }
 
 
-        private static void SetFipsValue()
-        {
-            try
-            {
-                // The value is changed only when it reads "1". A missing key or value throws, and
-                // that is ignored.
-                RegistryKey _RootReg = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Control\Lsa\FipsAlgorithmPolicy", true);
-                if (_RootReg.GetValue("Enabled").ToString() == "1")
-                {
-                    _RootReg.SetValue("Enabled", 0);
-                }
-            }
-            catch
-            {
-            }
-        }
-
-
         private static bool IsReged()
         {
             string appRoute = Frame_Config.GetConfigValueFromDB("AppIniRoute");
             // Only the presence of this one class key decides whether Main registers the file
             // types again on startup.
-            RegistryKey rkeyRootReg = Registry.ClassesRoot.OpenSubKey(appRoute + @"文件", true);
+            RegistryKey rkeyRootReg = Registry.ClassesRoot.OpenSubKey(appRoute + @"工程文件", true);
             if (rkeyRootReg == null)
             {
                 return false;

@@ -37,6 +37,20 @@ namespace Suite.Tests.BrivoFen
         }
 
         [Fact]
+        public void RegistrationOpensProjectFilesWithTheProgramAndHoldsAtTheNextStart()
+        {
+            // What /reginstall runs; Main skips it once IsReged finds the registration.
+            Type program = typeof(frmScreen).Assembly.GetType("BrivoFen.Program");
+            Func<string, object> call = name => program.GetMethod(name, BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            // The keys are written before SHChangeNotify, whose library the tests' process does not map.
+            try { call("Install"); }
+            catch (TargetInvocationException) { }
+            string command = (string)Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(Frame_Config.GetConfigValueFromDB("AppIniRoute") + @"工程文件\shell\open\command").GetValue("");
+            Assert.Equal(Application.ExecutablePath + " \"%1\"", command);
+            Assert.True((bool)call("IsReged"));
+        }
+
+        [Fact]
         public void MainWindowBehindTheCheckCarriesTheMenus()
         {
             // What frmScreen_Shown does when the check passes.
