@@ -84,6 +84,34 @@ namespace Suite.Tests.BrivoFen
         }
 
         [Fact]
+        public void PartWithTemplateDocumentIsViewedThenUploaded()
+        {
+            var page = (frmTBFileNodes)OpenChapter("投标文件格式");
+            // A template whose part carries a document (the shipped one's are empty).
+            DataTable template = GlobalCache.Instance.CurTemplate.dsTemplate.Tables["ZBGL_TBFileNodes"];
+            template.Columns.Remove("NodeContent");
+            template.Columns.Add("NodeContent", typeof(byte[]));
+            template.Select("TemplateRowGuid='1.6'")[0]["NodeContent"] = new byte[] { 0x50, 0x4B, 3, 4 };
+            // The part left out and saved, then chosen again: the bidder has no row for it until the next save.
+            Toggle(page, "施工组织设计");
+            Drive(() => frame.OpenFormByModuleCode("save", null), f => { });
+            Toggle(page, "施工组织设计");
+            string doc = Write("施工组织设计.docx", "施工组织设计");
+            Drive(() => Click(page, "施工组织设计", "olvColumnViewFile"), f =>
+            {
+                if (f is frmTBFileNodesUploadFile)
+                {
+                    Call(f, "btnView_Click", null, EventArgs.Empty);
+                    Call(f, "btnUp_Click", null, EventArgs.Empty);
+                    f.Close();
+                }
+                else if (f.GetType().Name != "WaitWordExit")
+                    Answer(f, doc);
+            }, DialogResult.Yes);
+            Assert.Equal(File.ReadAllBytes(doc), (byte[])new DBHelper().GetSingle("select NodeContent from ZBGL_TBFileNodes where ClientGuid='" + page.ClientGuid + "' and TemplateRowGuid='1.6'"));
+        }
+
+        [Fact]
         public void NetworkMaterialsOfAPartAreShown()
         {
             var page = (frmTBFileNodes)OpenChapter("投标文件格式");

@@ -135,24 +135,17 @@ namespace BrivoFen.UI
                     // IsHasData may be true only because of the template, so the bidder row can
                     // still be missing; the COUNT query adds it first, because UpdateContent only
                     // runs an UPDATE and matches nothing if no row exists.
-                    if (!IsHasData)
+                    if (!new DBHelper().Exists("SELECT COUNT(*) FROM ZBGL_TBFileNodes WHERE ClientGuid = '" + SqlText(ClientGuid) + "' AND TemplateRowGuid='" + SqlText(TemplateRowGuid) + "'"))
                     {
-                        if (!new DBHelper().Exists("SELECT COUNT(*) FROM ZBGL_TBFileNodes WHERE ClientGuid = '" + SqlText(ClientGuid) + "' AND TemplateRowGuid='" + SqlText(TemplateRowGuid) + "'"))
-                        {
-                            ZBGL_TBFileNodes modelTB = new ZBGL_TBFileNodes();
-                            modelTB.ClientGuid = ClientGuid;
-                            modelTB.TemplateRowGuid = TemplateRowGuid;
-                            modelTB.RowGuid = Guid.NewGuid().ToString();
-                            modelTB.NodeName = NodeName;
-                            modelTB.IsNeed = "0";
-                            dBFileNodes.Add(modelTB);
-                        }
-                        UpdateContent(ctnAlvorio, "WHERE ClientGuid = '" + SqlText(ClientGuid) + "' AND TemplateRowGuid='" + SqlText(TemplateRowGuid) + "'");
+                        ZBGL_TBFileNodes modelTB = new ZBGL_TBFileNodes();
+                        modelTB.ClientGuid = ClientGuid;
+                        modelTB.TemplateRowGuid = TemplateRowGuid;
+                        modelTB.RowGuid = Guid.NewGuid().ToString();
+                        modelTB.NodeName = NodeName;
+                        modelTB.IsNeed = "0";
+                        dBFileNodes.Add(modelTB);
                     }
-                    else
-                    {
-                        UpdateContent(ctnAlvorio, "WHERE ClientGuid = '" + SqlText(ClientGuid) + "' AND TemplateRowGuid='" + SqlText(TemplateRowGuid) + "'");
-                    }
+                    UpdateContent(ctnAlvorio, "WHERE ClientGuid = '" + SqlText(ClientGuid) + "' AND TemplateRowGuid='" + SqlText(TemplateRowGuid) + "'");
                     lbUpStatus.Text = "已上传文件";
                     this.lbUpStatus.ForeColor = System.Drawing.Color.Green;
                     txtFileName.Text = NodeName;
@@ -170,9 +163,9 @@ namespace BrivoFen.UI
                 // The stored row is read first, but a copy in the working folder replaces it,
                 // because UpdateContent writes that copy each time it saves.
                 DataView view1 = new DBHelper().Query_Table("SELECT NodeGuid,TemplateRowGuid,ClientGuid,NodeName,NodeContent FROM ZBGL_TBFileNodes WHERE ClientGuid = '" + SqlText(ClientGuid) + "' AND TemplateRowGuid='" + SqlText(TemplateRowGuid) + "'").DefaultView;
-                // Index 0 throws if the bidder has no row, which happens when the status comes
-                // only from the template.
-                byte[] ctnAlvorio = view1[0]["NodeContent"] as byte[];
+                // The bidder has no row when the status comes only from the template; the
+                // template's content is then opened below.
+                byte[] ctnAlvorio = view1.Count > 0 ? view1[0]["NodeContent"] as byte[] : null;
                 string dir = GlobalCache.Instance.CurBiaoDuan.WorkDir + @"\tb_NodeDir\" + this.ClientGuid;
                 DirectoryOpi.Exists(dir,true );
                 string fileP = dir+ @"\" + TemplateRowGuid;
