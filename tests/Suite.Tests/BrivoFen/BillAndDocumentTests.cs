@@ -91,6 +91,18 @@ namespace Suite.Tests.BrivoFen
             Assert.Equal(new[] { "02:综合楼安装:城南小学", "03:教学楼土建:城南小学" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["单位工程编号"].Value + ":" + r.Cells["单位工程名称"].Value + ":" + r.Cells["工程名称"].Value));
             // The list paints its rows (the delete column's image among them).
             grid.DrawToBitmap(new System.Drawing.Bitmap(grid.Width, grid.Height), grid.ClientRectangle);
+            // A bill of a listed unit number under another file name replaces the listed one.
+            string again = book("02", "综合楼电气");
+            Drive(() => Call(page, "toolBtnOpen_Click", Field(page, "toolBtnOpen"), EventArgs.Empty), f => Answer(f, again));
+            Assert.Equal(new[] { "03:教学楼土建", "02:综合楼电气" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["单位工程编号"].Value + ":" + r.Cells["单位工程名称"].Value));
+            // Cancelling delete-all keeps the bills' combined PDF.
+            new DB_ZHGL_AttachInfo_YeWu().Add(new global::BrivoFen.Bizlogic.Model.ZHGL_AttachInfo_YeWu { ClientGuid = page.ClientGuid, ClientType = GlobalParams.SF_清单文件PDF });
+            using (var cancel = new Timer { Interval = 100, Enabled = true })
+            {
+                cancel.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is frmScreen)).ToList().ForEach(f => f.DialogResult = DialogResult.Cancel);
+                Call(page, "DeleteQDFileByClick", true);
+            }
+            Assert.NotEqual("", new DB_ZHGL_AttachInfo_YeWu().GetRowGuid(page.ClientGuid, GlobalParams.SF_清单文件PDF));
             page.Close();
         }
 

@@ -238,10 +238,9 @@ namespace BrivoFen.UI
                         continue;
                     }
                     exists = false;
-                    // On overwrite, the existing attachment is removed by file name, not by unit
-                    // number. A duplicate number under a different file name leaves both rows in
-                    // place.
-                    new DB_ZHGL_AttachInfo_YeWu().Delete("AttachFileName='" + name.Replace("'", "''") + "' and ClientGuid='" + this.ClientGuid + "' and ClientType='" + GlobalParams.SF_清单文件 + "'");
+                    // On overwrite, the existing attachment is removed by its unit number (the part
+                    // after the first ★ of Attach_ConnectionStringName), whatever its file name.
+                    new DBHelper().ExecuteSql("delete from ZHGL_AttachInfo_YeWu where instr(substr(Attach_ConnectionStringName, instr(Attach_ConnectionStringName, '★')), '★' || @p0 || '★')=1 and ClientGuid=@p1 and ClientType=@p2", danWeiNum, this.ClientGuid, GlobalParams.SF_清单文件);
                 }
 
                 ZHGL_AttachInfo_YeWu attach = new ZHGL_AttachInfo_YeWu();
@@ -401,6 +400,8 @@ namespace BrivoFen.UI
                     new DB_ZHGL_AttachInfo_YeWu().Delete("ClientGuid='" + this.ClientGuid + "' and ClientType='" + GlobalParams.SF_清单文件XML + "'");
                     EpMsgBox.ShowInformation("清单文件删除成功");
                 }
+                else
+                    return;
             }
             else
             {
@@ -419,6 +420,8 @@ namespace BrivoFen.UI
                     EpMsgBox.ShowInformation("清单文件删除成功");
                     new DB_ZHGL_AttachInfo_YeWu().Delete("ClientGuid='" + this.ClientGuid + "' and ClientType='" + GlobalParams.SF_清单文件XML + "'");
                 }
+                else
+                    return;
             }
 
             // The local XML copy is removed so the fee tab cannot reuse stale data.
