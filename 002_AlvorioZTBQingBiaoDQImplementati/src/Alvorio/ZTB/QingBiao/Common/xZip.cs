@@ -294,7 +294,7 @@ namespace Alvorio.ZTB.QingBiao.Common
         /// </summary>
         /// <param name="strPathTo">解压路径</param>
         /// <param name="strPass">解压密码</param>
-        public void UnZip(string strPathTo, string strPass)
+        public bool UnZip(string strPathTo, string strPass)
         {
             if (!Directory.Exists(strPathTo))
             {
@@ -319,7 +319,7 @@ namespace Alvorio.ZTB.QingBiao.Common
             XzSetSkipIfNotExisting(hUnzip, false);
             XzSetSkipIfOlderDate(hUnzip, false);
             XzSetSkipIfOlderVersion(hUnzip, false);
-            XzUnzip(hUnzip);//解压
+            return (0 == XzUnzip(hUnzip));//解压
         }
         /// <summary>
         /// 压缩文件或者文件夹
@@ -344,8 +344,7 @@ namespace Alvorio.ZTB.QingBiao.Common
             XzSetSkipIfNotExisting(hUnzip, false);
             XzSetSkipIfOlderDate(hUnzip, false);
             XzSetSkipIfOlderVersion(hUnzip, false);
-            // Success is reported only when XzZip returns 0. The unzip calls ignore their return
-            // codes.
+            // Success is reported only when XzZip returns 0, as for the unzip calls.
             return (0 == XzZip(hUnzip));
         }
 
@@ -353,7 +352,7 @@ namespace Alvorio.ZTB.QingBiao.Common
         /// 解压zip包放入内存
         /// </summary>
         /// <param name="strPass">解压密码</param>
-        /// <returns>内存对象字典，Key文件名,Value解压后文文件字节</returns>
+        /// <returns>内存对象字典，Key文件名,Value解压后文文件字节; null when the unzip fails</returns>
         public Dictionary<string, byte[]> UnZipToMemo(string strPass)
         {
             // Tells the callback to redirect each entry to memory instead of disk. UnZip and Zip
@@ -375,9 +374,7 @@ namespace Alvorio.ZTB.QingBiao.Common
             XzSetSkipIfNotExisting(hUnzip, false);
             XzSetSkipIfOlderDate(hUnzip, false);
             XzSetSkipIfOlderVersion(hUnzip, false);
-            XzUnzip(hUnzip);//解压
-
-            return DicbufMemo;
+            return (0 == XzUnzip(hUnzip)) ? DicbufMemo : null;//解压
         }
         /// <summary>
         /// 把内存对象中的数据写入文件
