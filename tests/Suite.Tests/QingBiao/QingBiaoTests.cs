@@ -116,6 +116,14 @@ namespace Suite.Tests.QingBiao
             Assert.Equal(GFileOpi.ERROR, AlvoRioQD.QDImportCheck(Path.Combine(dir, "notes.txt")));
         }
 
+        [Fact]
+        public void LiaoNingImportCheckReadsTheSectionOfTheBill()
+        {
+            AlvoRioQD.Init(new Dictionary<string, string> { { "SoftDQInfo", "DQGuangDong" }, { "XSDCheckArea", "145" }, { "XMType", "1" }, { "AreaName", "DQLiaoNing" } });
+            string bid = Bill("ln.xml", "<FBIS_Exchange_File_Root Version=\"2010\"><Mid_Eva_Bsc PrjName=\"教学楼\" /></FBIS_Exchange_File_Root>");
+            Assert.Equal("招标文件：教学楼的清标版本是2010版本，投标文件清单版本不同，不能直接导入，请核实数据。", AlvoRioQD.QDImportCheck(bid));
+        }
+
         private static string AnHuiBid(string machine, string key)
         {
             return "<Bill><Scriptsglzx ORGCode=\"9134\" comp=\"" + machine + "\" /><SecretKey Value=\"" + key + "\" />"

@@ -28,11 +28,11 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._243
             // Mid_Eva_Bsc, and every other version uses MID_EVA_BSC.
             if (xmlChargeVersion.Equals("2010") || xmlChargeVersion.Equals("2019.V1") || xmlChargeVersion.Equals("2019.V2"))
             {
-                xmlzhunbei = xmldoc.SelectSingleNode("Mid_Eva_Bsc");
+                xmlzhunbei = xmldoc.DocumentElement.SelectSingleNode("Mid_Eva_Bsc");
             }
             else
             {
-                xmlzhunbei = xmldoc.SelectSingleNode("MID_EVA_BSC");
+                xmlzhunbei = xmldoc.DocumentElement.SelectSingleNode("MID_EVA_BSC");
             }
             string bdName = "";
             try
@@ -59,10 +59,10 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._243
                 }
             }
             XmlNodeList listBd = null;
-            listBd = xmldoc.SelectNodes("MID_EVA_BSC");
+            listBd = xmldoc.DocumentElement.SelectNodes("MID_EVA_BSC");
             if (xmldoc.SelectSingleNode("FBIS_Exchange_File_Root").Attributes["Version"].Value.Equals("2010") || xmldoc.SelectSingleNode("FBIS_Exchange_File_Root").Attributes["Version"].Value.Equals("2019.V1") || xmldoc.SelectSingleNode("FBIS_Exchange_File_Root").Attributes["Version"].Value.Equals("2019.V2"))
             {
-                listBd = xmldoc.SelectNodes("Mid_Eva_Bsc");
+                listBd = xmldoc.DocumentElement.SelectNodes("Mid_Eva_Bsc");
             }
             for (int i = 0; i < listBd.Count; i++)
             {
@@ -76,10 +76,10 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._243
                 }
             }
             string strHashtable2 = "";
-            XmlNodeList list1 = xmldoc.SelectNodes(@"MID_EVA_BSC");
+            XmlNodeList list1 = xmldoc.DocumentElement.SelectNodes(@"MID_EVA_BSC");
             if (xmldoc.SelectSingleNode("FBIS_Exchange_File_Root").Attributes["Version"].Value.Equals("2010") || xmldoc.SelectSingleNode("FBIS_Exchange_File_Root").Attributes["Version"].Value.Equals("2019.V1") || xmldoc.SelectSingleNode("FBIS_Exchange_File_Root").Attributes["Version"].Value.Equals("2019.V2"))
             {
-                list1 = xmldoc.SelectNodes("Mid_Eva_Bsc");
+                list1 = xmldoc.DocumentElement.SelectNodes("Mid_Eva_Bsc");
             }
             foreach (XmlElement node in list1)
             {
@@ -136,10 +136,10 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._243
                 return "预算软件账户错误";
             }
             // If no upper-case sections are found, the lower-case name is tried instead.
-            XmlNodeList nodeListBd = xmldoc.SelectNodes("MID_EVA_BSC");
+            XmlNodeList nodeListBd = xmldoc.DocumentElement.SelectNodes("MID_EVA_BSC");
             if (nodeListBd.Count == 0)
             {
-                nodeListBd = xmldoc.SelectNodes(@"Mid_Eva_Bsc");
+                nodeListBd = xmldoc.DocumentElement.SelectNodes(@"Mid_Eva_Bsc");
             }
             for (int m = 0; m < nodeListBd.Count; m++)
             {
@@ -150,8 +150,8 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._243
                     if (xmldoc.SelectSingleNode("FBIS_Exchange_File_Root").Attributes["Version"].Value.Equals("2010"))
                     {
                         string bdUid = nodeListBd.Item(m).Attributes.GetNamedItem("Uid").Value;
-                        XmlNode singleNode = xmldoc.SelectSingleNode("Mid_Eva_Bsc[@Uid='" + bdUid + "']/Mid_Eva_PrjSumry");
-                        XmlNode singleNode2 = xmldoc.SelectSingleNode("Mid_Eva_Bsc[@Uid='" + bdUid + "']/Mid_Eva_Order");
+                        XmlNode singleNode = xmldoc.DocumentElement.SelectSingleNode("Mid_Eva_Bsc[@Uid='" + bdUid + "']/Mid_Eva_PrjSumry");
+                        XmlNode singleNode2 = xmldoc.DocumentElement.SelectSingleNode("Mid_Eva_Bsc[@Uid='" + bdUid + "']/Mid_Eva_Order");
                         // Within a section, Mid_Eva_Order may not coexist with Mid_Eva_PrjSumry,
                         // Mid_Eva_Answer or Mid_Eva_Props.
                         if (singleNode != null && singleNode2 != null)
@@ -160,11 +160,11 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._243
                         }
                         if (singleNode2 != null)
                         {
-                            if (xmldoc.SelectSingleNode("Mid_Eva_Bsc[@Uid='" + bdUid + "']/Mid_Eva_Answer") != null)
+                            if (xmldoc.DocumentElement.SelectSingleNode("Mid_Eva_Bsc[@Uid='" + bdUid + "']/Mid_Eva_Answer") != null)
                             {
                                 return "消息：“项目工程量汇总表”和“工程项目核查意见”不能同时存在，需满足同类性，请核实招标数据。";
                             }
-                            if (xmldoc.SelectSingleNode("Mid_Eva_Bsc[@Uid='" + bdUid + "']/Mid_Eva_Props") != null)
+                            if (xmldoc.DocumentElement.SelectSingleNode("Mid_Eva_Bsc[@Uid='" + bdUid + "']/Mid_Eva_Props") != null)
                             {
                                 return "消息：“项目工程量汇总表”和“工程项目核查意见”不能同时存在，需满足同类性，请核实招标数据。";
                             }
@@ -173,19 +173,19 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._243
                     else
                     {
                         string bdUid = nodeListBd.Item(m).Attributes.GetNamedItem("Uid").Value;
-                        XmlNode singleNode3 = xmldoc.SelectSingleNode("MID_EVA_BSC[@Uid='" + bdUid + "']/Mid_Eva_PrjSumry");
-                        XmlNode singleNode4 = xmldoc.SelectSingleNode("MID_EVA_BSC[@Uid='" + bdUid + "']/Mid_Eva_Order");
+                        XmlNode singleNode3 = xmldoc.DocumentElement.SelectSingleNode("MID_EVA_BSC[@Uid='" + bdUid + "']/Mid_Eva_PrjSumry");
+                        XmlNode singleNode4 = xmldoc.DocumentElement.SelectSingleNode("MID_EVA_BSC[@Uid='" + bdUid + "']/Mid_Eva_Order");
                         if (singleNode3 != null && singleNode4 != null)
                         {
                             return "消息：“项目工程量汇总表”和“工程项目核查意见”不能同时存在，需满足同类性，请核实招标数据。";
                         }
                         if (singleNode4 != null)
                         {
-                            if (xmldoc.SelectSingleNode("MID_EVA_BSC[@Uid='" + bdUid + "']/Mid_Eva_Answer") != null)
+                            if (xmldoc.DocumentElement.SelectSingleNode("MID_EVA_BSC[@Uid='" + bdUid + "']/Mid_Eva_Answer") != null)
                             {
                                 return "消息：“项目工程量汇总表”和“工程项目核查意见”不能同时存在，需满足同类性，请核实招标数据。";
                             }
-                            if (xmldoc.SelectSingleNode("MID_EVA_BSC[@Uid='" + bdUid + "']/Mid_Eva_Props") != null)
+                            if (xmldoc.DocumentElement.SelectSingleNode("MID_EVA_BSC[@Uid='" + bdUid + "']/Mid_Eva_Props") != null)
                             {
                                 return "消息：“项目工程量汇总表”和“工程项目核查意见”不能同时存在，需满足同类性，请核实招标数据。";
                             }
@@ -195,11 +195,11 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._243
             }
             // Only upper-case section elements are checked for structure here, so lower-case files
             // skip this loop and the next one.
-            XmlNodeList xmlNodeList = xmldoc.SelectNodes("MID_EVA_BSC");
+            XmlNodeList xmlNodeList = xmldoc.DocumentElement.SelectNodes("MID_EVA_BSC");
             for (int num = 0; num < xmlNodeList.Count; num++)
             {
                 string value = xmlNodeList.Item(num).Attributes.GetNamedItem("Uid").Value;
-                XmlNode xmlNode2 = xmldoc.SelectSingleNode("MID_EVA_BSC[@Uid='" + value + "']/Mid_Eva_BillPrj");
+                XmlNode xmlNode2 = xmldoc.DocumentElement.SelectSingleNode("MID_EVA_BSC[@Uid='" + value + "']/Mid_Eva_BillPrj");
                 // Every section must contain a Mid_Eva_BillPrj node, otherwise the import stops.
                 if (xmlNode2 == null)
                 {
@@ -273,10 +273,10 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._243
             for (int num3 = 0; num3 < xmlNodeList.Count; num3++)
             {
                 string value = xmlNodeList.Item(num3).Attributes.GetNamedItem("Uid").Value;
-                XmlNode xmlNode4 = xmldoc.SelectSingleNode("MID_EVA_BSC[@Uid='" + value + "']/Mid_Eva_BillPrj");
+                XmlNode xmlNode4 = xmldoc.DocumentElement.SelectSingleNode("MID_EVA_BSC[@Uid='" + value + "']/Mid_Eva_BillPrj");
                 if (xmlNode4 == null)
                 {
-                    xmlNode4 = xmldoc.SelectSingleNode("MID_EVA_BSC[@Uid='" + value + "']/Mid_Eva_BillPrj");
+                    xmlNode4 = xmldoc.DocumentElement.SelectSingleNode("MID_EVA_BSC[@Uid='" + value + "']/Mid_Eva_BillPrj");
                 }
                 if (xmlNode4 == null)
                 {
@@ -297,16 +297,16 @@ namespace Alvorio.ZTB.QingBiao.DQImplementation._243
                     return String.Format(@"导出清单数据中有不是以分部或单位为单位的数据，请核实导出数据");
                 }
             }
-            XmlNodeList xmlNodeList1 = xmldoc.SelectNodes("Mid_Eva_PrjSumry");
+            XmlNodeList xmlNodeList1 = xmldoc.DocumentElement.SelectNodes("Mid_Eva_PrjSumry");
             string[] strArray = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O" };
             for (int n = 0; n < xmlNodeList1.Count; n++)
             {
                 string innerText1 = xmlNodeList1.Item(n).Attributes.GetNamedItem("BdUid").Value;
-                XmlNodeList prjNodeList = xmldoc.SelectNodes("Mid_Eva_Bsc[@Uid='" + innerText1 + "']/Mid_Eva_BillPrj[@ChType='0503']");
+                XmlNodeList prjNodeList = xmldoc.DocumentElement.SelectNodes("Mid_Eva_Bsc[@Uid='" + innerText1 + "']/Mid_Eva_BillPrj[@ChType='0503']");
                 for (int i = 0; i < prjNodeList.Count; i++)
                 {
                     innerText1 = prjNodeList.Item(i).Attributes.GetNamedItem("Uid").Value;
-                    XmlNodeList node2 = xmldoc.SelectNodes("Mid_Eva_Bsc[@Uid='" + innerText1 + "']/Mid_Eva_BillPrjDetail");
+                    XmlNodeList node2 = xmldoc.DocumentElement.SelectNodes("Mid_Eva_Bsc[@Uid='" + innerText1 + "']/Mid_Eva_BillPrjDetail");
                     for (int j = 0; j < node2.Count; j++)
                     {
                         foreach (XmlNode childNote in node2[j].ChildNodes)
