@@ -49,7 +49,8 @@ namespace RalroTec
             Directory.CreateDirectory(tmpZBFile);
 
             // The bill of quantities is exported only for BiaoDuanType "1" with a template code
-            // outside this list; otherwise only the tender documents are copied.
+            // outside this list and an EcoMain.xml that holds a JingJiBiao; otherwise only the
+            // tender documents are copied.
             if (zbFileInfo.BiaoDuanType == "1" && zbFileInfo.UseZBTempCode != "SZZBFB" && zbFileInfo.UseZBTempCode != "GCZB-JXFW" && zbFileInfo.UseZBTempCode != "GCZBGC" && zbFileInfo.UseZBTempCode != "HRGCZB" && zbFileInfo.UseZBTempCode != "GCZBWJ" && zbFileInfo.UseZBTempCode != "GCZB-PC" && zbFileInfo.UseZBTempCode != "GCLZB" && zbFileInfo.UseZBTempCode != "GCLZB")
             {
                 string econFileSuffix = BasicDB.Instance.EconZBFileFilter;
@@ -73,24 +74,24 @@ namespace RalroTec
                     {
                         node.RemoveChild(deleNode);
                     }
-                }
-                // RemoveAll clears the whole document, including any XML declaration. node still
-                // belongs to xdoc, so it can be appended back as the new root. When it came from
-                // /XiangMuInfo/JingJiBiao, the XiangMuInfo wrapper is dropped.
-                xdoc.RemoveAll();
-                xdoc.AppendChild(node);
+                    // RemoveAll clears the whole document, including any XML declaration. node still
+                    // belongs to xdoc, so it can be appended back as the new root. When it came from
+                    // /XiangMuInfo/JingJiBiao, the XiangMuInfo wrapper is dropped.
+                    xdoc.RemoveAll();
+                    xdoc.AppendChild(node);
 
-                // 导出经济标信息
-                xdoc.Save(tmpZBFile + @"\工程量清单" + econFileSuffix);
+                    // 导出经济标信息
+                    xdoc.Save(tmpZBFile + @"\工程量清单" + econFileSuffix);
 
-                // && binds tighter than ||: compress when Version is "4.0", or whenever the suffix
-                // ends in DLZB. The Version attribute is read first in both cases.
-                if (!string.IsNullOrEmpty(node.Attributes["Version"].Value)
-                    && node.Attributes["Version"].Value == "4.0"
-                    || econFileSuffix.EndsWith("DLZB"))
-                {
-                    DotZLib.Compress(tmpZBFile + @"\工程量清单" + econFileSuffix
-                        , tmpZBFile + @"\工程量清单" + econFileSuffix);
+                    // && binds tighter than ||: compress when Version is "4.0", or whenever the suffix
+                    // ends in DLZB. The Version attribute is read first in both cases.
+                    if (!string.IsNullOrEmpty(node.Attributes["Version"].Value)
+                        && node.Attributes["Version"].Value == "4.0"
+                        || econFileSuffix.EndsWith("DLZB"))
+                    {
+                        DotZLib.Compress(tmpZBFile + @"\工程量清单" + econFileSuffix
+                            , tmpZBFile + @"\工程量清单" + econFileSuffix);
+                    }
                 }
             }
             //拷贝招标文件
@@ -161,19 +162,19 @@ namespace RalroTec
                     {
                         node.RemoveChild(deleNode);
                     }
-                }
-                xdoc.RemoveAll();
-                xdoc.AppendChild(node);
+                    xdoc.RemoveAll();
+                    xdoc.AppendChild(node);
 
-                // 导出经济标信息
-                xdoc.Save(tmpZBFile + @"\工程量清单" + econFileSuffix);
+                    // 导出经济标信息
+                    xdoc.Save(tmpZBFile + @"\工程量清单" + econFileSuffix);
 
-                if (!string.IsNullOrEmpty(node.Attributes["Version"].Value)
-                    && node.Attributes["Version"].Value == "4.0"
-                    || econFileSuffix.EndsWith("DLZB"))
-                {
-                    DotZLib.Compress(tmpZBFile + @"\工程量清单" + econFileSuffix
-                        , tmpZBFile + @"\工程量清单" + econFileSuffix);
+                    if (!string.IsNullOrEmpty(node.Attributes["Version"].Value)
+                        && node.Attributes["Version"].Value == "4.0"
+                        || econFileSuffix.EndsWith("DLZB"))
+                    {
+                        DotZLib.Compress(tmpZBFile + @"\工程量清单" + econFileSuffix
+                            , tmpZBFile + @"\工程量清单" + econFileSuffix);
+                    }
                 }
             }
 

@@ -149,6 +149,11 @@ namespace Suite.Tests.Viewer
             string dyOut = Path.Combine(dir, "dyout");
             Export(dyOut);
             Assert.Equal("dy", File.ReadAllText(Path.Combine(Directory.GetDirectories(Directory.GetDirectories(dyOut).Single()).Single(), "答疑文件正文.doc")));
+            form.Close();
+
+            // A bill XML without JingJiBiao: the export ends as one without a bill.
+            Open(ViewerFiles.Write(dir, "无清单.ABZF", "ZBFileContent", Zip("PBZB.xml", Pbzb(files: ""), "EcoMain.xml", "<XiangMuInfo/>")));
+            Assert.StartsWith("招标文件解开成功!", Export(Path.Combine(dir, "out3")).Single());
         }
 
         [Fact]
