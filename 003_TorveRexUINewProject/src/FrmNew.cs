@@ -421,10 +421,10 @@ namespace TorveRex.UI.NewProject
             {
                 TBContext.InitProcessBar -= new TBContext.ProcessHandler(TBContext_InitProcessBar);
                 TBContext.DoProcess -= new TBContext.ProcessHandler(TBContext_DoProcess);
-                GetButtonState(true);
+                this.Invoke(new MethodInvoker(delegate { GetButtonState(true); }));
                 Golobal.Log.Error("新建工程失败", ex);
                 TBContext.ProjectFilePathName = "";
-                MsgBoxA.ShowError("新建工程失败：" + ex.Message);
+                this.Invoke(new MethodInvoker(delegate { MsgBoxA.ShowError("新建工程失败：" + ex.Message); }));
             }
         }
 

@@ -44,8 +44,8 @@ namespace Suite.Tests.PlugIns
         const string Lists = "<NetZiLiao><ZiLiao CLBM=\"A01\" CLMC=\"营业执照\"/></NetZiLiao>" +
             "<Attachment><File ID=\"1\" FileCatalog=\"XTQD\" OpenNodeName=\"一标段\" NodeName=\"道路\" zdbdfw=\"K0~K1\"/></Attachment>";
 
-        string Tender(string name, string version = "V2.0", bool bill = true) =>
-            Write(dir, name, "ZBFileContent", Zip(new object[] { "PBZB.xml", Pbzb(files: "<ZBFile FileName=\"招标文件正文.pdf\" FileType=\"1\" SignatureType=\"0\"/>").Replace("<XiangMuInfo ", "<XiangMuInfo Version=\"" + version + "\" ").Replace("</XiangMuInfo>", Lists + "</XiangMuInfo>"),
+        string Tender(string name, string version = "V2.0", bool bill = true, string lists = Lists) =>
+            Write(dir, name, "ZBFileContent", Zip(new object[] { "PBZB.xml", Pbzb(files: "<ZBFile FileName=\"招标文件正文.pdf\" FileType=\"1\" SignatureType=\"0\"/>").Replace("<XiangMuInfo ", "<XiangMuInfo Version=\"" + version + "\" ").Replace("</XiangMuInfo>", lists + "</XiangMuInfo>"),
                 "招标文件正文.pdf", Pdf("Tender body") }.Concat(bill ? new object[] { "EcoMain.xml", EcoMain } : new object[0]).ToArray()));
 
         /// <summary>Makes a project from the tender file as a user does: picks it from the list of recent files, then 确定.</summary>
@@ -154,6 +154,10 @@ namespace Suite.Tests.PlugIns
             form.Close();
             Assert.Empty(NewProject(Tender("城东道路.ABZF"), out _));
             Assert.True(File.Exists(Path.Combine(dir, "城东道路.ABTP")));
+
+            // A build that fails (the tender lists an attachment slot twice) shows its error and gives the buttons back.
+            Assert.StartsWith("新建工程失败：", NewProject(Tender("重复.ABZF", lists: Lists + "<Attachment><File ID=\"1\"/></Attachment>"), out form).Single());
+            Assert.True(Field<EpButton>(form, "btnNew").Visible);
         }
 
         [Fact]
