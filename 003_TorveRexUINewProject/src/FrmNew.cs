@@ -308,9 +308,11 @@ namespace TorveRex.UI.NewProject
 
 
             // A path already set in TBContext takes priority over the text boxes. In the DQHRBDQH
-            // mode the load handler fills it from ProjectFilePathName. A failed build clears it
-            // again so the next attempt rebuilds it from the inputs.
-            if (string.IsNullOrEmpty(TBContext.ProjectFilePathName))
+            // mode the load handler fills it from ProjectFilePathName. A failed build, or a declined
+            // replace of a path built here, clears it again so the next attempt rebuilds it from the
+            // inputs.
+            bool pathFromInputs = string.IsNullOrEmpty(TBContext.ProjectFilePathName);
+            if (pathFromInputs)
             {
                 if (tabControlNew.SelectedTab == tabPageNew)
                 {
@@ -328,6 +330,8 @@ namespace TorveRex.UI.NewProject
             // and leaves nothing changed.
             if (File.Exists(TBContext.ProjectFilePathName) && !MsgBoxA.ShowQuestionYesNo("目录下已存在相同文件，是否替换？"))
             {
+                if (pathFromInputs)
+                    TBContext.ProjectFilePathName = "";
                 GetButtonState(true);
                 return;
             }
