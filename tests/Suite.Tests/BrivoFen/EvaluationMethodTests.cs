@@ -96,6 +96,10 @@ namespace Suite.Tests.BrivoFen
             Assert.Equal(new object[] { "投标报价", "施工组织设计", "综合单价", "项目管理机构" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["NAME"].Value));
             var point = new DB_PingBiao_PFD().Select("PFDName='项目管理机构'")[0];
             Assert.Equal(new object[] { 17L, "4", "2", 0m, 10m }, new[] { point["PFDType"], point["XH"], point["PingFenMethod"], point["D1Min"], point["D1Max"] });
+            // The method offers the lowest-price way (16) as well: its button comes first and is chosen.
+            GlobalCache.Instance.CurTemplate.dsTemplate.Tables["PBBF"].Select("Mark='ZHPG'")[0]["PWS-16-PaiQieZhuDong"] = "1";
+            Call(page, "ShowCBPS");
+            Assert.Equal("16", ((Control)Field(page, "flpPSWays")).Controls.OfType<RadioButton>().Single(r => r.Checked).Name);
         }
 
         [Fact]

@@ -198,7 +198,7 @@ namespace BrivoFen.UI
             // Each method keeps its built-in name unless GetPFDTypeRename returns a non-empty
             // override. The dictionary key doubles as the radio button Name, which
             // GetChuBuPSTypeCode parses as an int.
-            dictionary.Add("LowestPriceWins", (GetPFDTypeRename("LowestPriceWins") == "") ? "最低评标价" : GetPFDTypeRename("LowestPriceWins"));
+            dictionary.Add("16", (GetPFDTypeRename("16") == "") ? "最低评标价" : GetPFDTypeRename("16"));
             dictionary.Add("17", (GetPFDTypeRename("17") == "") ? "综合评分法" : GetPFDTypeRename("17"));
             dictionary.Add("18", (GetPFDTypeRename("18") == "") ? "合理低价法" : GetPFDTypeRename("18"));
             dictionary.Add("19", (GetPFDTypeRename("19") == "") ? "技术评估法" : GetPFDTypeRename("19"));
