@@ -103,6 +103,16 @@ namespace Suite.Tests.BrivoFen
         }
 
         [Fact]
+        public void DetailedReviewOpensWhenTheDefaultScoringIsNotAllowed()
+        {
+            var page = (frmFrame_CanShuSZ)OpenPage();
+            // The method allows only 分数累计法 and 去掉最高、最低分后算术平均法, not the default 加权平均法: none is chosen.
+            GlobalCache.Instance.CurTemplate.dsTemplate.Tables["PBBF"].Select("Mark='ZHPG'")[0]["PWS-16-FenZhiFaZhu"] = "34";
+            Drive(() => Tabs(page, 2), f => { });
+            Assert.Equal("1", ((Alvorio.Controls.EpRadioButtonList)Field(Field(page, "paraSet"), "radPWS")).Value);
+        }
+
+        [Fact]
         public void UnitPriceParametersTakeAFormulaOfTheTemplate()
         {
             var page = (frmFrame_CanShuSZ)OpenPage();

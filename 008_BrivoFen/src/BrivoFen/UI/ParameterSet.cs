@@ -441,6 +441,7 @@ namespace BrivoFen.UI
             switch (this.PFMethod.Value)
             {
                 case "1":
+                default:
                     this.radPWS.Items.Add(new RadioItem("有效标不含查阅份数的", "1"));
                     this.radPWS.Items.Add(new RadioItem("保证金逐个查阅无效标的", "3"));
                     this.radPWS.Items.Add(new RadioItem("有效标含查阅份数的", "2"));
