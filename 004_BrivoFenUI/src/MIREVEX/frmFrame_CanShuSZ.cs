@@ -1765,7 +1765,6 @@ namespace BrivoFen.UI.MIREVEX
 			{
 				throw new EpToolException("此工程的评标办法标识符为[" + pbbfNode.Attributes["PBBFCode"].Value + "]，不在当前模板支持范围内，无法导入！", EpToolException.ExceptionType.Excption);
 			}
-			new DB_PingBiao_Parameter().Delete(ClientGuid);
 			var parameter = new PingBiao_Parameter();
 			parameter.PingBiaoBF = pbbfNode.Attributes["PBBFCode"].Value;
 			parameter.YuShenIsNeed = pbbfNode.Attributes["IsAllowZGYS"].Value;
@@ -1836,6 +1835,7 @@ namespace BrivoFen.UI.MIREVEX
 				parameter.IsNeedSecondEnvelope = "1";
 			}
 			parameter.ClientGuid = ClientGuid;
+			new DB_PingBiao_Parameter().Delete(ClientGuid);
 			new DB_PingBiao_Parameter().Add(parameter);
 
 			new DB_PingBiao_PFD().DeleteByGuid(ClientGuid);

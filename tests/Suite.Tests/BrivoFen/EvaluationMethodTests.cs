@@ -166,6 +166,9 @@ namespace Suite.Tests.BrivoFen
             File.WriteAllText(pbff, "<?xml version=\"1.0\"?><root><评标办法>" + Convert.ToBase64String(Zip("生成标书辅助系统$评标办法.db3", "<WORKSPACE />")) + "</评标办法></root>");
             Assert.Equal(new[] { "导出的参数设置格式错误，请检查导出设置是否正确" }, Drive(() => page.ImportPBBF(xml), f => { }));
             Assert.Equal(new[] { "评标办法中没有系统信息，请重试<3>" }, Drive(() => page.ImportPBBF(pbff), f => { }));
+            // A method file whose system information lacks a required attribute keeps the stored parameters.
+            File.WriteAllText(pbff, "<?xml version=\"1.0\"?><root><评标办法>" + Convert.ToBase64String(Zip("生成标书辅助系统$评标办法.db3", "<R><WORKSPACE><W_SYSTEM_INFO BFVersion=\"ZDJ\" /></WORKSPACE></R>")) + "</评标办法></root>");
+            Assert.Single(Drive(() => page.ImportPBBF(pbff), f => { }));
             // A method file whose scoring points lack a column the import reads changes nothing either.
             string file = Path.Combine(dir, "评标办法.xml");
             Drive(() => Call(page, "tsbtnExport_Click", null, EventArgs.Empty), f => Answer(f, file));

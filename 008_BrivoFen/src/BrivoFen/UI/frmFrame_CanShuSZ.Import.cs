@@ -34,9 +34,6 @@ namespace BrivoFen.UI
                 throw new EpToolException("当前版本不支持评标办法：" + SystemInfo.Attributes["BFVersion"].Value, EpToolException.ExceptionType.PBBF);
             }
 
-            // The old parameter row for this client is deleted before the new one is built, so
-            // each import leaves at most one parameter row per ClientGuid.
-            new DB_PingBiao_Parameter().Delete(ClientGuid);
             BrivoFen.Bizlogic.Model.PingBiao_Parameter pb_para = new BrivoFen.Bizlogic.Model.PingBiao_Parameter();
             pb_para.PingBiaoBF = SystemInfo.Attributes["BFVersion"].Value;
             // YuShenIsNeed, Tech_IsAnBiao and Tech_PingFenMethod are required as well. The other
@@ -54,7 +51,7 @@ namespace BrivoFen.UI
                 pb_para.QT_PingFenMethod = SystemInfo.Attributes["QT_PingFenMethod"].Value;
 
             // A weight count that is missing or empty keeps the model default. A non-numeric value
-            // makes Convert throw and ends the import after the parameter delete.
+            // makes Convert throw and ends the import before the parameter delete.
             if (SystemInfo.Attributes["Tech_PWS"] != null && SystemInfo.Attributes["Tech_PWS"].Value != "")
                 pb_para.TechPWS = Convert.ToInt32(SystemInfo.Attributes["Tech_PWS"].Value);
 
@@ -104,6 +101,9 @@ namespace BrivoFen.UI
                 pb_para.IsNeedSecondEnvelope = "1";
             }
             pb_para.ClientGuid = ClientGuid;
+            // The old parameter row for this client is deleted once the new one is built, so a file
+            // that fails above keeps it, and each import leaves at most one parameter row per ClientGuid.
+            new DB_PingBiao_Parameter().Delete(ClientGuid);
             new DB_PingBiao_Parameter().Add(pb_para);
 
             new DB_PingBiao_PFD().DeleteByGuid(ClientGuid);
