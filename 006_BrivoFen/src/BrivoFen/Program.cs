@@ -51,8 +51,8 @@ namespace BrivoFen
                     UnInstall();
                     return;
                 }
-                // Registration is repaired on a normal start before the single-instance check, so
-                // even a second copy that is about to exit rewrites the keys.
+                // A missing registration is repaired on a normal start before the single-instance
+                // check, so even a second copy that is about to exit writes the keys.
                 if (!IsReged())
                 {
                     Install();
