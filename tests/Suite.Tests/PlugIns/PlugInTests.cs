@@ -58,7 +58,7 @@ namespace Suite.Tests.PlugIns
             return Answer(() =>
             {
                 Field<EpButton>(f, "btnNew").PerformClick();
-                for (int i = 0; i < 300 && f.DialogResult != DialogResult.OK && Field<EpProgressBar>(f, "pross").Visible; i++)
+                for (int i = 0; i < 300 && f.DialogResult != DialogResult.OK && (Field<EpProgressBar>(f, "pross").Visible || Field<System.Threading.Thread>(f, "thd")?.IsAlive == true); i++)
                 {
                     Application.DoEvents();
                     System.Threading.Thread.Sleep(50);
