@@ -605,7 +605,11 @@ namespace BrivoFen.UI.MIREVEX
                     return;
                 }
 
-                ToDB_C2P(attachmentPath, System.Guid.NewGuid().ToString());
+                if (!ToDB_C2P(attachmentPath, System.Guid.NewGuid().ToString()))
+                {
+                    MsgBox.ShowWarning("文件转换失败！" + Path.GetFileName(attachmentPath));
+                    return;
+                }
                 BSTool.DeleteFinalFile(cFileType, ClientGuid);
             }
             catch (Exception ex)
