@@ -297,8 +297,8 @@ namespace TorveRex.UI.NewProject
             if (nFormFile.Version != null && nFormFile.Version != "")
             {
                 // The leading 'V' is stripped before comparing, so "V1.5" becomes 1.5, which is
-                // below 2.0 and is rejected.
-                if (new Version(nFormFile.Version.TrimStart('V')) < new Version("2.0"))
+                // below 2.0 and is rejected; a major number alone ("V3") is read as 3.0.
+                if (new Version(nFormFile.Version.TrimStart('V') + (nFormFile.Version.Contains(".") ? "" : ".0")) < new Version("2.0"))
                 {
                     GetButtonState(true);
                     MsgBoxA.ShowWarning("该招标文件需要用老版的投标工具来打开！");

@@ -149,10 +149,10 @@ namespace Suite.Tests.PlugIns
             Assert.False(Context.ProjectFileInfo.IsOpen);
             Assert.True(Field<EpButton>(form, "btnNew").Visible);
 
-            // The dialog cancelled and closed, then 新建工程 again with a good tender.
+            // The dialog cancelled and closed, then 新建工程 again with a good tender (its version a major number alone).
             Field<EpButton>(form, "btnCancel").PerformClick();
             form.Close();
-            Assert.Empty(NewProject(Tender("城东道路.ABZF"), out _));
+            Assert.Empty(NewProject(Tender("城东道路.ABZF", "V3"), out _));
             Assert.True(File.Exists(Path.Combine(dir, "城东道路.ABTP")));
 
             // A build that fails (the tender lists an attachment slot twice) shows its error and gives the buttons back.
