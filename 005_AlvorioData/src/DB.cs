@@ -538,8 +538,7 @@ namespace Alvorio.Data
                     strsql = strsql.Replace("convert(float", "convert(single");
                     break;
                 case Alvorio.Data.ProviderType.Sqlite:
-                    strsql = strsql.Replace("convert(varchar(20)", "Cast(substr(a.CreateTime,1,10) as DateTime)");
-                    strsql = strsql.Replace("convert(varchar(7)", "Cast(substr(a.CreateTime,1,7) as DateTime)").Replace("convert(varchar(8)", "Cast(substr(a.CreateTime,1,10) as DateTime)");
+                    strsql = System.Text.RegularExpressions.Regex.Replace(strsql, @"convert\(varchar\((20|7|8)\),\s*([^,()]+?)\s*(,\s*\d+\s*)?\)", m => "substr(" + m.Groups[2].Value + ",1," + (m.Groups[1].Value == "7" ? "7" : "10") + ")");
                     strsql = strsql.Replace("convert(int", "convert(integer").Replace("convert(cint", "convert(integer");
                     strsql = strsql.Replace("convert(float", "convert(REAL").Replace("convert(money", "convert(REAL");
                     break;

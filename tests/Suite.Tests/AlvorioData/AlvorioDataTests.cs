@@ -51,6 +51,10 @@ namespace Suite.Tests.AlvorioData
             DataView view = db.ExecuteDataView("select Name from Goods order by Qty");
             Assert.Equal(new[] { "sand", "cement" }, new[] { view[0]["Name"], view[1]["Name"] });
             Assert.Equal(17, db.ExecuteToInt("select sum(Qty) from Goods"));
+            // SQL Server's date-to-text convert, written for SQLite on the column it names.
+            db.ExecuteNonQuery("alter table Goods add Made varchar(20)");
+            db.ExecuteNonQuery("update Goods set Made = '2024-05-06 10:11:12'");
+            Assert.Equal("2024-05", db.ExecuteToString("select convert(varchar(7), g.Made, 120) from Goods g where g.ID = 'g2'"));
             db.CloseConn();
         }
 
