@@ -182,7 +182,7 @@ namespace iWebNet
         private void IsVaildateRequest(HttpListenerContext request)
         {
             bool valid = false;
-            string clientHost = request.Request.UserHostAddress.Split(':')[0];
+            string clientHost = request.Request.RemoteEndPoint.Address.ToString();
             foreach (string s in ALLOW_HOST)
             {
                 if (clientHost.Equals(s))
