@@ -89,8 +89,8 @@ namespace BrivoFen
                 Application.ThreadException += (Application_ThreadException);
                 AppDomain.CurrentDomain.UnhandledException += (CurrentDomain_UnhandledException);
                 // Arguments are joined with a newline after each one, stopping at the first that
-                // ends in the project extension. With no arguments this stays "", File.Exists is
-                // false and the version check is skipped.
+                // ends in the project extension; the check trims the last newline. With no
+                // arguments this stays "", File.Exists is false and the version check is skipped.
                 string bytecode = "";
                 foreach (string a in args)
                 {
@@ -102,7 +102,7 @@ namespace BrivoFen
                     }
                 }
 
-                if (File.Exists(bytecode))
+                if (File.Exists(bytecode.Trim()))
                 {
                     string strFileVersionGuid = "";
                     string FileVersionName = "";
