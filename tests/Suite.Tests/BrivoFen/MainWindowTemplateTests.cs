@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -77,6 +78,9 @@ namespace Suite.Tests.BrivoFen
             Action<Form> list = f =>
             {
                 rows.AddRange(((DataGridView)Field(f, "dgvList")).Rows.Cast<DataGridViewRow>().Select(r => Path.GetFileName((string)r.Cells[1].Value)));
+                // Its buttons stand inside the window, below the list.
+                foreach (Rectangle button in new[] { "btnSave", "btnExit" }.Select(b => ((Control)Field(f, b)).Bounds))
+                    Assert.True(((Control)Field(f, "pnlMain")).ClientRectangle.Contains(button) && !((Control)Field(f, "dgvList")).Bounds.IntersectsWith(button), button.ToString());
                 f.DialogResult = DialogResult.Cancel;
             };
             Drive(() => frame.OpenFormByModuleCode("backfilelist", null), f =>

@@ -181,6 +181,7 @@ namespace BrivoFen.UI
             this.pnlMain.Controls.Add(this.btnExit);
             this.pnlMain.Controls.Add(this.btnSave);
             this.pnlMain.Controls.Add(this.dgvList);
+            this.pnlMain.Padding = new Padding(0, 0, 0, 33);
             this.pnlMain.Size = new Size(692, 363);
             // 
             // dgvList
@@ -268,16 +269,16 @@ namespace BrivoFen.UI
             // 
             // btnSave
             // 
-            this.btnSave.Anchor = ((AnchorStyles)(((AnchorStyles.Bottom | AnchorStyles.Left) | AnchorStyles.Right)));
+            this.btnSave.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
             this.btnSave.BackColor = Color.Transparent;
             this.btnSave.ControlState = CCWin.SkinClass.ControlState.Normal;
             this.btnSave.DialogResult = DialogResult.OK;
             this.btnSave.DownBack = null;
-            this.btnSave.Location = new Point(492, 464);
+            this.btnSave.Location = new Point(530, 335);
             this.btnSave.MouseBack = null;
             this.btnSave.Name = "btnSave";
             this.btnSave.NormlBack = null;
-            this.btnSave.Size = new Size(491, 23);
+            this.btnSave.Size = new Size(75, 23);
             this.btnSave.TabIndex = 1;
             this.btnSave.Text = "确定";
             this.btnSave.UseVisualStyleBackColor = true;
@@ -290,7 +291,7 @@ namespace BrivoFen.UI
             this.btnExit.ControlState = CCWin.SkinClass.ControlState.Normal;
             this.btnExit.DialogResult = DialogResult.Cancel;
             this.btnExit.DownBack = null;
-            this.btnExit.Location = new Point(1024, 464);
+            this.btnExit.Location = new Point(611, 335);
             this.btnExit.MouseBack = null;
             this.btnExit.Name = "btnExit";
             this.btnExit.NormlBack = null;
