@@ -1499,6 +1499,11 @@ namespace BrivoFen
         /// </summary>  
         private void _OnChange(object sender, EpNoticeEventArgs e)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new EventHandler<EpNoticeEventArgs>(_OnChange), sender, e);
+                return;
+            }
             // When ZBContext does not handle the title itself, it is built as software name,
             // version, system name and current file. A trailing '*' marks unsaved changes.
             if (!ZBContext.Instance.ChageFormBasicInfo(this, ucStatus))
@@ -1736,7 +1741,8 @@ namespace BrivoFen
             timer_Save.Enabled = false;
 
             // The save and the backup each run on a background thread, but this handler waits for
-            // both. The message pump keeps the window repainting meanwhile. The save must finish
+            // both. The message pump keeps the window repainting meanwhile and runs what the threads
+            // hand to it (the title, the menu lock, a backup error). The save must finish
             // before the backup starts, so the backup copies the freshly written file.
             Thread thrd = new Thread(GlobalCache.Instance.CurBiaoDuan.ProcessSave);
             thrd.IsBackground = true;
@@ -1784,8 +1790,7 @@ namespace BrivoFen
             {
                 // Menu and navigation are locked while files are copied, and the finally block
                 // always unlocks them. This includes the early return when no project path is set.
-                this.ucMainMenu.Enabled = false;
-                this.navToolLeft.Enabled = false;
+                this.Invoke((MethodInvoker)delegate { this.ucMainMenu.Enabled = false; this.navToolLeft.Enabled = false; });
                 IsBusy = true;
                 // Backups go under the "备份文件" folder, named "<project name>_<n>.<extension>".
                 // There is one extra "<project name>_Backup.<extension>" once rotation has
@@ -1857,13 +1862,12 @@ namespace BrivoFen
             catch (Exception ex)
             {
                 GlobalCache.Instance.Log.Error("备份文件时出现异常", ex);
-                MsgBox.ShowError("备份文件时出现异常：" + ex.Message + "，请确认一下文件路径是否正确。并联系软件技术服务人员。");
+                this.Invoke((MethodInvoker)delegate { MsgBox.ShowError("备份文件时出现异常：" + ex.Message + "，请确认一下文件路径是否正确。并联系软件技术服务人员。"); });
             }
             finally
             {
                 IsBusy = false;
-                this.ucMainMenu.Enabled = true;
-                this.navToolLeft.Enabled = true;
+                this.Invoke((MethodInvoker)delegate { this.ucMainMenu.Enabled = true; this.navToolLeft.Enabled = true; });
             }
         }
         delegate void PopFrmDlg(Control frm);

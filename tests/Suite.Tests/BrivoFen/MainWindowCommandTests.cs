@@ -103,8 +103,13 @@ namespace Suite.Tests.BrivoFen
         public void BackupsKeepTenCopiesAndTheLatest()
         {
             Open(MakeProject("备份工程", "data.db"));
+            // The auto-save's first copy: its save and backup run on threads of their own and reach the window through it.
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try { Assert.Empty(Run(() => Call(frame, "timer_Save_Tick", null, EventArgs.Empty), null, DialogResult.OK)); }
+            finally { Control.CheckForIllegalCrossThreadCalls = false; }
+            Assert.True(((Control)Field(frame, "ucMainMenu")).Enabled);
             // Ten numbered copies; past them the oldest goes, the others move down and the latest is _Backup.
-            for (int i = 0; i < 13; i++)
+            for (int i = 0; i < 12; i++)
                 Assert.Empty(Run("saveall"));
             string backups = Path.Combine(FileOpi.GetCurrentDir(), "备份文件");
             Assert.Equal(11, Directory.GetFiles(backups, "备份工程_*.zbp").Length);
