@@ -867,8 +867,7 @@ namespace BrivoFen.UI.MIREVEX
                         File.WriteAllBytes(strTempFilePath, oByte);
                     }
 
-                    Process First = Process.Start(strTempFilePath);
-                    First.WaitForExit();
+                    new WaitWordExit() { WordPath = strTempFilePath }.ShowDialog();
                     byte[] content = File.ReadAllBytes(strTempFilePath);
                     UpdateContent(content, " and ClientGuid='" + this.ClientGuid + "' and TemplateRowGuid='" + node.TemplateRowGuid + "' ", node.TemplateRowGuid);
                 }
@@ -923,8 +922,7 @@ namespace BrivoFen.UI.MIREVEX
                     {
                         File.WriteAllBytes(strTempFilePath, oByte);
                     }
-                    Process First = Process.Start(strTempFilePath);
-                    First.WaitForExit();//等文件关闭再继续执行
+                    new WaitWordExit() { WordPath = strTempFilePath }.ShowDialog();//等文件关闭再继续执行
                     byte[] content = File.ReadAllBytes(strTempFilePath);
                     UpdateContent(content, " and ClientGuid='" + this.ClientGuid + "' and TemplateRowGuid='" + node.TemplateRowGuid + "' ", node.TemplateRowGuid);
                 }

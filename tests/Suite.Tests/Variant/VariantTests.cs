@@ -253,6 +253,17 @@ namespace Suite.Tests.Variant
             var parts = ((ListView)Field(page, "olvTBFileNodes")).Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text + ":" + i.SubItems[5].Text);
             Assert.Equal(new[] { "投标函及投标函附录:必选", "法定代表人身份证明:必选", "授权委托书:可选", "投标保证金:必选", "已标价工程量清单:必选", "施工组织设计:可选", "资格审查资料:可选", "类似项目业绩表:可选" }, parts);
 
+            // A part's Word document, edited in the word processor (here a script on PATH that writes into the file it opens), is stored once the editor closes.
+            var nodes = ((System.Collections.IEnumerable)Field(page, "tbFileNodesList")).Cast<object>().ToList();
+            object letter = nodes.First(n => (string)n.GetType().GetProperty("NodeName").GetValue(n) == "投标函及投标函附录");
+            var view = (BrightIdeasSoftware.OLVColumn)Field(page, "olvColumnViewFile");
+            string path = Environment.GetEnvironmentVariable("PATH");
+            System.Diagnostics.Process.Start("chmod", "+x " + Write("libreoffice", "#!/bin/sh\nprintf 已改 > \"$(printf %s \"$2\" | tr '\\\\' /)\"\n")).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+            try { Drive(() => Call(page, "olvTBFileNodes_CellClick", null, new BrightIdeasSoftware.CellClickEventArgs(nodes.IndexOf(letter), view.Index, view, letter)), f => { }); }
+            finally { Environment.SetEnvironmentVariable("PATH", path); }
+            Assert.Equal("已改", Convert.ToString(new DBHelper().GetSingle("select UpContent from ZBGL_TBFileNodes where TemplateRowGuid='" + letter.GetType().GetProperty("TemplateRowGuid").GetValue(letter) + "'")));
+
             // A template's own material chosen for deletion beside an imported one stays, and so does the import.
             var others = ((SplitContainer)Field(page, "scTBNodes")).Panel2.Controls[0];
             string doc = Write("施工机械配备表.docx", "施工机械配备表");
