@@ -1499,7 +1499,7 @@ namespace BrivoFen
         /// </summary>  
         private void _OnChange(object sender, EpNoticeEventArgs e)
         {
-            if (this.InvokeRequired)
+            if (this.InvokeRequired && this.IsHandleCreated)
             {
                 this.Invoke(new EventHandler<EpNoticeEventArgs>(_OnChange), sender, e);
                 return;
